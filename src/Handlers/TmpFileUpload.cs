@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using System.Web;
+
+namespace CYLEDOR.Web.Handlers
+{
+    public class TmpFileUpload : IHttpHandler
+    {
+        public void ProcessRequest(HttpContext context)
+        {
+            try
+            {
+                for (int fileCount = 0; fileCount < context.Request.Files.Count; fileCount++)
+                {
+                    HttpPostedFile currFile = context.Request.Files[fileCount];
+                    currFile.SaveAs(AppDomain.CurrentDomain.BaseDirectory + Path.GetFileName(currFile.FileName));
+                }
+            }
+            catch (Exception ex)
+            {
+                File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "ERrr.txt", ex.Message + Environment.NewLine + ex.StackTrace);
+            }
+        }
+
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

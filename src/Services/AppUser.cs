@@ -1,0 +1,28 @@
+using Model.User;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.Web;
+
+namespace CYLEDOR.Web.Services
+{
+    public class AppUser
+    {
+     
+      public static modUsers GetUserObj()
+        {
+            MessageHeaders messageHeader = OperationContext.Current.IncomingMessageHeaders;
+            byte[] header = messageHeader.GetHeader<byte[]>("Identity", Model.Helper.EncryptionUtility.Encrypt("CYLEDOR")) as byte[];
+            return Serialization.Server.Deserialize(header)as modUsers;
+        }
+      public static bool IsValidToken()
+      {
+          MessageHeaders messageHeader = OperationContext.Current.IncomingMessageHeaders;
+          modUsers user = messageHeader.GetHeader<modUsers>("Identity", "CYLEDOR");
+
+          if (user!=null)
+              return true;
+          return false;
+      }
+      
+    }
+}
