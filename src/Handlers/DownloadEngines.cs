@@ -38,7 +38,7 @@ namespace CYLEDOR.Web.Handlers
             if (Home.IsFTPUpload)
             {
                 //Using NetworkCredential Class 
-                FtpWebRequest requestObj = (FtpWebRequest)WebRequest.Create(new Uri(_FTPPath + fileName));
+                FtpWebRequest requestObj = (FtpWebRequest)WebRequest.Create(new Uri(Home.FTPPath + fileName));
                 requestObj.Method = WebRequestMethods.Ftp.DownloadFile;
                 requestObj.Credentials = new NetworkCredential(_DBUserName, _DBPassword);
                 FtpWebResponse responseObj = (FtpWebResponse)requestObj.GetResponse();

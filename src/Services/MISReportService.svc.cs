@@ -948,7 +948,7 @@ namespace CYLEDOR.Web.Services
                 Configuration config = WebConfigurationManager.OpenWebConfiguration(System.Web.HttpContext.Current.Request.ApplicationPath);
                 SmtpSection settings = (SmtpSection)config.GetSectionGroup("system.net").SectionGroups[0].Sections[0];
 
-                modEmailSender vModEmailSender = Serialization.Server.DeSerialize<modEmailSender>(Convert.ToString(vEmailSenderParam));
+                modEmailSender vModEmailSender = (modEmailSender)Serialization.Server.Deserialize(vEmailSenderParam);
                 vModEmailSender.CHOST = settings.Network.Host;
                 vModEmailSender.NPORT = settings.Network.Port;
 

@@ -5,6 +5,7 @@ using System.ServiceModel;
 using System.ServiceModel.Activation;
 using System.Configuration;
 using Model.Settings;
+using Model.Upload;
 using System.Net;
 using BusinessLogicLayer;
 using System.Security.Principal;
@@ -47,10 +48,10 @@ namespace CYLEDOR.Web.Services
 
                 string oOutputLocation = string.Empty;
 
-                oOutputLocation = @"\\192.168.0.161\d$\nsdloutput";
+                oOutputLocation = Convert.ToString(ConfigurationManager.AppSettings["NSDLOutputPath"]);
 
                 IntPtr adminToken = IntPtr.Zero;
-                bllBase.LogonUser(_DBUserName, string.IsNullOrWhiteSpace(_DBServerDomain) ? oOutputLocation : _DBServerDomain, _DBPassword, 9, 0, out adminToken);
+                bllBase.LogonUser(_DBUserName, string.IsNullOrWhiteSpace(_DBServerDomain) ? oOutputLocation : _DBServerDomain, _DBPassword, 9, 0, ref adminToken);
                 System.Security.Principal.WindowsImpersonationContext impersonatedUser = new WindowsIdentity(adminToken).Impersonate();
                 
                 if (!Directory.Exists(oOutputLocation))
@@ -285,7 +286,7 @@ namespace CYLEDOR.Web.Services
 
                     strTo = Convert.ToString(ConfigurationManager.AppSettings["DefaultDBPath"]);
                     IntPtr adminToken = IntPtr.Zero;
-                    bllBase.LogonUser(_DBUserName, string.IsNullOrWhiteSpace(_DBServerDomain) ? strTo : _DBServerDomain, _DBPassword, 9, 0, out adminToken);
+                    bllBase.LogonUser(_DBUserName, string.IsNullOrWhiteSpace(_DBServerDomain) ? strTo : _DBServerDomain, _DBPassword, 9, 0, ref adminToken);
                     System.Security.Principal.WindowsImpersonationContext impersonatedUser = new WindowsIdentity(adminToken).Impersonate();
 
                 }

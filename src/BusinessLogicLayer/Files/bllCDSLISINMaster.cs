@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using Model.Files;
+using Model.User;
+
+namespace BusinessLogicLayer.Files
+{
+    public class bllCDSLISINMaster : bllBase
+    {
+        public bllCDSLISINMaster(modUsers vUser)
+            : base(vUser)
+        {
+        }
+
+        public string ImportCDSLISINMaster(List<modCDSLISINMaster> vlistmodCDSLISINMaster1)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

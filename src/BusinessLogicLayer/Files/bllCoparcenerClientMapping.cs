@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using Model.Files;
+using Model.User;
+
+namespace BusinessLogicLayer.Files
+{
+    public class bllCoparcenerClientMapping : bllBase
+    {
+        public bllCoparcenerClientMapping(modUsers vUser)
+            : base(vUser)
+        {
+        }
+
+        public string CoparcenerClientMapping(List<modCoparcenerClientMapping> vmodCoparcenerClientMapping1)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using Model.Files;
+using Model.User;
+
+namespace BusinessLogicLayer.Files
+{
+    public class bllSELVOTECStampdutyUtilisation : bllBase
+    {
+        public bllSELVOTECStampdutyUtilisation(modUsers vUser)
+            : base(vUser)
+        {
+        }
+
+        public string ImpoerExcel(List<modSELVOTECStampdutyUtilisation> vmodLIST)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

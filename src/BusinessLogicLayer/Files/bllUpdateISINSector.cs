@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using Model.Files;
+using Model.User;
+
+namespace BusinessLogicLayer.Files
+{
+    public class bllUpdateISINSector : bllBase
+    {
+        public bllUpdateISINSector(modUsers vUser)
+            : base(vUser)
+        {
+        }
+
+        public string UpdateISINSector(List<modISINSector> vlistmod)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

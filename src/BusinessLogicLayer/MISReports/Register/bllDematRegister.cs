@@ -1,0 +1,20 @@
+using System;
+using Model.MISReports.Register;
+using Model.Settings;
+using Model.User;
+
+namespace BusinessLogicLayer.MISReports.Register
+{
+    public class bllDematRegister : bllBase
+    {
+        public bllDematRegister(modUsers vUser)
+            : base(vUser)
+        {
+        }
+
+        public modZipClass getdata(DematRegisterparam vDematRegisterParam)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

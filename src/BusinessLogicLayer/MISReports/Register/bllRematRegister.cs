@@ -1,0 +1,20 @@
+using System;
+using Model.MISReports.Register;
+using Model.Settings;
+using Model.User;
+
+namespace BusinessLogicLayer.MISReports.Register
+{
+    public class bllRematRegister : bllBase
+    {
+        public bllRematRegister(modUsers vUser)
+            : base(vUser)
+        {
+        }
+
+        public modZipClass getRematRegisterDetails(modRematRegisterParam vmodInstruction)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using Model.MISReports;
+using Model.Settings;
+using Model.User;
+
+namespace BusinessLogicLayer.MISReports
+{
+    public class bllClientAgeingForThreeYears : bllBase
+    {
+        public bllClientAgeingForThreeYears(modUsers vUser)
+            : base(vUser)
+        {
+        }
+
+        public modZipClass getClientAgeingForThreeYears(modClientAgeingForThreeYears vmodDebitorParam)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using Model.MISReports;
+using Model.Settings;
+using Model.User;
+
+namespace BusinessLogicLayer.MISReports
+{
+    public class bllRematAgeingAnalysis : bllBase
+    {
+        public bllRematAgeingAnalysis(modUsers vUser)
+            : base(vUser)
+        {
+        }
+
+        public modZipClass getRematDetails(modRematAgeingAnalysisParam vRematAgeingParam)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

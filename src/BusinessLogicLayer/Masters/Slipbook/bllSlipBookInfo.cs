@@ -1,0 +1,20 @@
+using System;
+using Model.Masters.Slipbook;
+using Model.Settings;
+using Model.User;
+
+namespace BusinessLogicLayer.Masters.Slipbook
+{
+    public class bllSlipBookInfo : bllBase
+    {
+        public bllSlipBookInfo(modUsers vUser)
+            : base(vUser)
+        {
+        }
+
+        public modZipClass getAllDetails(modSlipBookInfo vmodSlipBookInfo)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

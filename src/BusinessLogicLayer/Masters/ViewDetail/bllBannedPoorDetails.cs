@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using Model.Masters.ViewDetails;
+using Model.User;
+
+namespace BusinessLogicLayer.Masters.ViewDetail
+{
+    public class bllBannedPoorDetails : bllBase
+    {
+        public bllBannedPoorDetails(modUsers vUser)
+            : base(vUser)
+        {
+        }
+
+        public List<modBannedPoorDetails> getBAnnedPoorDetails()
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Data;
+using Model.Masters.ViewDetails;
+using Model.Settings;
+using Model.User;
+
+namespace BusinessLogicLayer.Masters.ViewDetail
+{
+    public class bllRTAMaster : bllBase
+    {
+        public bllRTAMaster(modUsers vUser)
+            : base(vUser)
+        {
+        }
+
+        public modZipClass getAllRTADetail(modRTAMaster vmodRTAMaster)
+        {
+            throw new NotImplementedException();
+        }
+
+        public DataTable getRTADetail(modRTAMaster vmodRTAMaster)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

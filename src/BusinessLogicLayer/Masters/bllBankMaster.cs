@@ -1,0 +1,19 @@
+using System;
+using Model.Settings;
+using Model.User;
+
+namespace BusinessLogicLayer.Masters
+{
+    public class bllBankMaster : bllBase
+    {
+        public bllBankMaster(modUsers vUser)
+            : base(vUser)
+        {
+        }
+
+        public modZipClass getAllBankDetail()
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

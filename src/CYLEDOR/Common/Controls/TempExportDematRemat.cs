@@ -1,0 +1,10 @@
+using System;
+
+namespace CYLEDOR.Common.Controls
+{
+    [Serializable]
+    public class TempExportDematRemat
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace CYLEDOR.Web.Controllers
+{
+    [Serializable]
+    public class DISResponse
+    {
+
+    }
+}

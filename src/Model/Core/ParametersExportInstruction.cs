@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Core
+{
+    [Serializable]
+    public class ParametersExportInstruction
+    {
+
+    }
+}

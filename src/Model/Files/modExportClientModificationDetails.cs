@@ -1,0 +1,11 @@
+using System;
+
+namespace Model.Files
+{
+    [Serializable]
+    public class modExportClientModificationDetails
+    {
+        public string LocalFolderLocation { get; set; }
+        public string OutputFolderLocation { get; set; }
+    }
+}

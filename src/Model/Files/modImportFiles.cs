@@ -1,0 +1,11 @@
+using System;
+
+namespace Model.Files
+{
+    [Serializable]
+    public class modImportFiles
+    {
+        public string iServerDownloadLocation { get; set; }
+        public string iServerOutPutLocation { get; set; }
+    }
+}

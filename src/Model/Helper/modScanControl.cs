@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Helper
+{
+    [Serializable]
+    public class modScanControl
+    {
+
+    }
+}

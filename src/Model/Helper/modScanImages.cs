@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Helper
+{
+    [Serializable]
+    public class modScanImages
+    {
+        public byte[] ScanImages { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.MISReports.ClientStatus
+{
+    [Serializable]
+    public class modClientAccountStatus
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.MISReports.JM
+{
+    [Serializable]
+    public class modZentechExportsPara
+    {
+
+    }
+}

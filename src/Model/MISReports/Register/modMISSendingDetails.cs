@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.MISReports.Register
+{
+    [Serializable]
+    public class modMISSendingDetails
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.MISReports
+{
+    [Serializable]
+    public class modDPIncomeReportCriteria
+    {
+
+    }
+}

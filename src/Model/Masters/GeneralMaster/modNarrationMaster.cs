@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Masters.GeneralMaster
+{
+    [Serializable]
+    public class modNarrationMaster
+    {
+
+    }
+}

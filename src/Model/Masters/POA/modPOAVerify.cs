@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Masters.POA
+{
+    [Serializable]
+    public class modPOAVerify
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Masters.SetupAccounts.BoAccounts
+{
+    [Serializable]
+    public class modQueryFinderCriteria
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Masters.Slipbook
+{
+    [Serializable]
+    public class modAssignSlip
+    {
+
+    }
+}

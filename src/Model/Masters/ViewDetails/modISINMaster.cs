@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Masters.ViewDetails
+{
+    [Serializable]
+    public class modISINMaster
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Masters
+{
+    [Serializable]
+    public class modClientMaster
+    {
+
+    }
+}

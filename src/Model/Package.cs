@@ -1,0 +1,10 @@
+using System;
+
+namespace Model
+{
+    [Serializable]
+    public class Package
+    {
+
+    }
+}

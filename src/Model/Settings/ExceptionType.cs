@@ -1,0 +1,12 @@
+namespace Model.Settings
+{
+    public enum ExceptionType
+    {
+        Application,
+        SqlError,
+        SELVOTECException,
+        InvalidLogin,
+        SessionExpired,
+        AccessFailed
+    }
+}

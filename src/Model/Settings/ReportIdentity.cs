@@ -1,0 +1,8 @@
+namespace Model.Settings
+{
+    public enum ReportIdentity
+    {
+        ClientList,
+        HoldingReport
+    }
+}

@@ -1,0 +1,7 @@
+namespace Model.Settings
+{
+    public enum ReportType
+    {
+        HoldingPrintSqr
+    }
+}

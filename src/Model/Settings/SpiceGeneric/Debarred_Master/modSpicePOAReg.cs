@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Settings.SpiceGeneric.Debarred_Master
+{
+    [Serializable]
+    public class modSpicePOAReg
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Settings
+{
+    [Serializable]
+    public class modSELVOTECApiSettings
+    {
+
+    }
+}

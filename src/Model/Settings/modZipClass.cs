@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Settings
+{
+    [Serializable]
+    public class modZipClass
+    {
+        public byte[] ZipFileBytes { get; set; }
+    }
+}

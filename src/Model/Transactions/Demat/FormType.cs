@@ -1,0 +1,7 @@
+namespace Model.Transactions.Demat
+{
+    public enum FormType
+    {
+
+    }
+}

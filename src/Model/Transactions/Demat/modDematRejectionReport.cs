@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Transactions.Demat
+{
+    [Serializable]
+    public class modDematRejectionReport
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Model.Transactions
+{
+    [Serializable]
+    public class InstructionsScanParam
+    {
+        public List<modInstructionsScan> INSTRUCTIONLIST { get; set; }
+    }
+}

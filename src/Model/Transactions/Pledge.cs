@@ -1,0 +1,7 @@
+namespace Model.Transactions
+{
+    public enum Pledge
+    {
+
+    }
+}

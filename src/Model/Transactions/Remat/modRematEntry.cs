@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Transactions.Remat
+{
+    [Serializable]
+    public class modRematEntry
+    {
+
+    }
+}

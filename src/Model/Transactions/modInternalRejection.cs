@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Transactions
+{
+    [Serializable]
+    public class modInternalRejection
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.User
+{
+    [Serializable]
+    public class modUserConfig
+    {
+
+    }
+}

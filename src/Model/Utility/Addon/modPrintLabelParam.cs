@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Utility.Addon
+{
+    [Serializable]
+    public class modPrintLabelParam
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Utility.AuditTrail
+{
+    [Serializable]
+    public class modClientAuditTrail
+    {
+
+    }
+}

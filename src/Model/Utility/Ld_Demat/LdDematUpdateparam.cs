@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Utility.Ld_Demat
+{
+    [Serializable]
+    public class LdDematUpdateparam
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Model.Utility
+{
+    [Serializable]
+    public class modClientSpicePOAVerification
+    {
+
+    }
+}
