@@ -86,9 +86,9 @@ namespace BusinessLogicLayer
         /// </summary>
         public static string getDownloadPath(string vFileName, string vExtension = null)
         {
-            string vFolder = AppDomain.CurrentDomain.BaseDirectory + "Downloads\\";
+            string vFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Downloads");
             Directory.CreateDirectory(vFolder);
-            return string.IsNullOrWhiteSpace(vExtension) ? vFolder + vFileName : string.Concat(vFolder, vFileName, ".", vExtension);
+            return Path.Combine(vFolder, string.IsNullOrWhiteSpace(vExtension) ? vFileName : vFileName + "." + vExtension);
         }
 
         public static string getFileName()

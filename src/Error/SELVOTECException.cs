@@ -52,7 +52,7 @@ namespace CYLEDOR.Web.Error
         /// <returns></returns>
         public static string getLogFilePath()
         {
-            string vDirectoryPath = AppDomain.CurrentDomain.BaseDirectory + @"Error\";
+            string vDirectoryPath = AppDomain.CurrentDomain.BaseDirectory + "Error/";
             if (Directory.Exists(vDirectoryPath))
             {
                 return getLogFileName(vDirectoryPath);

@@ -33,6 +33,7 @@ namespace CYLEDOR.Web.Services
 {
     [SilverlightFaultBehavior()]
     [ServiceContract(Namespace = "", SessionMode = SessionMode.Allowed)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall)]
     public class DataOperations
     {
         public string lcdosName;

@@ -24,6 +24,7 @@ namespace CYLEDOR.Web.Services
 {
     [ServiceContract(Namespace = ""), SilverlightFaultBehavior]
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall)]
     public class ImportExportService
     {
         String _OutputFolderLocation;

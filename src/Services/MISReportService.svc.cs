@@ -34,6 +34,7 @@ namespace CYLEDOR.Web.Services
     [ServiceContract(Namespace = "")]
     [AspNetCompatibilityRequirementsAttribute(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
     [SilverlightFaultBehavior]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall)]
     public class MISReportService
     {
         private modUsers _CurrentUser

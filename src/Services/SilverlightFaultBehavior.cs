@@ -6,6 +6,9 @@ using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
 using System.Net;
+using System.IO;
+using System.Web;
+using System.Web.Hosting;
 using CYLEDOR.Web.Error;
 using System.Reflection;
 using Model;
@@ -62,6 +65,9 @@ namespace CYLEDOR.Web.Services
             {
                 public object AfterReceiveRequest(ref Message request, IClientChannel channel, InstanceContext instanceContext)
                 {
+                    // A host without ASP.NET compatibility leaves the operation without HttpContext.Current.
+                    if (HttpContext.Current == null)
+                        HttpContext.Current = new HttpContext(new SimpleWorkerRequest("", "", TextWriter.Null));
                     return null;
                 }
 

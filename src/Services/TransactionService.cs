@@ -28,6 +28,7 @@ namespace CYLEDOR.Web.Services
     [ServiceContract(Namespace = "")]
     [SilverlightFaultBehavior]
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall)]
     public class TransactionService
     {
         Model.User.modUsers oCurrentUser = null;

@@ -17,6 +17,7 @@ namespace CYLEDOR.Web.Services
     [AspNetCompatibilityRequirements(RequirementsMode =
     AspNetCompatibilityRequirementsMode.Allowed)]
     [ServiceContract(Namespace = "")]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall)]
     public class UploadService
     {
         private string _OutputFolderLocation;
@@ -132,7 +133,7 @@ namespace CYLEDOR.Web.Services
                 request.Credentials = new NetworkCredential(_DBUserName, _DBPassword);
                 request.UsePassive = true;
 
-                byte[] NewFileContent = System.IO.File.ReadAllBytes(HttpContext.Current.Server.MapPath("\\Uploads\\" + FileName));
+                byte[] NewFileContent = System.IO.File.ReadAllBytes(HttpContext.Current.Server.MapPath("/Uploads/" + FileName));
 
                 // Copy the contents of the file to the request stream.
                 request.ContentLength = NewFileContent.Length;
@@ -270,7 +271,7 @@ namespace CYLEDOR.Web.Services
                 }
                 else
                     DocUrl = DocUrl.Substring(4);
-                strTo = string.Format("{0}Downloads\\", HttpContext.Current.Request.PhysicalApplicationPath);//To Store in website
+                strTo = string.Format("{0}Downloads/", HttpContext.Current.Request.PhysicalApplicationPath);//To Store in website
 
             }
             else
@@ -279,7 +280,7 @@ namespace CYLEDOR.Web.Services
                 if (DocUrl.StartsWith("APBO"))
                 {
                     DocUrl = DocUrl.Substring(4);
-                    strTo = string.Format("{0}Downloads\\", HttpContext.Current.Request.PhysicalApplicationPath);
+                    strTo = string.Format("{0}Downloads/", HttpContext.Current.Request.PhysicalApplicationPath);
                 }
                 else
                 {
@@ -328,7 +329,7 @@ namespace CYLEDOR.Web.Services
         {
             if (!IsRelativeFileName(DocUrl))
                 return null;
-            string strTo = string.Format("{0}\\Downloads\\{1}", HttpContext.Current.Request.PhysicalApplicationPath, DocUrl); //To Read from website
+            string strTo = string.Format("{0}/Downloads/{1}", HttpContext.Current.Request.PhysicalApplicationPath, DocUrl); //To Read from website
             if (!File.Exists(strTo))
                 return null;
             long fileLength = new System.IO.FileInfo(strTo).Length;

@@ -22,6 +22,7 @@ namespace CYLEDOR.Web.Services
     [SilverlightFaultBehavior]
     [ServiceContract(Namespace = "")]
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall)]
     public class UtilityService
     {
         private modUsers CurrentUser = null;

@@ -31,7 +31,7 @@ namespace CYLEDOR.Report.Helper
         public static string getFilePath(string filename, string baseDirectory = "DigitalSignature")
         {
            string DirectoryPath = string.Empty;
-           DirectoryPath = string.Format("{0}" + baseDirectory+"\\", AppDomain.CurrentDomain.BaseDirectory);
+           DirectoryPath = string.Format("{0}" + baseDirectory+"/", AppDomain.CurrentDomain.BaseDirectory);
             if (Directory.Exists(DirectoryPath))
             {
                 return getLogFileName(DirectoryPath, filename);

@@ -1,0 +1,2 @@
+-- The tables of CYLEDOR.Web. bllBase runs this file once a process on each database it opens,
+-- so every statement here must leave an existing database as it is (CREATE TABLE IF NOT EXISTS ...).

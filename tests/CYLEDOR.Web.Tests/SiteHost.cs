@@ -1,0 +1,159 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.Threading;
+using System.Xml;
+using System.Xml.Linq;
+using Model;
+using Model.Helper;
+using Model.User;
+using Xunit;
+
+namespace CYLEDOR.Web.Tests
+{
+    /// <summary>
+    /// A copy of the built site started once a test run with start.sh, on free ports, with its own database and folders;
+    /// called the way a caller does: a token, the Identity header and serialized arguments.
+    /// </summary>
+    public class SiteHost : IDisposable
+    {
+        public readonly string Site = Path.Combine(Path.GetTempPath(), "cyledor-" + Guid.NewGuid().ToString("N")) + "/";
+        public readonly HttpClient Http = new HttpClient();
+        public readonly int FtpPort = FreePort();
+        public readonly string Url;
+        private readonly string _Repository;
+
+        public SiteHost()
+        {
+            _Repository = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(_Repository, "start.sh"))) _Repository = Path.GetDirectoryName(_Repository.TrimEnd('/'));
+            int vHttpPort = FreePort();
+            Url = "http://127.0.0.1:" + vHttpPort + "/";
+            Process.Start("cp", "-r " + Path.Combine(_Repository, "site") + " " + Site).WaitForExit();
+            Start("", vHttpPort);
+            for (int i = 0; i < 120 && Get("tokens.aspx") != 400; i++) Thread.Sleep(1000);
+        }
+
+        public string Setting(string vKey)
+        {
+            return XDocument.Load(Site + "web.config").Descendants("add").First(a => (string)a.Attribute("key") == vKey).Attribute("value").Value;
+        }
+
+        /// <summary>
+        /// A session token for the login, from tokens.aspx.
+        /// </summary>
+        public string Token(string vLoginName)
+        {
+            var oContent = new FormUrlEncodedContent(new[] { new System.Collections.Generic.KeyValuePair<string, string>("userid", EncryptionUtility.Encrypt(vLoginName)) });
+            string vAnswer = Http.PostAsync(Url + "tokens.aspx", oContent).Result.Content.ReadAsStringAsync().Result;
+            return vAnswer.Split('"')[3];
+        }
+
+        public modUsers User(string vLoginName)
+        {
+            return new modUsers { LoginName = vLoginName, DBFileDirectory = Site + "dbfiles/" };
+        }
+
+        /// <summary>
+        /// Calls a service operation; answers its result followed by its out values. A fault throws FaultException of modException.
+        /// </summary>
+        public object[] Call(Type vService, string vOperation, modUsers vUser, string vToken, params object[] vArguments)
+        {
+            MethodInfo oMethod = vService.GetMethods().Single(m => m.Name == vOperation && m.IsDefined(typeof(OperationContractAttribute)));
+            string vAction = ContractDescription.GetContract(vService).Operations.Find(vOperation).Messages[0].Action;
+            Message oRequest = Message.CreateMessage(MessageVersion.Soap11, vAction, new Body(oMethod, vArguments));
+            oRequest.Headers.Add(MessageHeader.CreateHeader("Identity", EncryptionUtility.Encrypt("CYLEDOR"), Serialization.Server.Serialize(vUser).ZipFileBytes));
+            var oHttp = new HttpRequestMessageProperty();
+            if (vToken != null) oHttp.Headers["x-api-key"] = vToken;
+            oRequest.Properties[HttpRequestMessageProperty.Name] = oHttp;
+            var oBinding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, SendTimeout = TimeSpan.FromMinutes(5) };
+            oBinding.ReaderQuotas.MaxArrayLength = int.MaxValue;
+            IChannelFactory<IRequestChannel> oFactory = oBinding.BuildChannelFactory<IRequestChannel>();
+            oFactory.Open();
+            IRequestChannel oChannel = oFactory.CreateChannel(new EndpointAddress(Url + "Services/" + vService.Name + ".svc"));
+            oChannel.Open();
+            Message oReply = oChannel.Request(oRequest);
+            if (oReply.IsFault)
+            {
+                MessageFault oFault = MessageFault.CreateFault(oReply, int.MaxValue);
+                throw new FaultException<modException>(oFault.GetDetail<modException>(), oFault.Reason);
+            }
+            XmlDictionaryReader oReader = oReply.GetReaderAtBodyContents();
+            oReader.ReadStartElement();
+            var vValues = new System.Collections.Generic.List<object>();
+            vValues.Add(oMethod.ReturnType == typeof(void) ? null : new DataContractSerializer(oMethod.ReturnType, vOperation + "Result", "").ReadObject(oReader));
+            foreach (ParameterInfo p in oMethod.GetParameters().Where(p => p.IsOut))
+                vValues.Add(new DataContractSerializer(p.ParameterType.GetElementType(), p.Name, "").ReadObject(oReader));
+            oFactory.Close();
+            return vValues.ToArray();
+        }
+
+        public int Get(string vPath)
+        {
+            try { return (int)Http.GetAsync(Url + vPath).Result.StatusCode; }
+            catch (AggregateException) { return 0; }
+        }
+
+        public void Dispose()
+        {
+            Start("stop", 0);
+            if (Environment.GetEnvironmentVariable("KEEP") == null) Directory.Delete(Site, true);
+        }
+
+        private void Start(string vArgument, int vHttpPort)
+        {
+            var oStart = new ProcessStartInfo("bash", "start.sh " + vArgument) { WorkingDirectory = _Repository, UseShellExecute = false, RedirectStandardOutput = true };
+            oStart.EnvironmentVariables["SITE"] = Site;
+            oStart.EnvironmentVariables["HTTP_PORT"] = vHttpPort.ToString();
+            oStart.EnvironmentVariables["FCGI_PORT"] = FreePort().ToString();
+            oStart.EnvironmentVariables["FTP_PORT"] = FtpPort.ToString();
+            oStart.EnvironmentVariables["SMTP_PORT"] = FreePort().ToString();
+            Process oProcess = Process.Start(oStart);
+            oProcess.StandardOutput.ReadToEnd();
+            oProcess.WaitForExit();
+        }
+
+        private static int FreePort()
+        {
+            var oListener = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            oListener.Start();
+            int vPort = ((System.Net.IPEndPoint)oListener.LocalEndpoint).Port;
+            oListener.Stop();
+            return vPort;
+        }
+
+        private class Body : BodyWriter
+        {
+            private readonly MethodInfo _Method;
+            private readonly object[] _Arguments;
+
+            public Body(MethodInfo vMethod, object[] vArguments) : base(true)
+            {
+                _Method = vMethod;
+                _Arguments = vArguments;
+            }
+
+            protected override void OnWriteBodyContents(XmlDictionaryWriter vWriter)
+            {
+                vWriter.WriteStartElement(_Method.Name, "");
+                int i = 0;
+                foreach (ParameterInfo p in _Method.GetParameters().Where(p => !p.IsOut))
+                    new DataContractSerializer(p.ParameterType, p.Name, "").WriteObject(vWriter, _Arguments[i++]);
+                vWriter.WriteEndElement();
+            }
+        }
+    }
+
+    [CollectionDefinition("Site")]
+    public class SiteCollection : ICollectionFixture<SiteHost>
+    {
+    }
+}
