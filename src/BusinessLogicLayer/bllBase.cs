@@ -71,7 +71,7 @@ namespace BusinessLogicLayer
             lock (_SchemaApplied)
             {
                 if (!_SchemaApplied.Add(vConnection.ConnectionString)) return;
-                using (SqliteCommand oCommand = new SqliteCommand(File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "App_Data/schema.sql"), vConnection))
+                using (SqliteCommand oCommand = new SqliteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "schema.sql")), vConnection))
                     oCommand.ExecuteNonQuery();
             }
         }

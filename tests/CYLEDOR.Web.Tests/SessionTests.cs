@@ -34,17 +34,19 @@ namespace CYLEDOR.Web.Tests
         }
     
         [Fact]
-        public void ServicesRefuseAMissingExpiredOrForeignToken()
+        public void ServicesRefuseAMissingExpiredTamperedOrForeignToken()
         {
             string vExpired = JwtBuilder.Create().WithAlgorithm(new HMACSHA256Algorithm()).WithSecret(_Host.Setting("TokenSecret"))
                 .AddClaim("exp", DateTimeOffset.UtcNow.AddMinutes(-1).ToUnixTimeSeconds()).AddClaim("name", "admin").Encode();
+            string vTampered = JwtBuilder.Create().WithAlgorithm(new HMACSHA256Algorithm()).WithSecret("another secret")
+                .AddClaim("exp", DateTimeOffset.UtcNow.AddMinutes(5).ToUnixTimeSeconds()).AddClaim("name", "admin").Encode();
             var vCalls = new[] { Tuple.Create(typeof(DataOperations), "getAppConfigDetails"), Tuple.Create(typeof(TransactionService), "DoWork"),
                 Tuple.Create(typeof(MISReportService), "getUnUsedSlip"), Tuple.Create(typeof(ImportExportService), "getBankName") };
             foreach (var vCall in vCalls)
             {
                 // A valid call first: an instance kept from it must not let the next caller through.
                 Record.Exception(() => _Host.Call(vCall.Item1, vCall.Item2, _Host.User("admin"), _Host.Token("admin"), null, null));
-                foreach (string vToken in new[] { null, vExpired, _Host.Token("other") })
+                foreach (string vToken in new[] { null, vExpired, vTampered, _Host.Token("other") })
                 {
                     var oFault = Assert.Throws<FaultException<modException>>(() => _Host.Call(vCall.Item1, vCall.Item2, _Host.User("admin"), vToken, null, null));
                     Assert.Equal("Session expired. please try again", oFault.Detail.Message);
