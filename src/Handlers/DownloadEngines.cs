@@ -15,7 +15,6 @@ namespace CYLEDOR.Web.Handlers
         private string _DBUserName;
         private string _DBPassword;
         private string _DBServerDomain;
-        private string _FTPPath = string.Empty;
         public DownloadEngines(modUsers vmodUsers)
         {
             _DBServerDomain = Convert.ToString(ConfigurationManager.AppSettings["DBServerDomain"]);
