@@ -58,7 +58,7 @@ namespace CYLEDOR.Web.Handlers
                     UploadEngines vUp = new UploadEngines()
                     {
                         _FileName = FileName,
-                        _FilePath = FilePath+ "sign\\",
+                        _FilePath = FilePath+ "sign/",
                         _PackageNumber = PackageNumber,
                         currUser = currUser
                     };
@@ -69,7 +69,7 @@ namespace CYLEDOR.Web.Handlers
                     UploadEngines vUp = new UploadEngines()
                     {
                         _FileName = FileName,
-                        _FilePath = FilePath + "sign\\",
+                        _FilePath = FilePath + "sign/",
                         _PackageNumber = PackageNumber,
                         currUser = currUser
                     };

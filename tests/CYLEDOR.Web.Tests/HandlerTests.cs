@@ -53,11 +53,12 @@ namespace CYLEDOR.Web.Tests
         }
 
         [Fact]
-        public void ImageUploadHandlerWritesIntoTheSignFolder()
+        public void ImageUploadHandlerWritesPackagesIntoTheSignFolder()
         {
             Directory.CreateDirectory(_Host.Site + "images/sign");
             Post("ImageUploadHandler", _Host.Site + "images/", "signature.jpg", 0, false, "image");
-            Assert.Equal("image", File.ReadAllText(_Host.Site + "images/sign/signature.jpg"));
+            Post("ImageUploadHandler", _Host.Site + "images/", "signature.jpg", 1, false, "part");
+            Assert.Equal("imagepart", File.ReadAllText(_Host.Site + "images/sign/signature.jpg"));
         }
     }
 }
