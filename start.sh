@@ -42,7 +42,7 @@ echo $! > "$RUN/fastcgi.pid"
   -u "$(setting DBUser)" -P "$(setting DBPassword)" > "$RUN/ftp.log" 2>&1 &
 echo $! > "$RUN/ftp.pid"
 
-/usr/bin/python3 -W ignore -m smtpd -n -c DebuggingServer 127.0.0.1:"$SMTP_PORT" > "$RUN/mail.log" 2>&1 &
+/usr/bin/python3 -u -W ignore -m smtpd -n -c DebuggingServer 127.0.0.1:"$SMTP_PORT" > "$RUN/mail.log" 2>&1 &
 echo $! > "$RUN/mail.pid"
 
 cat > "$RUN/nginx/nginx.conf" <<CONF

@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Transactions;
 using Ionic.Zlib;
+using Model;
 using Model.Settings;
 using Model.User;
 using Mono.Data.Sqlite;
@@ -31,8 +35,16 @@ namespace BusinessLogicLayer
             using (SqliteCommand oCommand = Command(vQuery, vValues))
             using (IDataReader oReader = oCommand.ExecuteReader())
             {
+                // Filled row by row: DataTable.Load would add the keys of the tables read, which a join's rows repeat.
                 DataTable dt = new DataTable();
-                dt.Load(oReader);
+                for (int i = 0; i < oReader.FieldCount; i++)
+                    dt.Columns.Add(oReader.GetName(i), oReader.GetFieldType(i));
+                object[] vRow = new object[oReader.FieldCount];
+                while (oReader.Read())
+                {
+                    oReader.GetValues(vRow);
+                    dt.Rows.Add(vRow);
+                }
                 return dt;
             }
         }
@@ -49,12 +61,180 @@ namespace BusinessLogicLayer
                 return oCommand.ExecuteScalar();
         }
 
+        /// <summary>
+        /// A query's rows as the client reads them: serialized and zipped.
+        /// </summary>
+        protected modZipClass ZipQuery(string vQuery, params object[] vValues)
+        {
+            return ZipWithSerialization(GetDataTable(vQuery, vValues));
+        }
+
+        /// <summary>
+        /// A query's rows as records whose property names are its columns.
+        /// </summary>
+        protected List<T> GetList<T>(string vQuery, params object[] vValues) where T : new()
+        {
+            List<T> vList = new List<T>();
+            foreach (DataRow dr in GetDataTable(vQuery, vValues).Rows)
+            {
+                T vRecord = new T();
+                foreach (PropertyInfo p in typeof(T).GetProperties().Where(p => dr.Table.Columns.Contains(p.Name) && !(dr[p.Name] is DBNull)))
+                {
+                    Type vType = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+                    p.SetValue(vRecord, vType.IsEnum ? Enum.ToObject(vType, dr[p.Name]) : Convert.ChangeType(dr[p.Name], vType), null);
+                }
+                vList.Add(vRecord);
+            }
+            return vList;
+        }
+
+        /// <summary>
+        /// The one record a query finds; none is refused with the message given.
+        /// </summary>
+        protected T GetRecord<T>(string vMissing, string vQuery, params object[] vValues) where T : new()
+        {
+            T vRecord = GetList<T>(vQuery, vValues).FirstOrDefault();
+            if (vRecord == null)
+                throw Refuse(vMissing);
+            return vRecord;
+        }
+
+        /// <summary>
+        /// The account status of a BOID that the client master holds; an unknown BOID is refused.
+        /// </summary>
+        protected string ClientStatus(string vBOID)
+        {
+            object vStatus = ExecuteScalar("SELECT IFNULL(CACCOUNTSTATUS, '') FROM ClientMaster WHERE CCLIENTBOID = ?", vBOID);
+            if (vStatus == null)
+                throw Refuse("Account " + vBOID + " does not exist");
+            return (string)vStatus;
+        }
+
+        protected HashSet<string> Columns(string vTable)
+        {
+            return new HashSet<string>(GetDataTable("PRAGMA table_info(" + vTable + ")").Rows.Cast<DataRow>().Select(dr => (string)dr["name"]), StringComparer.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// The record's properties that are columns of the table and hold a value; a null leaves its column as it is.
+        /// </summary>
+        private List<PropertyInfo> Fields(string vTable, object vRecord)
+        {
+            HashSet<string> vColumns = Columns(vTable);
+            return vRecord.GetType().GetProperties().Where(p => vColumns.Contains(p.Name) && p.GetValue(vRecord, null) != null).ToList();
+        }
+
+        /// <summary>
+        /// Inserts the record, leaving out its empty texts, or with a condition updates the rows it names.
+        /// </summary>
+        protected int WriteRecord(string vTable, object vRecord, string vWhere = null, params object[] vWhereValues)
+        {
+            List<PropertyInfo> vFields = Fields(vTable, vRecord).Where(p => vWhere != null || !"".Equals(p.GetValue(vRecord, null))).ToList();
+            List<object> vValues = vFields.Select(p => p.GetValue(vRecord, null)).Select(v => v.GetType().IsEnum ? Convert.ToInt32(v) : v).ToList();
+            if (vWhere == null)
+                return ExecuteNonQuery("INSERT INTO " + vTable + " (" + string.Join(", ", vFields.Select(p => p.Name)) + ") VALUES (" + string.Join(", ", vFields.Select(p => "?")) + ")", vValues.ToArray());
+            return ExecuteNonQuery("UPDATE " + vTable + " SET " + string.Join(", ", vFields.Select(p => p.Name + " = ?")) + " WHERE " + vWhere, vValues.Concat(vWhereValues).ToArray());
+        }
+
+        /// <summary>
+        /// Adds, modifies or deletes a record found by its key column; an Add with an empty key lets the table number it.
+        /// An Add or Modify needs a value in each required property.
+        /// </summary>
+        protected string SaveRecord(string vTable, string vKey, object vRecord, Model.Settings.Action vAction, params string[] vRequired)
+        {
+            foreach (string vName in vRequired)
+                if (vAction != Model.Settings.Action.Delete && string.IsNullOrWhiteSpace(Convert.ToString(vRecord.GetType().GetProperty(vName).GetValue(vRecord, null))))
+                    throw Refuse(vName + " is required");
+            object vKeyValue = vRecord.GetType().GetProperty(vKey).GetValue(vRecord, null);
+            bool vEmpty = string.IsNullOrWhiteSpace(Convert.ToString(vKeyValue)) || Convert.ToString(vKeyValue) == "0";
+            if (vEmpty && !(vAction == Model.Settings.Action.Add && "INTEGER".Equals(ExecuteScalar("SELECT type FROM pragma_table_info(?) WHERE pk = 1", vTable))))
+                throw Refuse(vKey + " is required");
+            bool vExists = !vEmpty && Exists(vTable, vKey, vKeyValue);
+            if (vAction == Model.Settings.Action.Add && vExists)
+                throw Refuse(vKey + " " + vKeyValue + " already exists");
+            if (vAction != Model.Settings.Action.Add && !vExists)
+                throw Refuse(vKey + " " + vKeyValue + " does not exist");
+            if (vAction == Model.Settings.Action.Delete)
+            {
+                ExecuteNonQuery("DELETE FROM " + vTable + " WHERE " + vKey + " = ?", vKeyValue);
+                return "Record deleted successfully";
+            }
+            WriteRecord(vTable, vRecord, vAction == Model.Settings.Action.Add ? null : vKey + " = ?", vKeyValue);
+            return vAction == Model.Settings.Action.Add ? "Record saved successfully" : "Record updated successfully";
+        }
+
+        protected bool Exists(string vTable, string vColumn, object vValue)
+        {
+            return Convert.ToInt64(ExecuteScalar("SELECT COUNT(*) FROM " + vTable + " WHERE " + vColumn + " = ?", vValue)) > 0;
+        }
+
+        /// <summary>
+        /// Refuses a code that is given but not held by the master table.
+        /// </summary>
+        protected void Require(string vTable, string vColumn, object vValue)
+        {
+            if (!string.IsNullOrWhiteSpace(Convert.ToString(vValue)) && !Exists(vTable, vColumn, vValue))
+                throw Refuse(vColumn + " " + vValue + " does not exist in " + vTable);
+        }
+
+        /// <summary>
+        /// A rule the record breaks, told to the user under the operation's heading.
+        /// </summary>
+        public static CustomException Refuse(string vMessage)
+        {
+            return new CustomException(vMessage, "Default", ExceptionType.SELVOTECException);
+        }
+
+        /// <summary>
+        /// The masters' condition search: a column, an operator and a value, a page of 100 rows from the current row.
+        /// </summary>
+        protected modZipClass Search(string vTable, int vCurrentRowNo, string vField, string vCondition, string vValue, string vColumns = "*")
+        {
+            List<object> vValues = new List<object>();
+            string vWhere = string.Empty;
+            if (!string.IsNullOrWhiteSpace(vField))
+            {
+                vCondition = Convert.ToString(vCondition).Trim().ToUpper();
+                if (!Columns(vTable).Contains(vField) || !new[] { "=", "<>", "<", ">", "<=", ">=", "LIKE" }.Contains(vCondition))
+                    throw Refuse("Cannot search " + vTable + " by " + vField + " " + vCondition);
+                vWhere = " WHERE " + vField + " " + vCondition + " ?";
+                vValues.Add(vCondition == "LIKE" ? "%" + vValue + "%" : vValue);
+            }
+            vValues.Add(vCurrentRowNo);
+            return ZipQuery("SELECT " + vColumns + " FROM " + vTable + vWhere + " ORDER BY ROWID LIMIT 100 OFFSET ?", vValues.ToArray());
+        }
+
+        /// <summary>
+        /// Rows that match every value the criteria hold in the table's columns; text matches from its start.
+        /// </summary>
+        protected DataTable Match(string vTable, object vCriteria)
+        {
+            List<PropertyInfo> vFields = vCriteria == null ? new List<PropertyInfo>() : Fields(vTable, vCriteria)
+                .Where(p => !p.GetValue(vCriteria, null).Equals(p.PropertyType.IsValueType ? Activator.CreateInstance(p.PropertyType) : "")).ToList();
+            return GetDataTable("SELECT * FROM " + vTable + (vFields.Count == 0 ? "" : " WHERE " + string.Join(" AND ", vFields.Select(p => p.Name + (p.PropertyType == typeof(string) ? " LIKE ?" : " = ?")))),
+                vFields.Select(p => p.PropertyType == typeof(string) ? p.GetValue(vCriteria, null) + "%" : p.GetValue(vCriteria, null)).ToArray());
+        }
+
+        /// <summary>
+        /// Writes rows as a comma-separated file in the Downloads folder, which the client fetches; answers its name.
+        /// </summary>
+        public static string WriteCsv(DataTable dt)
+        {
+            string vFileName = Guid.NewGuid() + ".csv";
+            var vLines = new List<string> { string.Join(",", dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName)) };
+            vLines.AddRange(dt.Rows.Cast<DataRow>().Select(dr => string.Join(",", dr.ItemArray.Select(v => "\"" + Convert.ToString(v).Replace("\"", "\"\"") + "\""))));
+            File.WriteAllLines(getDownloadPath(vFileName), vLines);
+            return vFileName;
+        }
+
         private SqliteCommand Command(string vQuery, object[] vValues)
         {
             if (_Connection == null)
             {
                 _Connection = new SqliteConnection(_CurrentUser.DataString);
-                _Connection.Open();
+                // Mono's WCF at times leaves a transaction current on a pooled thread: the connection must not enlist in it.
+                using (new TransactionScope(TransactionScopeOption.Suppress))
+                    _Connection.Open();
                 ApplySchema(_Connection);
             }
             SqliteCommand oCommand = new SqliteCommand(vQuery, _Connection);

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using Model.Settings;
 using Model.User;
@@ -14,17 +15,39 @@ namespace BusinessLogicLayer
 
         public modZipClass getCheckLogin(modCompany vmodCompany, modUserComputerDetails vmmod, out bool vResult, out string vError, out int vExpiryDays, out bool vIsShowSignatureToUser, out int vLicensesCount)
         {
-            throw new NotImplementedException();
+            vResult = false;
+            vExpiryDays = 0;
+            vLicensesCount = 0;
+            vIsShowSignatureToUser = false;
+            DataTable dt = GetDataTable("SELECT c.CDPID, u.CPASSWORD, u.CSHOWSIGNATURE, l.PLICENSE FROM Company c LEFT JOIN Users u ON u.CLOGINNAME = ? "
+                + "LEFT JOIN License l ON l.CDPID = c.CDPID WHERE c.CCOMPANYCODE = ?", _CurrentUser.LoginName, vmodCompany.CCOMPANYCODE);
+            if (dt.Rows.Count == 0)
+                vError = "Company " + vmodCompany.CCOMPANYCODE + " does not exist";
+            else if (dt.Rows[0]["CPASSWORD"] is DBNull)
+                vError = "User " + _CurrentUser.LoginName + " does not exist";
+            else if (Convert.ToString(dt.Rows[0]["CPASSWORD"]) != _CurrentUser.Password)
+                vError = "Wrong password";
+            else
+            {
+                vIsShowSignatureToUser = Convert.ToString(dt.Rows[0]["CSHOWSIGNATURE"]) == "Y";
+                // The licence is the maker's signed blob: its format and key are not held here, so none can be verified.
+                vError = dt.Rows[0]["PLICENSE"] is DBNull ? "No licence is registered for DP " + dt.Rows[0]["CDPID"] : "The licence of DP " + dt.Rows[0]["CDPID"] + " cannot be verified";
+            }
+            return null;
         }
 
         public modZipClass GetAuthenticated()
         {
-            throw new NotImplementedException();
+            DataTable dt = GetDataTable("SELECT CLOGINNAME, CUSERNAME, CBRANCHCODE, CSHOWSIGNATURE FROM Users WHERE CLOGINNAME = ?", _CurrentUser.LoginName);
+            if (dt.Rows.Count == 0)
+                throw Refuse("User " + _CurrentUser.LoginName + " does not exist");
+            return ZipWithSerialization(dt);
         }
 
         public modZipClass getDefaultDBLocation(modUsers vCurrentUser)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT IFNULL(NULLIF(DBFileDirectory, ''), ?) AS DBFileDirectory, COUTPUTFOLDERPATH, DBServerUserName, DBServerPassword, CDOMAINNAME, isFTPUpload FROM AppConfig",
+                ConfigurationManager.AppSettings["DefaultDBPath"]);
         }
 
         public static modZipClass GetAllMenu(modUsers vCurrentUser)
@@ -34,7 +57,7 @@ namespace BusinessLogicLayer
 
         public DataTable getFTPRecords()
         {
-            throw new NotImplementedException();
+            return GetDataTable("SELECT CFTPPATH AS Cftppath, CFTPUSERID AS Cftpuserid, CFTPPWD AS Cftppwd FROM AppConfig WHERE CFTPPATH <> ''");
         }
 
         public modZipClass GetSelectedCompanyDetails(modCompany voCompany)

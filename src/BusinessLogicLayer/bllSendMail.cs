@@ -1,6 +1,8 @@
 using System;
 using Model.Helper;
 using Model.User;
+using System.Net.Mail;
+using System.Threading.Tasks;
 
 namespace BusinessLogicLayer
 {
@@ -13,12 +15,22 @@ namespace BusinessLogicLayer
 
         public string setSendMailAsync(modEmailSender vModEmailSender)
         {
-            throw new NotImplementedException();
+            Task.Run(() => setSendMail(vModEmailSender));
+            return "Mail is being sent to " + vModEmailSender.CTO;
         }
 
         public void setSendMail(modEmailSender vModEmailSender)
         {
-            throw new NotImplementedException();
+            using (SmtpClient oSmtpClient = new SmtpClient())
+            using (MailMessage oMail = new MailMessage { Subject = vModEmailSender.CSUBJECT, Body = vModEmailSender.CMESSAGE, IsBodyHtml = true })
+            {
+                oMail.To.Add(vModEmailSender.CTO);
+                if (!string.IsNullOrWhiteSpace(vModEmailSender.CCC))
+                    oMail.CC.Add(vModEmailSender.CCC);
+                if (!string.IsNullOrWhiteSpace(vModEmailSender.CATTACHEMENT))
+                    oMail.Attachments.Add(new Attachment(vModEmailSender.CATTACHEMENT));
+                oSmtpClient.Send(oMail);
+            }
         }
     }
 }

@@ -93,7 +93,7 @@ namespace CYLEDOR.Web.Services
             Model.User.modUsers _modUsers = (Model.User.modUsers)Serialization.Server.Deserialize(vmodUsers);
             Model.User.modSMTPSettings _modSMTPSettings = (Model.User.modSMTPSettings)Serialization.Server.Deserialize(vmodSMTPSettings);
 
-            return new bllAppSettings(_modUsers).SetAppConfigdetails(_modUsers, _modSMTPSettings);
+            return new bllAppSettings(CurrentUser).SetAppConfigdetails(_modUsers, _modSMTPSettings);
         }
         [FaultContract(typeof(Model.modException)),
         OperationContract,
@@ -2525,7 +2525,7 @@ namespace CYLEDOR.Web.Services
 
         private void SendErrorMailToSupport()
         {
-            string ccDStamp = AppDomain.CurrentDomain.BaseDirectory + @"Error\ErrMailLog.txt";
+            string ccDStamp = AppDomain.CurrentDomain.BaseDirectory + @"Error/ErrMailLog.txt";
             DateTime dt = CurrentUser.LoginTime;
             string lstError = string.Empty;
             string latestError = string.Empty;
@@ -2537,7 +2537,7 @@ namespace CYLEDOR.Web.Services
                     break;
                 }
                 dt = dt.AddDays(-1);
-                latestError = AppDomain.CurrentDomain.BaseDirectory + @"Error\" + dt.ToString("dd-MMM-yyyy") + @".txt";
+                latestError = AppDomain.CurrentDomain.BaseDirectory + @"Error/" + dt.ToString("dd-MMM-yyyy") + @".txt";
                 if (File.Exists(latestError))
                 {
                     break;

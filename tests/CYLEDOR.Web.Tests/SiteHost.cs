@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -12,9 +13,12 @@ using System.ServiceModel.Description;
 using System.Threading;
 using System.Xml;
 using System.Xml.Linq;
+using CYLEDOR.Web.Services;
 using Model;
 using Model.Helper;
+using Model.Settings;
 using Model.User;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace CYLEDOR.Web.Tests
@@ -30,6 +34,7 @@ namespace CYLEDOR.Web.Tests
         public readonly int FtpPort = FreePort();
         public readonly string Url;
         private readonly string _Repository;
+        private string _AdminToken;
 
         public SiteHost()
         {
@@ -59,7 +64,7 @@ namespace CYLEDOR.Web.Tests
 
         public modUsers User(string vLoginName)
         {
-            return new modUsers { LoginName = vLoginName, DBFileDirectory = Site + "dbfiles/" };
+            return new modUsers { LoginName = vLoginName, DBFileDirectory = Site + "dbfiles/", DPID = "12000000" };
         }
 
         /// <summary>
@@ -94,6 +99,53 @@ namespace CYLEDOR.Web.Tests
                 vValues.Add(new DataContractSerializer(p.ParameterType.GetElementType(), p.Name, "").ReadObject(oReader));
             oFactory.Close();
             return vValues.ToArray();
+        }
+
+        /// <summary>
+        /// Calls an operation as the seeded admin: a byte[] parameter gets its value serialized, a modZipClass answer is read back.
+        /// </summary>
+        public object[] Run(Type vService, string vOperation, params object[] vArguments)
+        {
+            ParameterInfo[] vParameters = vService.GetMethod(vOperation).GetParameters().Where(p => !p.IsOut).ToArray();
+            object[] vAnswer = Call(vService, vOperation, User("admin"), _AdminToken ?? (_AdminToken = Token("admin")),
+                vArguments.Select((a, i) => vParameters[i].ParameterType == typeof(byte[]) && a != null ? Bytes(a) : a).ToArray());
+            if (vAnswer[0] is modZipClass) vAnswer[0] = Serialization.Server.Deserialize(((modZipClass)vAnswer[0]).ZipFileBytes);
+            return vAnswer;
+        }
+
+        public object Data(string vOperation, params object[] vArguments)
+        {
+            return Run(typeof(DataOperations), vOperation, vArguments)[0];
+        }
+
+        public DataTable Table(string vOperation, params object[] vArguments)
+        {
+            return (DataTable)Data(vOperation, vArguments);
+        }
+
+        /// <summary>
+        /// The message of the fault that a DataOperations operation answers.
+        /// </summary>
+        public string Refusal(string vOperation, params object[] vArguments)
+        {
+            return Assert.Throws<FaultException<modException>>(() => Data(vOperation, vArguments)).Detail.Message;
+        }
+
+        public static byte[] Bytes(object vValue)
+        {
+            return Serialization.Server.Serialize(vValue).ZipFileBytes;
+        }
+
+        /// <summary>
+        /// Runs SQL on the site's database (made by the first call), for the masters that only imported files fill.
+        /// </summary>
+        public void Sql(string vSql)
+        {
+            using (var oConnection = new SqliteConnection("Data Source=" + Site + "App_Data/cyledor.db"))
+            {
+                oConnection.Open();
+                new SqliteCommand(vSql, oConnection).ExecuteNonQuery();
+            }
         }
 
         public int Get(string vPath)

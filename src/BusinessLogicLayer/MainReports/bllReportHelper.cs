@@ -1,5 +1,6 @@
 using System;
 using Model.User;
+using System.IO;
 
 namespace BusinessLogicLayer.MainReports
 {
@@ -12,7 +13,10 @@ namespace BusinessLogicLayer.MainReports
 
         public void getLogo()
         {
-            throw new NotImplementedException();
+            byte[] vLogo = ExecuteScalar("SELECT PLOGO FROM Company WHERE CDPID = ?", _CurrentUser.DPID) as byte[];
+            if (vLogo == null)
+                throw Refuse("No logo is set for DP " + _CurrentUser.DPID);
+            File.WriteAllBytes(getDownloadPath("Logo", "jpg"), vLogo);
         }
     }
 }

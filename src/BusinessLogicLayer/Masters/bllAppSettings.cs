@@ -13,12 +13,14 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass getAppSettings()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM AppConfig");
         }
 
         public string SetAppConfigdetails(modUsers vmodUsers, modSMTPSettings vmodSMTPSettings)
         {
-            throw new NotImplementedException();
+            WriteRecord("AppConfig", vmodUsers, "NID = 1");
+            WriteRecord("AppConfig", vmodSMTPSettings, "NID = 1");
+            return "Settings saved successfully";
         }
     }
 }

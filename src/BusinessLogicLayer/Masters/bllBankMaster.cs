@@ -13,7 +13,7 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass getAllBankDetail()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Bank");
         }
     }
 }

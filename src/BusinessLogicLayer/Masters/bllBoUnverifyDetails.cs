@@ -4,7 +4,7 @@ using Model.User;
 
 namespace BusinessLogicLayer.Masters
 {
-    public class bllBoUnverifyDetails : bllBase
+    public class bllBoUnverifyDetails : bllBoVerifyDetails
     {
         public bllBoUnverifyDetails(modUsers vUser)
             : base(vUser)
@@ -13,12 +13,12 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass GetBoUnVerify(modUsers vCurrentUser)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CCLIENTBOID, CINTERNALREFNO, CCLIENTNAME, CPAN, CBRANCHCODE, CVERIFIEDBY FROM ClientMaster WHERE CVERIFIED = 'Y'");
         }
 
         public string GetUnVerifyResult(string vfileName)
         {
-            throw new NotImplementedException();
+            return SetVerified(vfileName, "N");
         }
     }
 }

@@ -14,12 +14,16 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass GetBranch(int vCurrentRowNo, string vConditionField, string vConditionString, string vCondotionValue)
         {
-            throw new NotImplementedException();
+            return Search("Branch", vCurrentRowNo, vConditionField, vConditionString, vCondotionValue);
         }
 
         public string ConfigurationBranchMaster(modBranch vbranch)
         {
-            throw new NotImplementedException();
+            Require("Region", "CREGIONCODE", vbranch.CREGIONCODE);
+            Require("Zonal", "CZONALCODE", vbranch.CZONALCODE);
+            if (vbranch.Action == Model.Settings.Action.Delete && Exists("ClientMaster", "CBRANCHCODE", vbranch.CBRANCHCODE))
+                throw Refuse("Branch " + vbranch.CBRANCHCODE + " has clients and cannot be deleted");
+            return SaveRecord("Branch", "CBRANCHCODE", vbranch, vbranch.Action, "CBRANCHNAME");
         }
     }
 }

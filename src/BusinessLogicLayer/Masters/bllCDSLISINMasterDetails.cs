@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass getAllCDSLIsinDetail(modCDSLISINMaster vmodCDSLISINMaster)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Match("ISIN", vmodCDSLISINMaster));
         }
 
         public modCDSLISINMaster getCDSLIsinDetail(modCDSLISINMaster vmodCDSLISINMaster)
         {
-            throw new NotImplementedException();
+            return GetRecord<modCDSLISINMaster>("ISIN " + vmodCDSLISINMaster.CISINCODE + " does not exist", "SELECT * FROM ISIN WHERE CISINCODE = ?", vmodCDSLISINMaster.CISINCODE);
         }
     }
 }

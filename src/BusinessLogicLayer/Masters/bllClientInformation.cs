@@ -15,17 +15,17 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass GetclientInfo(modClientInformation vmodClientInformation, Package vPk)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Match("ClientMaster", vmodClientInformation));
         }
 
         public modZipClass getBOIDByLDcodePAN(string vPANLdCode, string vflag)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CCLIENTBOID, CCLIENTNAME, CPAN, CLDCODE FROM ClientMaster WHERE " + (string.Equals(vflag, "PAN", StringComparison.OrdinalIgnoreCase) ? "CPAN" : "CLDCODE") + " = ?", vPANLdCode);
         }
 
         public modZipClass getFeesCode(string vBOID)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CCLIENTBOID, CFEESCODE FROM ClientMaster WHERE CCLIENTBOID = ?", vBOID);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using Model.Masters;
 using Model.Settings;
 using Model.User;
+using System.Linq;
 
 namespace BusinessLogicLayer.Masters
 {
@@ -14,27 +15,38 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass GetClientMaster(int vcurrentRow, string vconditionField, string vconditionString, string vcondotionValue, bool viewSignature, bool vonlyBoid)
         {
-            throw new NotImplementedException();
+            return Search("ClientMaster", vcurrentRow, vconditionField, vconditionString, vcondotionValue, vonlyBoid ? "CCLIENTBOID" : viewSignature ? "*" : ColumnsWithoutSignature());
         }
 
         public modZipClass getExcel(string vclientBOID)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(WriteCsv(GetDataTable("SELECT " + ColumnsWithoutSignature() + " FROM ClientMaster WHERE CCLIENTBOID = ?", vclientBOID)));
         }
 
         public string ConfigurationClientMaster(modClientMaster vclientMaster)
         {
-            throw new NotImplementedException();
+            if (vclientMaster.Action != Model.Settings.Action.Delete && !System.Text.RegularExpressions.Regex.IsMatch(Convert.ToString(vclientMaster.CCLIENTBOID), "^[0-9]{16}$"))
+                throw Refuse("A BOID has 16 digits");
+            Require("Branch", "CBRANCHCODE", vclientMaster.CBRANCHCODE);
+            Require("Family", "CFAMILYCODE", vclientMaster.CFAMILYCODE);
+            Require("SubFamily", "CSUBFAMILYCODE", vclientMaster.CSUBFAMILYCODE);
+            Require("Remissier", "CREMISSIERCODE", vclientMaster.CREMISSIERCODE);
+            return SaveRecord("ClientMaster", "CCLIENTBOID", vclientMaster, vclientMaster.Action, "CCLIENTNAME", "CBRANCHCODE");
         }
 
         public modZipClass getSearchClient(string vConditionfield, string vConditionvalue)
         {
-            throw new NotImplementedException();
+            return Search("ClientMaster", 0, vConditionfield, "LIKE", vConditionvalue, "CCLIENTBOID, CCLIENTNAME, CPAN, CBRANCHCODE, CACCOUNTSTATUS");
         }
 
         public modZipClass getCBOComOperList()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Lookup WHERE CLOOKUPTYPE IN ('Communication', 'ModeOfOperation')");
+        }
+
+        private string ColumnsWithoutSignature()
+        {
+            return string.Join(", ", Columns("ClientMaster").Where(c => c != "PSIGNATURE"));
         }
     }
 }

@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Masters
 
         public List<modCourierMaster> GetCourierMaster()
         {
-            throw new NotImplementedException();
+            return GetList<modCourierMaster>("SELECT * FROM Courier");
         }
 
         public string ConfigurationCourierMaster(modCourierMaster vmmod)
         {
-            throw new NotImplementedException();
+            return SaveRecord("Courier", "CCOURIERCODE", vmmod, vmmod.Action, "CCOURIERNAME");
         }
     }
 }

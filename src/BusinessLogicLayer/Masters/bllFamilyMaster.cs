@@ -14,12 +14,13 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass GetFamily(int vCurrentRowNo, string vConditionField, string vConditionString, string vCondotionValue)
         {
-            throw new NotImplementedException();
+            return Search("Family", vCurrentRowNo, vConditionField, vConditionString, vCondotionValue);
         }
 
         public string ConfigurationFamilyMaster(modFamilyMaster vmodFamilyMaster)
         {
-            throw new NotImplementedException();
+            Require("Branch", "CBRANCHCODE", vmodFamilyMaster.CBRANCHCODE);
+            return SaveRecord("Family", "CFAMILYCODE", vmodFamilyMaster, vmodFamilyMaster.Action, "CFAMILYNAME");
         }
     }
 }

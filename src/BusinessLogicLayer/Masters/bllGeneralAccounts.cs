@@ -13,12 +13,16 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass GetGeneralAccounts()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM GeneralAccounts");
         }
 
         public string ConfigurationGeneralAccounts(string vEntryCode, string vAccountCode, string vAccountName, string vGroupCode, string vBranchCode, string vGSTNumber, string vLdAccountCode)
         {
-            throw new NotImplementedException();
+            if (Convert.ToInt64(ExecuteScalar("SELECT COUNT(*) FROM GeneralAccounts WHERE CACCOUNTCODE = ? AND NENTRYCODE <> ?", vAccountCode, vEntryCode ?? "")) > 0)
+                throw Refuse("Account code " + vAccountCode + " already exists");
+            Require("Branch", "CBRANCHCODE", vBranchCode);
+            var vRecord = new { NENTRYCODE = vEntryCode, CACCOUNTCODE = vAccountCode, CACCOUNTNAME = vAccountName, CGROUPCODE = vGroupCode, CBRANCHCODE = vBranchCode, CGSTNUMBER = vGSTNumber, CLDACCOUNTCODE = vLdAccountCode };
+            return SaveRecord("GeneralAccounts", "NENTRYCODE", vRecord, string.IsNullOrWhiteSpace(vEntryCode) ? Model.Settings.Action.Add : Model.Settings.Action.Modify, "CACCOUNTCODE", "CACCOUNTNAME");
         }
     }
 }

@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass GetRegionMaster()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Region");
         }
 
         public string ConfigurationRegionMaster(modRegionMaster vmodRegionMaster)
         {
-            throw new NotImplementedException();
+            return SaveRecord("Region", "CREGIONCODE", vmodRegionMaster, vmodRegionMaster.Action, "CREGIONNAME");
         }
     }
 }

@@ -14,12 +14,14 @@ namespace BusinessLogicLayer.Masters
 
         public List<modRemissier> GetRemissierMaster()
         {
-            throw new NotImplementedException();
+            return GetList<modRemissier>("SELECT * FROM Remissier");
         }
 
         public string SetRemissierMaster(modRemissierMaster vmmod)
         {
-            throw new NotImplementedException();
+            Require("Branch", "CBRANCHCODE", vmmod.CBRANCHCODE);
+            Require("RemissierScheme", "CSCHEMECODE", vmmod.CSCHEMECODE);
+            return SaveRecord("Remissier", "CREMISSIERCODE", vmmod, vmmod.Action, "CREMISSIERNAME");
         }
     }
 }

@@ -14,22 +14,29 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass getRemissierSchemeDetail()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM RemissierScheme ORDER BY CSCHEMECODE, CFEESCODE");
         }
 
         public modZipClass getDefaultRemissierSchemeDetail()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM RemissierScheme WHERE CDEFAULT = 'Y'");
         }
 
         public modZipClass getRemissierChargesDetail(string vFeesCode)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM RemissierScheme WHERE CFEESCODE = ?", vFeesCode);
         }
 
         public modZipClass setRemissierSchemeDetail(modRemissierSchemeDetail vmodRemissierSchemeDetail, out string vReturn)
         {
-            throw new NotImplementedException();
+            if (string.IsNullOrWhiteSpace(vmodRemissierSchemeDetail.CSCHEMECODE) || string.IsNullOrWhiteSpace(vmodRemissierSchemeDetail.CFEESCODE) || !(vmodRemissierSchemeDetail.NSHAREPERCENT >= 0 && vmodRemissierSchemeDetail.NSHAREPERCENT <= 100))
+                throw Refuse("A scheme code, a fees code and a share from 0 to 100 percent are required");
+            ExecuteNonQuery("DELETE FROM RemissierScheme WHERE CSCHEMECODE = ? AND CFEESCODE = ?", vmodRemissierSchemeDetail.CSCHEMECODE, vmodRemissierSchemeDetail.CFEESCODE);
+            WriteRecord("RemissierScheme", vmodRemissierSchemeDetail);
+            if (vmodRemissierSchemeDetail.CDEFAULT == "Y")
+                ExecuteNonQuery("UPDATE RemissierScheme SET CDEFAULT = CASE WHEN CSCHEMECODE = ? THEN 'Y' ELSE 'N' END", vmodRemissierSchemeDetail.CSCHEMECODE);
+            vReturn = "Scheme " + vmodRemissierSchemeDetail.CSCHEMECODE + " saved successfully";
+            return ZipQuery("SELECT * FROM RemissierScheme WHERE CSCHEMECODE = ?", vmodRemissierSchemeDetail.CSCHEMECODE);
         }
     }
 }

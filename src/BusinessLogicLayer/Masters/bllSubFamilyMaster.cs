@@ -14,12 +14,14 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass GetSubFamilyMaster(string vBranchCodeDeSerialization)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM SubFamily WHERE IFNULL(?, '') IN ('', CBRANCHCODE)", vBranchCodeDeSerialization);
         }
 
         public string ConfigurationSubFamilyMaster(modSubFamilyMaster vmmod)
         {
-            throw new NotImplementedException();
+            Require("Family", "CFAMILYCODE", vmmod.CFAMILYCODE);
+            Require("Branch", "CBRANCHCODE", vmmod.CBRANCHCODE);
+            return SaveRecord("SubFamily", "CSUBFAMILYCODE", vmmod, vmmod.Action, "CSUBFAMILYNAME", "CFAMILYCODE");
         }
     }
 }

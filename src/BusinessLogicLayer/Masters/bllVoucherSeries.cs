@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass GetVoucherSeries()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM VoucherSeries");
         }
 
         public string ConfigurationVoucherSeries(modVoucherSeries vmodVoucherSeries)
         {
-            throw new NotImplementedException();
+            return SaveRecord("VoucherSeries", "CVOUCHERTYPE", vmodVoucherSeries, vmodVoucherSeries.Action, "CPREFIX");
         }
     }
 }

@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass GetZonalMaster()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Zonal");
         }
 
         public string ConfigurationZonalMaster(modZonalMaster vmodZonalMaster)
         {
-            throw new NotImplementedException();
+            return SaveRecord("Zonal", "CZONALCODE", vmodZonalMaster, vmodZonalMaster.Action, "CZONALNAME");
         }
     }
 }

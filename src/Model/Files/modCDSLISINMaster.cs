@@ -3,8 +3,7 @@ using System;
 namespace Model.Files
 {
     [Serializable]
-    public class modCDSLISINMaster
+    public class modCDSLISINMaster : Masters.ViewDetails.modISINMaster
     {
-
     }
 }

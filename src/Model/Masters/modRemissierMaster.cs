@@ -3,8 +3,8 @@ using System;
 namespace Model.Masters
 {
     [Serializable]
-    public class modRemissierMaster
+    public class modRemissierMaster : modRemissier
     {
-
+        public Settings.Action Action { get; set; }
     }
 }

@@ -5,6 +5,9 @@ namespace Model.Masters
     [Serializable]
     public class modVoucherSeries
     {
-
+        public string CVOUCHERTYPE { get; set; }
+        public string CPREFIX { get; set; }
+        public long? NSTARTNO { get; set; }
+        public Settings.Action Action { get; set; }
     }
 }

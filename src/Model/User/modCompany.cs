@@ -5,6 +5,6 @@ namespace Model.User
     [Serializable]
     public class modCompany
     {
-
+        public string CCOMPANYCODE { get; set; }
     }
 }

@@ -7,6 +7,9 @@ namespace Model.User
     {
         public string CDOMAINNAME { get; set; }
         public string COUTPUTFOLDERPATH { get; set; }
+        public string CFTPPATH { get; set; }
+        public string CFTPPWD { get; set; }
+        public string CFTPUSERID { get; set; }
         public string DataString { get; set; }
         public string DBFileDirectory { get; set; }
         public string DBServerPassword { get; set; }
@@ -16,5 +19,6 @@ namespace Model.User
         public bool isFTPUpload { get; set; }
         public string LoginName { get; set; }
         public DateTime LoginTime { get; set; }
+        public string Password { get; set; }
     }
 }

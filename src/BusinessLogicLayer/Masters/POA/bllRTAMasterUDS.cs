@@ -13,7 +13,8 @@ namespace BusinessLogicLayer.Masters.POA
 
         public modZipClass getRTAMaster(string vCODE, string vSearchFor, DateTime? vfrdate, DateTime? vTodate)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM RTA WHERE IFNULL(?, '') IN ('', CRTACODE) AND CRTANAME LIKE ? AND (? IS NULL OR DUPDATEDON >= ?) AND (? IS NULL OR DUPDATEDON <= ?)",
+                vCODE, "%" + vSearchFor + "%", vfrdate, vfrdate, vTodate, vTodate);
         }
     }
 }

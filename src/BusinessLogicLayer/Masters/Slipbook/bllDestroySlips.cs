@@ -5,7 +5,7 @@ using Model.User;
 
 namespace BusinessLogicLayer.Masters.Slipbook
 {
-    public class bllDestroySlips : bllBase
+    public class bllDestroySlips : bllStopCheckBook
     {
         public bllDestroySlips(modUsers vUser)
             : base(vUser)
@@ -14,12 +14,13 @@ namespace BusinessLogicLayer.Masters.Slipbook
 
         public modZipClass getDestroySlips(modDestroySlips vmodDestroySlips)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM SlipDetail WHERE CSTATUS IN ('Unused', 'Stopped') AND IFNULL(?, '') IN ('', CCLIENTBOID) AND ? IN (0, NBOOKNO) ORDER BY NBOOKNO, NSLIPNO",
+                vmodDestroySlips.CCLIENTBOID, vmodDestroySlips.NBOOKNO);
         }
 
         public string SaveDestroySlip(modDestroySlips vmodDestroySlips)
         {
-            throw new NotImplementedException();
+            return MarkSlips(vmodDestroySlips, "Destroyed", "Unused,Stopped");
         }
     }
 }

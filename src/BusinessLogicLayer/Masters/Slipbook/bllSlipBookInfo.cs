@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Masters.Slipbook
 
         public modZipClass getAllDetails(modSlipBookInfo vmodSlipBookInfo)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Match("SlipDetail", vmodSlipBookInfo));
         }
     }
 }

@@ -14,12 +14,14 @@ namespace BusinessLogicLayer.Masters.Slipbook
 
         public modZipClass getVerifyBooks(DateTime vFromDate, DateTime vToDate)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM SlipBook WHERE CCLIENTBOID IS NOT NULL AND CVERIFIED = 'N' AND DASSIGNDATE >= ? AND DASSIGNDATE < ? ORDER BY NBOOKNO", vFromDate.Date, vToDate.Date.AddDays(1));
         }
 
         public string SaveVerifyBook(modVerifySlipBook vmodVerifySlipBook)
         {
-            throw new NotImplementedException();
+            if (ExecuteNonQuery("UPDATE SlipBook SET CVERIFIED = 'Y', CVERIFIEDBY = ? WHERE NBOOKNO = ? AND CCLIENTBOID IS NOT NULL AND CVERIFIED = 'N'", _CurrentUser.LoginName, vmodVerifySlipBook.NBOOKNO) == 0)
+                throw Refuse("Book " + vmodVerifySlipBook.NBOOKNO + " is not assigned or is already verified");
+            return "Book " + vmodVerifySlipBook.NBOOKNO + " verified";
         }
     }
 }

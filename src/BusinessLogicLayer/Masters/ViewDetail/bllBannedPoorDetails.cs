@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Masters.ViewDetail
 
         public List<modBannedPoorDetails> getBAnnedPoorDetails()
         {
-            throw new NotImplementedException();
+            return GetList<modBannedPoorDetails>("SELECT * FROM BannedPoor");
         }
     }
 }

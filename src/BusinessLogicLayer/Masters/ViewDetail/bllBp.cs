@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Masters.ViewDetail
 
         public modZipClass getAllDetails(modBp vmodBp)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Match("BP", vmodBp));
         }
     }
 }

@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Masters.ViewDetail
 
         public modZipClass getAllIsinDetail(modISINMaster vmodISINMaster)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Match("ISIN", vmodISINMaster));
         }
 
         public modISINMaster getIsinDetail(modISINMaster vmodISINMaster)
         {
-            throw new NotImplementedException();
+            return GetRecord<modISINMaster>("ISIN " + vmodISINMaster.CISINCODE + " does not exist", "SELECT * FROM ISIN WHERE CISINCODE = ?", vmodISINMaster.CISINCODE);
         }
     }
 }

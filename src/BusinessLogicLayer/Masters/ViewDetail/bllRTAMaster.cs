@@ -15,12 +15,12 @@ namespace BusinessLogicLayer.Masters.ViewDetail
 
         public modZipClass getAllRTADetail(modRTAMaster vmodRTAMaster)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Match("RTA", vmodRTAMaster));
         }
 
         public DataTable getRTADetail(modRTAMaster vmodRTAMaster)
         {
-            throw new NotImplementedException();
+            return GetDataTable("SELECT * FROM ISIN WHERE CRTACODE = ?", vmodRTAMaster.CRTACODE);
         }
     }
 }

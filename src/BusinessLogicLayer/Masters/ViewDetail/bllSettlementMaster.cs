@@ -14,12 +14,13 @@ namespace BusinessLogicLayer.Masters.ViewDetail
 
         public modZipClass getAllSettlementDetail(modSettlementMaster vmodSettlementMaster)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Match("Settlement", vmodSettlementMaster));
         }
 
         public modSettlementMaster getSettlementDetail(modSettlementMaster vmodSettlementMaster)
         {
-            throw new NotImplementedException();
+            return GetRecord<modSettlementMaster>("Settlement " + vmodSettlementMaster.CSETTLEMENTNO + " does not exist", "SELECT * FROM Settlement WHERE CMARKETTYPE = ? AND CSETTLEMENTNO = ?",
+                vmodSettlementMaster.CMARKETTYPE, vmodSettlementMaster.CSETTLEMENTNO);
         }
     }
 }

@@ -3,8 +3,7 @@ using System;
 namespace Model.Masters.Slipbook
 {
     [Serializable]
-    public class modDestroySlips
+    public class modDestroySlips : modStopCheckBook
     {
-
     }
 }

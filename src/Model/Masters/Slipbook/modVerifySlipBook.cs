@@ -5,6 +5,6 @@ namespace Model.Masters.Slipbook
     [Serializable]
     public class modVerifySlipBook
     {
-
+        public long NBOOKNO { get; set; }
     }
 }

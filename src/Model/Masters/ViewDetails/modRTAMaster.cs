@@ -5,6 +5,7 @@ namespace Model.Masters.ViewDetails
     [Serializable]
     public class modRTAMaster
     {
-
+        public string CRTACODE { get; set; }
+        public string CRTANAME { get; set; }
     }
 }
