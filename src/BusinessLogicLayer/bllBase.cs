@@ -125,19 +125,19 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Inserts the record, leaving out its empty texts, or with a condition updates the rows it names.
+        /// Inserts the record (in place of a row with its key), leaving out its empty texts, or with a condition updates the rows it names.
         /// </summary>
         protected int WriteRecord(string vTable, object vRecord, string vWhere = null, params object[] vWhereValues)
         {
             List<PropertyInfo> vFields = Fields(vTable, vRecord).Where(p => vWhere != null || !"".Equals(p.GetValue(vRecord, null))).ToList();
             List<object> vValues = vFields.Select(p => p.GetValue(vRecord, null)).Select(v => v.GetType().IsEnum ? Convert.ToInt32(v) : v).ToList();
             if (vWhere == null)
-                return ExecuteNonQuery("INSERT INTO " + vTable + " (" + string.Join(", ", vFields.Select(p => p.Name)) + ") VALUES (" + string.Join(", ", vFields.Select(p => "?")) + ")", vValues.ToArray());
+                return ExecuteNonQuery("INSERT OR REPLACE INTO " + vTable + " (" + string.Join(", ", vFields.Select(p => p.Name)) + ") VALUES (" + string.Join(", ", vFields.Select(p => "?")) + ")", vValues.ToArray());
             return ExecuteNonQuery("UPDATE " + vTable + " SET " + string.Join(", ", vFields.Select(p => p.Name + " = ?")) + " WHERE " + vWhere, vValues.Concat(vWhereValues).ToArray());
         }
 
         /// <summary>
-        /// Adds, modifies or deletes a record found by its key column; an Add with an empty key lets the table number it.
+        /// Adds, modifies or deletes a record found by its key columns (named with commas between); an Add with an empty key lets the table number it.
         /// An Add or Modify needs a value in each required property.
         /// </summary>
         protected string SaveRecord(string vTable, string vKey, object vRecord, Model.Settings.Action vAction, params string[] vRequired)
@@ -145,21 +145,23 @@ namespace BusinessLogicLayer
             foreach (string vName in vRequired)
                 if (vAction != Model.Settings.Action.Delete && string.IsNullOrWhiteSpace(Convert.ToString(vRecord.GetType().GetProperty(vName).GetValue(vRecord, null))))
                     throw Refuse(vName + " is required");
-            object vKeyValue = vRecord.GetType().GetProperty(vKey).GetValue(vRecord, null);
-            bool vEmpty = string.IsNullOrWhiteSpace(Convert.ToString(vKeyValue)) || Convert.ToString(vKeyValue) == "0";
+            string[] vKeys = vKey.Split(',').Select(k => k.Trim()).ToArray();
+            object[] vKeyValues = vKeys.Select(k => vRecord.GetType().GetProperty(k).GetValue(vRecord, null)).ToArray();
+            string vWhere = string.Join(" AND ", vKeys.Select(k => k + " = ?"));
+            bool vEmpty = vKeyValues.Any(v => string.IsNullOrWhiteSpace(Convert.ToString(v)) || Convert.ToString(v) == "0");
             if (vEmpty && !(vAction == Model.Settings.Action.Add && "INTEGER".Equals(ExecuteScalar("SELECT type FROM pragma_table_info(?) WHERE pk = 1", vTable))))
                 throw Refuse(vKey + " is required");
-            bool vExists = !vEmpty && Exists(vTable, vKey, vKeyValue);
+            bool vExists = !vEmpty && Convert.ToInt64(ExecuteScalar("SELECT COUNT(*) FROM " + vTable + " WHERE " + vWhere, vKeyValues)) > 0;
             if (vAction == Model.Settings.Action.Add && vExists)
-                throw Refuse(vKey + " " + vKeyValue + " already exists");
+                throw Refuse(vKey + " " + string.Join(" ", vKeyValues) + " already exists");
             if (vAction != Model.Settings.Action.Add && !vExists)
-                throw Refuse(vKey + " " + vKeyValue + " does not exist");
+                throw Refuse(vKey + " " + string.Join(" ", vKeyValues) + " does not exist");
             if (vAction == Model.Settings.Action.Delete)
             {
-                ExecuteNonQuery("DELETE FROM " + vTable + " WHERE " + vKey + " = ?", vKeyValue);
+                ExecuteNonQuery("DELETE FROM " + vTable + " WHERE " + vWhere, vKeyValues);
                 return "Record deleted successfully";
             }
-            WriteRecord(vTable, vRecord, vAction == Model.Settings.Action.Add ? null : vKey + " = ?", vKeyValue);
+            WriteRecord(vTable, vRecord, vAction == Model.Settings.Action.Add ? null : vWhere, vKeyValues);
             return vAction == Model.Settings.Action.Add ? "Record saved successfully" : "Record updated successfully";
         }
 

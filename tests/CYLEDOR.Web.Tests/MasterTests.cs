@@ -75,7 +75,7 @@ namespace CYLEDOR.Web.Tests
             Assert.Contains(BOID, File.ReadAllText(_Host.Site + "Downloads/" + _Host.Data("getExcel", BOID)));
             Assert.Equal("Asha Rao", _Host.Table("getSearchClient", "CCLIENTNAME", "Asha").Rows[0]["CCLIENTNAME"]);
             Assert.NotEmpty(_Host.Table("getCBOComOperList").Rows);
-            Assert.Equal(BOID, _Host.Table("GetClientInfo", new modClientInformation { CPAN = "ABCDE", CBRANCHCODE = "HO" }, null).Rows[0]["CCLIENTBOID"]);
+            Assert.Equal(BOID, _Host.Table("GetClientInfo", new modClientInformation { CPAN = "ABCDE1234", CBRANCHCODE = "HO" }, null).Rows[0]["CCLIENTBOID"]);
             Assert.Equal(BOID, _Host.Table("getSearchBOIDByLDcodePAN", "LD1", "LD").Rows[0]["CCLIENTBOID"]);
             Assert.Equal("F1", _Host.Table("getClientFeesCode", BOID).Rows[0]["CFEESCODE"]);
         }
@@ -158,7 +158,7 @@ namespace CYLEDOR.Web.Tests
         {
             Assert.Equal("Scheme SC1 saved successfully", _Host.Run(typeof(DataOperations), "setRemissierSchemeDetail",
                 new modRemissierSchemeDetail { CSCHEMECODE = "SC1", CFEESCODE = "F1", NSHAREPERCENT = 25, CDEFAULT = "Y" })[1]);
-            Assert.Equal(25, Convert.ToDouble(_Host.Table("getRemissierChargesDetail", "F1").Rows[0]["NSHAREPERCENT"]));
+            Assert.Equal(25.0, _Host.Table("getRemissierChargesDetail", "F1").Rows[0]["NSHAREPERCENT"]);
             Assert.Equal("SC1", _Host.Table("getDefaultRemissierSchemeDetail").Rows[0]["CSCHEMECODE"]);
             Assert.NotEmpty(_Host.Table("getRemissierSchemeDetail").Rows);
             Assert.StartsWith("A scheme code", _Host.Refusal("setRemissierSchemeDetail", new modRemissierSchemeDetail { CSCHEMECODE = "S", CFEESCODE = "F", NSHAREPERCENT = 120 }));

@@ -14,17 +14,20 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass getAMCChargesMaster(string vAMCMainCodeModal)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM AMCCharges WHERE CAMCCODE = ?", vAMCMainCodeModal);
         }
 
         public modZipClass getAMCFeesDescription()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CAMCCODE, CAMCDESCRIPTION FROM AMCCharges");
         }
 
         public string SaveAMCCharges(modAMCChargeMaster vmodAMCChargeMaster)
         {
-            throw new NotImplementedException();
+            if (string.IsNullOrWhiteSpace(vmodAMCChargeMaster.CAMCCODE) || !(vmodAMCChargeMaster.NAMOUNT >= 0))
+                throw Refuse("An AMC code and its amount are required");
+            WriteRecord("AMCCharges", vmodAMCChargeMaster);
+            return "AMC code " + vmodAMCChargeMaster.CAMCCODE + " saved";
         }
     }
 }

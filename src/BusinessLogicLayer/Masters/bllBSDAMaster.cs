@@ -15,22 +15,31 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass getBSDAFeesDescription()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM FeesCode WHERE CBSDA = 'Y'");
         }
 
         public modZipClass getValuationDetails(string vfeesCode)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT v.*, c.CCLIENTNAME, c.CFEESCODE FROM BSDAValuation v JOIN ClientMaster c ON c.CCLIENTBOID = v.CCLIENTBOID WHERE c.CFEESCODE = ? ORDER BY v.CCLIENTBOID, v.DVALUATIONDATE", vfeesCode);
         }
 
         public modZipClass UpdateBSDAValuation(modFeesCodes vmodFeescodes, List<modBSDAMaster> vlistmodBSDAMaster)
         {
-            throw new NotImplementedException();
+            if (!Convert.ToString(ExecuteScalar("SELECT CBSDA FROM FeesCode WHERE CFEESCODE = ?", vmodFeescodes.CFEESCODE)).Equals("Y"))
+                throw Refuse("Fees code " + vmodFeescodes.CFEESCODE + " is not a BSDA fees code");
+            vlistmodBSDAMaster.ForEach(vAccount => ExecuteNonQuery("UPDATE ClientMaster SET CFEESCODE = ? WHERE CCLIENTBOID = ?", vmodFeescodes.CFEESCODE, vAccount.CCLIENTBOID));
+            return getValuationDetails(vmodFeescodes.CFEESCODE);
         }
 
         public modZipClass saveBSDAValuationdata(List<modFeesCodes> vlistmodFeescodes, List<modBSDAMaster> vlistmodBSDAMaster)
         {
-            throw new NotImplementedException();
+            foreach (modFeesCodes vFeesCode in vlistmodFeescodes)
+                if (!Exists("FeesCode", "CFEESCODE", vFeesCode.CFEESCODE))
+                    throw Refuse("Fees code " + vFeesCode.CFEESCODE + " does not exist");
+            vlistmodBSDAMaster.ForEach(vValuation => ClientStatus(vValuation.CCLIENTBOID));
+            vlistmodFeescodes.ForEach(vFeesCode => ExecuteNonQuery("UPDATE FeesCode SET CBSDA = 'Y' WHERE CFEESCODE = ?", vFeesCode.CFEESCODE));
+            vlistmodBSDAMaster.ForEach(vValuation => WriteRecord("BSDAValuation", vValuation));
+            return ZipQuery("SELECT * FROM BSDAValuation ORDER BY CCLIENTBOID, DVALUATIONDATE");
         }
     }
 }

@@ -14,27 +14,35 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass getChargesMaster(string vFeesMainCode)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT c.*, f.CFEESDESCRIPTION FROM Charges c JOIN FeesCode f ON f.CFEESCODE = c.CFEESCODE WHERE c.CFEESCODE = ?", vFeesMainCode);
         }
 
         public modZipClass getFeesDescription()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM FeesCode");
         }
 
         public string SaveCharges(modChargeMaster vmodChargeMaster)
         {
-            throw new NotImplementedException();
+            if (string.IsNullOrWhiteSpace(vmodChargeMaster.CFEESCODE) || string.IsNullOrWhiteSpace(vmodChargeMaster.CCHARGECODE) || !(vmodChargeMaster.NRATE >= 0))
+                throw Refuse("A fees code, a charge code and a rate are required");
+            ExecuteNonQuery("INSERT OR IGNORE INTO FeesCode (CFEESCODE) VALUES (?)", vmodChargeMaster.CFEESCODE);
+            WriteRecord("FeesCode", vmodChargeMaster, "CFEESCODE = ?", vmodChargeMaster.CFEESCODE);
+            WriteRecord("Charges", vmodChargeMaster);
+            if (vmodChargeMaster.CDEFAULT == "Y")
+                ExecuteNonQuery("UPDATE FeesCode SET CDEFAULT = CASE WHEN CFEESCODE = ? THEN 'Y' ELSE 'N' END", vmodChargeMaster.CFEESCODE);
+            return "Charge " + vmodChargeMaster.CCHARGECODE + " of fees code " + vmodChargeMaster.CFEESCODE + " saved";
         }
 
         public modZipClass getDefaultChargesMaster()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT c.*, f.CFEESDESCRIPTION FROM Charges c JOIN FeesCode f ON f.CFEESCODE = c.CFEESCODE WHERE f.CDEFAULT = 'Y'");
         }
 
         public modZipClass getChargesMasterRpt(modChargeMaster vmodChargeMasterparams)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT c.*, f.CFEESDESCRIPTION, (SELECT COUNT(*) FROM ClientMaster m WHERE m.CFEESCODE = c.CFEESCODE AND m.CACCOUNTSTATUS = 'Active') AS NCLIENTS "
+                + "FROM Charges c JOIN FeesCode f ON f.CFEESCODE = c.CFEESCODE WHERE IFNULL(?, '') IN ('', c.CFEESCODE) ORDER BY c.CFEESCODE, c.CCHARGECODE", vmodChargeMasterparams.CFEESCODE);
         }
     }
 }

@@ -31,7 +31,6 @@ namespace BusinessLogicLayer.Masters
         {
             if (string.IsNullOrWhiteSpace(vmodRemissierSchemeDetail.CSCHEMECODE) || string.IsNullOrWhiteSpace(vmodRemissierSchemeDetail.CFEESCODE) || !(vmodRemissierSchemeDetail.NSHAREPERCENT >= 0 && vmodRemissierSchemeDetail.NSHAREPERCENT <= 100))
                 throw Refuse("A scheme code, a fees code and a share from 0 to 100 percent are required");
-            ExecuteNonQuery("DELETE FROM RemissierScheme WHERE CSCHEMECODE = ? AND CFEESCODE = ?", vmodRemissierSchemeDetail.CSCHEMECODE, vmodRemissierSchemeDetail.CFEESCODE);
             WriteRecord("RemissierScheme", vmodRemissierSchemeDetail);
             if (vmodRemissierSchemeDetail.CDEFAULT == "Y")
                 ExecuteNonQuery("UPDATE RemissierScheme SET CDEFAULT = CASE WHEN CSCHEMECODE = ? THEN 'Y' ELSE 'N' END", vmodRemissierSchemeDetail.CSCHEMECODE);

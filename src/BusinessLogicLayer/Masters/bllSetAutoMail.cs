@@ -2,6 +2,7 @@ using System;
 using Model.Masters;
 using Model.Settings;
 using Model.User;
+using Model.Helper;
 
 namespace BusinessLogicLayer.Masters
 {
@@ -14,12 +15,20 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass getSetAutoMail(string vBOID)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT a.*, c.CEMAILID FROM AutoMail a JOIN ClientMaster c ON c.CCLIENTBOID = a.CCLIENTBOID WHERE a.CCLIENTBOID = ?", vBOID);
         }
 
         public string SaveSetAutoMail(modSetAutoMail vmodSetAutoMail)
         {
-            throw new NotImplementedException();
+            ClientStatus(vmodSetAutoMail.CCLIENTBOID);
+            string vEmail = Convert.ToString(ExecuteScalar("SELECT CEMAILID FROM ClientMaster WHERE CCLIENTBOID = ?", vmodSetAutoMail.CCLIENTBOID));
+            if (vEmail == "")
+                throw Refuse("Account " + vmodSetAutoMail.CCLIENTBOID + " has no email id");
+            WriteRecord("AutoMail", vmodSetAutoMail);
+            using (bllSendMail oMail = new bllSendMail(_CurrentUser))
+                oMail.setSendMail(new modEmailSender { CTO = vEmail, CSUBJECT = "Statements by mail",
+                    CMESSAGE = "Account " + vmodSetAutoMail.CCLIENTBOID + " will get by mail, " + vmodSetAutoMail.CFREQUENCY + ": holdings " + vmodSetAutoMail.CHOLDING + ", transactions " + vmodSetAutoMail.CTRANSACTION + ", bills " + vmodSetAutoMail.CBILL + "." });
+            return "Auto mail set for " + vmodSetAutoMail.CCLIENTBOID;
         }
     }
 }

@@ -80,12 +80,12 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getCourierMasterCode(string vCourierCode)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Courier WHERE IFNULL(?, '') IN ('', CCOURIERCODE)", vCourierCode);
         }
 
         public DataTable getLockInCode(int? vLockInCode)
         {
-            throw new NotImplementedException();
+            return GetDataTable("SELECT CCODE, CDESCRIPTION FROM Lookup WHERE CLOOKUPTYPE = 'LockIn' AND (? IS NULL OR CCODE = ?)", vLockInCode, vLockInCode);
         }
 
         public modZipClass getInterSettlement(long? vSlipno, string vCnlId)

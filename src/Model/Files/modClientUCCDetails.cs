@@ -5,6 +5,9 @@ namespace Model.Files
     [Serializable]
     public class modClientUCCDetails
     {
-
+        public string CCLIENTBOID { get; set; }
+        public string CEXCHANGEID { get; set; }
+        public string CUCC { get; set; }
+        public string CTMID { get; set; }
     }
 }

@@ -5,6 +5,6 @@ namespace Model.Masters
     [Serializable]
     public class modFeesCodes
     {
-
+        public string CFEESCODE { get; set; }
     }
 }

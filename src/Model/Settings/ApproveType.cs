@@ -2,6 +2,7 @@ namespace Model.Settings
 {
     public enum ApproveType
     {
-
+        Verify,
+        UnVerify
     }
 }

@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Masters.GeneralMaster
 
         public modZipClass GetdebarredMaster()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Debarred");
         }
 
         public string ConfigurationDebaredMaster(modDebarredMaster vobjdebarredMaster)
         {
-            throw new NotImplementedException();
+            return SaveRecord("Debarred", "CPAN", vobjdebarredMaster, vobjdebarredMaster.Action, "CNAME");
         }
     }
 }

@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Masters.GeneralMaster
 
         public modZipClass GetGroupMaster()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM AccountGroup");
         }
 
         public string ConfigurationGroupMaster(modGroupMaster vobjGroupMaster)
         {
-            throw new NotImplementedException();
+            return SaveRecord("AccountGroup", "CGROUPCODE", vobjGroupMaster, vobjGroupMaster.Action, "CGROUPNAME");
         }
     }
 }

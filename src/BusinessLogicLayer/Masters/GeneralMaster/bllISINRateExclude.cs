@@ -14,12 +14,13 @@ namespace BusinessLogicLayer.Masters.GeneralMaster
 
         public modZipClass GetISINRateExclude()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT e.*, i.CISINNAME FROM ISINRateExclude e LEFT JOIN ISIN i ON i.CISINCODE = e.CISINCODE");
         }
 
         public string ConfigurISINRate(modISINRateExclude voISINRateExcludeParam)
         {
-            throw new NotImplementedException();
+            Require("ISIN", "CISINCODE", voISINRateExcludeParam.CISINCODE);
+            return SaveRecord("ISINRateExclude", "CISINCODE", voISINRateExcludeParam, voISINRateExcludeParam.Action);
         }
     }
 }

@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Masters.GeneralMaster
 
         public modZipClass GetNarrationMaster()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Narration");
         }
 
         public string ConfigurationNarrationMaster(modNarrationMaster vmmodNarrationMaster)
         {
-            throw new NotImplementedException();
+            return SaveRecord("Narration", "CNARRATIONCODE", vmmodNarrationMaster, vmmodNarrationMaster.Action, "CNARRATION");
         }
     }
 }

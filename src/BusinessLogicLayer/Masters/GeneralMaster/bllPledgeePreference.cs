@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Masters.GeneralMaster
 
         public modZipClass GetPledgeePreference()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM PledgeePreference ORDER BY NPRIORITY");
         }
 
         public string ConfigPledgeePreference(modPledgeePreference vobjPledgeePreference)
         {
-            throw new NotImplementedException();
+            return SaveRecord("PledgeePreference", "CPLEDGEEBOID", vobjPledgeePreference, vobjPledgeePreference.Action, "CPLEDGEENAME");
         }
     }
 }

@@ -14,12 +14,14 @@ namespace BusinessLogicLayer.Masters.GeneralMaster
 
         public modZipClass GetPromotersDefine()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT p.*, c.CCLIENTNAME, i.CISINNAME FROM Promoter p LEFT JOIN ClientMaster c ON c.CCLIENTBOID = p.CCLIENTBOID LEFT JOIN ISIN i ON i.CISINCODE = p.CISINCODE");
         }
 
         public string ConfigPromoterDefine(modPromotersDefination voPromotersDefinationParam)
         {
-            throw new NotImplementedException();
+            Require("ClientMaster", "CCLIENTBOID", voPromotersDefinationParam.CCLIENTBOID);
+            Require("ISIN", "CISINCODE", voPromotersDefinationParam.CISINCODE);
+            return SaveRecord("Promoter", "CCLIENTBOID, CISINCODE", voPromotersDefinationParam, voPromotersDefinationParam.Action);
         }
     }
 }

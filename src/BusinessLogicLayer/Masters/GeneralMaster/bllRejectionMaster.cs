@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Masters.GeneralMaster
 
         public modZipClass GetRejectionMaster()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Rejection");
         }
 
         public string ConfigurationRejectionMaster(modRejectionDetails vobjRejectionMaster)
         {
-            throw new NotImplementedException();
+            return SaveRecord("Rejection", "CREJECTIONCODE", vobjRejectionMaster, vobjRejectionMaster.Action, "CREJECTIONREASON");
         }
     }
 }

@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Masters.GeneralMaster
 
         public modZipClass GetSMSMsgDetails()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM SMSMessage");
         }
 
         public string ConfigurationSMSMsg(modSMSMsgDetails vobjSMSMsgDetails)
         {
-            throw new NotImplementedException();
+            return SaveRecord("SMSMessage", "CMSGCODE", vobjSMSMsgDetails, vobjSMSMsgDetails.Action, "CMESSAGE");
         }
     }
 }

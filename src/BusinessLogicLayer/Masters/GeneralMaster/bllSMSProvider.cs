@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Masters.GeneralMaster
 
         public modZipClass getSMSProviderData()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM SMSProvider");
         }
 
         public string saveEditDelete(modSMSProvider vmodSMSProvider)
         {
-            throw new NotImplementedException();
+            return SaveRecord("SMSProvider", "CPROVIDERNAME", vmodSMSProvider, vmodSMSProvider.Action, "CURL");
         }
     }
 }

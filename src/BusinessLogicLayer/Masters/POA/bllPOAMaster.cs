@@ -14,12 +14,15 @@ namespace BusinessLogicLayer.Masters.POA
 
         public modZipClass getClientDetails(string vBOID)
         {
-            throw new NotImplementedException();
+            ClientStatus(vBOID);
+            return ZipQuery("SELECT m.*, p.CPOANAME, p.CPOATYPE FROM ClientPOA m LEFT JOIN POA p ON p.CPOAID = m.CPOAID WHERE m.CCLIENTBOID = ?", vBOID);
         }
 
         public string SavePOAMaster(modPOAMaster vmodPOAMaster)
         {
-            throw new NotImplementedException();
+            Require("ClientMaster", "CCLIENTBOID", vmodPOAMaster.CCLIENTBOID);
+            Require("POA", "CPOAID", vmodPOAMaster.CPOAID);
+            return SaveRecord("ClientPOA", "CCLIENTBOID, CPOAID", vmodPOAMaster, vmodPOAMaster.Action);
         }
     }
 }

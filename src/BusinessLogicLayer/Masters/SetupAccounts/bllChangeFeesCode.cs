@@ -14,12 +14,16 @@ namespace BusinessLogicLayer.Masters.SetupAccounts
 
         public modZipClass getChargeCodes()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CFEESCODE, CFEESDESCRIPTION FROM FeesCode");
         }
 
         public string SaveChangeFeesCode(ChangeFeesCodeEntity vmodChangeFeesCodeEntity)
         {
-            throw new NotImplementedException();
+            if (!Exists("FeesCode", "CFEESCODE", vmodChangeFeesCodeEntity.CTOFEESCODE ?? ""))
+                throw Refuse("Fees code " + vmodChangeFeesCodeEntity.CTOFEESCODE + " does not exist");
+            int vCount = ExecuteNonQuery("UPDATE ClientMaster SET CFEESCODE = ? WHERE CFEESCODE = ? AND IFNULL(?, '') IN ('', CBRANCHCODE)",
+                vmodChangeFeesCodeEntity.CTOFEESCODE, vmodChangeFeesCodeEntity.CFROMFEESCODE, vmodChangeFeesCodeEntity.CBRANCHCODE);
+            return vCount + " accounts moved from fees code " + vmodChangeFeesCodeEntity.CFROMFEESCODE + " to " + vmodChangeFeesCodeEntity.CTOFEESCODE;
         }
     }
 }

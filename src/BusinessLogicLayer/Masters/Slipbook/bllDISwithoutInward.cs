@@ -6,7 +6,7 @@ using Model.User;
 
 namespace BusinessLogicLayer.Masters.Slipbook
 {
-    public class bllDISwithoutInward : bllBase
+    public class bllDISwithoutInward : bllAutoDISIssuence
     {
         public bllDISwithoutInward(modUsers vUser)
             : base(vUser)
@@ -15,17 +15,26 @@ namespace BusinessLogicLayer.Masters.Slipbook
 
         public modZipClass getWithoutInBook(int vLeaves, string vSlipBookTag, string vpfx)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT IFNULL(MAX(NBOOKNO), 0) + 1 AS NBOOKNO, ? AS CSLIPBOOKTAG, ? AS CPREFIX, ? AS NLEAVES, "
+                + "IFNULL((SELECT MAX(NENDSLIPNO) FROM SlipBook WHERE IFNULL(CPREFIX, '') = IFNULL(?, '')), 0) + 1 AS NSTARTSLIPNO FROM SlipBook", vSlipBookTag, vpfx, vLeaves, vpfx);
         }
 
         public string SaveDISwithout(List<modAssignSlip> vmodlstWithoutIn)
         {
-            throw new NotImplementedException();
+            using (bllSlipbookInward oInward = new bllSlipbookInward(_CurrentUser))
+                foreach (modAssignSlip vBook in vmodlstWithoutIn)
+                {
+                    ClientStatus(vBook.CCLIENTBOID);
+                    oInward.InsertUpdateSlipbookInward(new modSlipbookInward { CSLIPBOOKTAG = vBook.CSLIPBOOKTAG, CPREFIX = vBook.CPREFIX, NSTARTBOOKNO = vBook.NBOOKNO, NNOOFBOOKS = 1,
+                        NSLIPSPERBOOK = vBook.NNOOFSLIPS, NSTARTSLIPNO = vBook.NSTARTSLIPNO, DINWARDDATE = vBook.DASSIGNDATE });
+                    SaveAssignSlipBook(vBook);
+                }
+            return vmodlstWithoutIn.Count + " books issued without inward";
         }
 
         public modZipClass getNewAccWithoutIn(DateTime? vfrdt, DateTime? vOpeningdt)
         {
-            throw new NotImplementedException();
+            return NewAccounts(vfrdt, vOpeningdt);
         }
     }
 }

@@ -15,12 +15,19 @@ namespace BusinessLogicLayer.Masters.UCC
 
         public modZipClass getClientDetails(string vBOID)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM ClientUCC WHERE CCLIENTBOID = ?", vBOID);
         }
 
         public string SaveUCCMaster(List<modClientUCCDetails> vmodClientUCCDetails)
         {
-            throw new NotImplementedException();
+            foreach (modClientUCCDetails vUCC in vmodClientUCCDetails)
+            {
+                ClientStatus(vUCC.CCLIENTBOID);
+                if (string.IsNullOrWhiteSpace(vUCC.CEXCHANGEID) || string.IsNullOrWhiteSpace(vUCC.CUCC))
+                    throw Refuse("The exchange and the UCC of " + vUCC.CCLIENTBOID + " are required");
+            }
+            vmodClientUCCDetails.ForEach(vUCC => WriteRecord("ClientUCC", vUCC));
+            return vmodClientUCCDetails.Count + " UCC details saved";
         }
     }
 }

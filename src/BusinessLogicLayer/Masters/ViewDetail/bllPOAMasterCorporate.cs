@@ -36,10 +36,7 @@ namespace BusinessLogicLayer.Masters.ViewDetail
                 throw Refuse("CSIGNATORYNAME is required with a signature");
             string vMessage = SaveRecord("POA", "CPOAID", vmodPOAMasterCorporate, Exists("POA", "CPOAID", vmodPOAMasterCorporate.CPOAID) ? Model.Settings.Action.Modify : Model.Settings.Action.Add, "CPOANAME", "CPOATYPE");
             if (vmodPOAMasterCorporate.PSIGNATURE != null)
-            {
-                ExecuteNonQuery("DELETE FROM POASignature WHERE CPOAID = ? AND CSIGNATORYNAME = ?", vmodPOAMasterCorporate.CPOAID, vmodPOAMasterCorporate.CSIGNATORYNAME);
                 WriteRecord("POASignature", vmodPOAMasterCorporate);
-            }
             return vMessage;
         }
     }

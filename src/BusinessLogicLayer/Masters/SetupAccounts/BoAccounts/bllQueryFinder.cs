@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Masters.SetupAccounts.BoAccounts
 
         public modZipClass GetClientQueryFinder(modQueryFinderCriteria vmodQueryFinderCriterias)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Match("ClientMaster", vmodQueryFinderCriterias));
         }
     }
 }

@@ -5,6 +5,7 @@ namespace Model.Masters.SetupAccounts.BoAccounts
     [Serializable]
     public class modClientQuery
     {
-
+        public string CFIELDNAME { get; set; }
+        public string CSELECTED { get; set; }
     }
 }

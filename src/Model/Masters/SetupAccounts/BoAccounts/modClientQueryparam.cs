@@ -5,6 +5,7 @@ namespace Model.Masters.SetupAccounts.BoAccounts
     [Serializable]
     public class modClientQueryparam
     {
-
+        public string CCONDITIONFIELD { get; set; }
+        public string CCONDITIONVALUE { get; set; }
     }
 }
