@@ -131,9 +131,20 @@ namespace BusinessLogicLayer
         {
             List<PropertyInfo> vFields = Fields(vTable, vRecord).Where(p => vWhere != null || !"".Equals(p.GetValue(vRecord, null))).ToList();
             List<object> vValues = vFields.Select(p => p.GetValue(vRecord, null)).Select(v => v.GetType().IsEnum ? Convert.ToInt32(v) : v).ToList();
+            if (vFields.Count == 0)
+                return 0;
             if (vWhere == null)
                 return ExecuteNonQuery("INSERT OR REPLACE INTO " + vTable + " (" + string.Join(", ", vFields.Select(p => p.Name)) + ") VALUES (" + string.Join(", ", vFields.Select(p => "?")) + ")", vValues.ToArray());
             return ExecuteNonQuery("UPDATE " + vTable + " SET " + string.Join(", ", vFields.Select(p => p.Name + " = ?")) + " WHERE " + vWhere, vValues.Concat(vWhereValues).ToArray());
+        }
+
+        /// <summary>
+        /// Writes the record's values into the row with the key given, making the row first where there is none.
+        /// </summary>
+        protected void Upsert(string vTable, string vKey, object vKeyValue, object vRecord)
+        {
+            ExecuteNonQuery("INSERT OR IGNORE INTO " + vTable + " (" + vKey + ") VALUES (?)", vKeyValue);
+            WriteRecord(vTable, vRecord, vKey + " = ?", vKeyValue);
         }
 
         /// <summary>
@@ -207,14 +218,14 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Rows that match every value the criteria hold in the table's columns; text matches from its start.
+        /// Rows that match every value the criteria hold in the table's columns, and the condition given; text matches from its start.
         /// </summary>
-        protected DataTable Match(string vTable, object vCriteria)
+        protected DataTable Match(string vTable, object vCriteria, string vCondition = "1 = 1", params object[] vValues)
         {
             List<PropertyInfo> vFields = vCriteria == null ? new List<PropertyInfo>() : Fields(vTable, vCriteria)
                 .Where(p => !p.GetValue(vCriteria, null).Equals(p.PropertyType.IsValueType ? Activator.CreateInstance(p.PropertyType) : "")).ToList();
-            return GetDataTable("SELECT * FROM " + vTable + (vFields.Count == 0 ? "" : " WHERE " + string.Join(" AND ", vFields.Select(p => p.Name + (p.PropertyType == typeof(string) ? " LIKE ?" : " = ?")))),
-                vFields.Select(p => p.PropertyType == typeof(string) ? p.GetValue(vCriteria, null) + "%" : p.GetValue(vCriteria, null)).ToArray());
+            return GetDataTable("SELECT * FROM " + vTable + " WHERE " + string.Join(" AND ", vFields.Select(p => p.Name + (p.PropertyType == typeof(string) ? " LIKE ?" : " = ?")).Concat(new[] { vCondition })),
+                vFields.Select(p => p.PropertyType == typeof(string) ? p.GetValue(vCriteria, null) + "%" : p.GetValue(vCriteria, null)).Concat(vValues).ToArray());
         }
 
         /// <summary>

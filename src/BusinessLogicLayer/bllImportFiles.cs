@@ -91,12 +91,12 @@ namespace BusinessLogicLayer
 
         public modZipClass gettetingRecords(string vcapacity)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM ClientMaster ORDER BY CCLIENTBOID LIMIT ?", Convert.ToInt32(vcapacity));
         }
 
         public modZipClass gettetingRecords1(string vcapacity)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM SlipBook ORDER BY NBOOKNO LIMIT ?", Convert.ToInt32(vcapacity));
         }
     }
 }

@@ -52,7 +52,9 @@ namespace BusinessLogicLayer
 
         public static modZipClass GetAllMenu(modUsers vCurrentUser)
         {
-            throw new NotImplementedException();
+            using (bllLogin oLogin = new bllLogin(vCurrentUser))
+                return oLogin.ZipQuery("SELECT m.*, r.CADD, r.CEDIT, r.CDELETE, r.CVIEW FROM Menu m JOIN UserRights r ON r.CMENUCODE = m.CMENUCODE WHERE r.CLOGINNAME = ? ORDER BY m.CPARENTCODE, m.NORDER",
+                    vCurrentUser.LoginName);
         }
 
         public DataTable getFTPRecords()
@@ -62,17 +64,20 @@ namespace BusinessLogicLayer
 
         public modZipClass GetSelectedCompanyDetails(modCompany voCompany)
         {
-            throw new NotImplementedException();
+            DataTable dt = GetDataTable("SELECT CCOMPANYCODE, CCOMPANYNAME, CDPID FROM Company WHERE CCOMPANYCODE = ?", voCompany.CCOMPANYCODE);
+            if (dt.Rows.Count == 0)
+                throw Refuse("Company " + voCompany.CCOMPANYCODE + " does not exist");
+            return ZipWithSerialization(dt);
         }
 
         public void UserConfig(modUserConfig vUserConfig)
         {
-            throw new NotImplementedException();
+            Upsert("UserConfig", "CLOGINNAME", _CurrentUser.LoginName, vUserConfig);
         }
 
         public modZipClass getUserConfigDetails()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM UserConfig WHERE CLOGINNAME = ?", _CurrentUser.LoginName);
         }
     }
 }

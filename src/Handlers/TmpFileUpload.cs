@@ -15,6 +15,9 @@ namespace CYLEDOR.Web.Handlers
                     HttpPostedFile currFile = context.Request.Files[fileCount];
                     currFile.SaveAs(AppDomain.CurrentDomain.BaseDirectory + Path.GetFileName(currFile.FileName));
                 }
+                // A scanner posts its image with the login it scanned for: that ends the wait of DataOperations.getScanSignature.
+                if (context.Request.Form["loginName"] != null)
+                    UserScan._Hashtable[context.Request.Form["loginName"]] = "Done";
             }
             catch (Exception ex)
             {

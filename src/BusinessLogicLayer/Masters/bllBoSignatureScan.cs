@@ -13,12 +13,13 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass getPendingSigntureClients()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CCLIENTBOID, CCLIENTNAME, CBRANCHCODE FROM ClientMaster WHERE PSIGNATURE IS NULL ORDER BY CCLIENTBOID");
         }
 
         public modZipClass getReScanClientDetails(string vClientID)
         {
-            throw new NotImplementedException();
+            ClientStatus(vClientID);
+            return ZipQuery("SELECT CCLIENTBOID, CCLIENTNAME, CBRANCHCODE, PSIGNATURE FROM ClientMaster WHERE CCLIENTBOID = ?", vClientID);
         }
     }
 }

@@ -26,8 +26,7 @@ namespace BusinessLogicLayer.Masters
         {
             if (string.IsNullOrWhiteSpace(vmodChargeMaster.CFEESCODE) || string.IsNullOrWhiteSpace(vmodChargeMaster.CCHARGECODE) || !(vmodChargeMaster.NRATE >= 0))
                 throw Refuse("A fees code, a charge code and a rate are required");
-            ExecuteNonQuery("INSERT OR IGNORE INTO FeesCode (CFEESCODE) VALUES (?)", vmodChargeMaster.CFEESCODE);
-            WriteRecord("FeesCode", vmodChargeMaster, "CFEESCODE = ?", vmodChargeMaster.CFEESCODE);
+            Upsert("FeesCode", "CFEESCODE", vmodChargeMaster.CFEESCODE, vmodChargeMaster);
             WriteRecord("Charges", vmodChargeMaster);
             if (vmodChargeMaster.CDEFAULT == "Y")
                 ExecuteNonQuery("UPDATE FeesCode SET CDEFAULT = CASE WHEN CFEESCODE = ? THEN 'Y' ELSE 'N' END", vmodChargeMaster.CFEESCODE);

@@ -13,7 +13,11 @@ namespace BusinessLogicLayer.Masters
 
         public string SetClientSignature(modScanControl vScanControl)
         {
-            throw new NotImplementedException();
+            ClientStatus(vScanControl.CCLIENTBOID);
+            if (vScanControl.PSIGNATURE == null || vScanControl.PSIGNATURE.Length == 0)
+                throw Refuse("No signature is scanned for " + vScanControl.CCLIENTBOID);
+            ExecuteNonQuery("UPDATE ClientMaster SET PSIGNATURE = ? WHERE CCLIENTBOID = ?", vScanControl.PSIGNATURE, vScanControl.CCLIENTBOID);
+            return "Signature saved for " + vScanControl.CCLIENTBOID;
         }
     }
 }

@@ -14,12 +14,13 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass getStampDutyCharges()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT d.*, s.CSTATENAME FROM StampDuty d LEFT JOIN State s ON s.CSTATECODE = d.CSTATECODE ORDER BY d.CSTATECODE, d.DFROMDATE");
         }
 
         public string SaveStampDutyCharges(modStampDutyCharges vmodStampDutyCharges)
         {
-            throw new NotImplementedException();
+            Require("State", "CSTATECODE", vmodStampDutyCharges.CSTATECODE);
+            return SaveRecord("StampDuty", "CSTATECODE, DFROMDATE", vmodStampDutyCharges, vmodStampDutyCharges.Action);
         }
     }
 }

@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass getStateMasterDetails()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM State ORDER BY CSTATENAME");
         }
 
         public string SaveStateMasterDetails(modStateMaster vmodStateMaster)
         {
-            throw new NotImplementedException();
+            return SaveRecord("State", "CSTATECODE", vmodStateMaster, vmodStateMaster.Action, "CSTATENAME");
         }
     }
 }

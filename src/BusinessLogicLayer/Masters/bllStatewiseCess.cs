@@ -14,12 +14,13 @@ namespace BusinessLogicLayer.Masters
 
         public modZipClass getStatewiseCessDetails()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT c.*, s.CSTATENAME FROM StateCess c LEFT JOIN State s ON s.CSTATECODE = c.CSTATECODE ORDER BY c.CSTATECODE, c.DFROMDATE");
         }
 
         public string SaveStatewiseCessDetails(modStatewiseCess vmodStatewiseCess)
         {
-            throw new NotImplementedException();
+            Require("State", "CSTATECODE", vmodStatewiseCess.CSTATECODE);
+            return SaveRecord("StateCess", "CSTATECODE, DFROMDATE", vmodStatewiseCess, vmodStatewiseCess.Action);
         }
     }
 }

@@ -14,22 +14,32 @@ namespace BusinessLogicLayer.StaticData
 
         public modZipClass getLookupDetails(Lookuptype vLookuptype)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Lookup WHERE CLOOKUPTYPE = ? ORDER BY CCODE", vLookuptype.ToString());
         }
 
         public string SaveLookupDetails(modLookupDetailsParam vmodLookupDetailsParam)
         {
-            throw new NotImplementedException();
+            if (!Enum.IsDefined(typeof(Lookuptype), vmodLookupDetailsParam.CLOOKUPTYPE ?? ""))
+                throw Refuse("There is no lookup type " + vmodLookupDetailsParam.CLOOKUPTYPE);
+            return SaveRecord("Lookup", "CLOOKUPTYPE, CCODE", vmodLookupDetailsParam, vmodLookupDetailsParam.Action, "CDESCRIPTION");
         }
 
         public int getDocumentCode()
         {
-            throw new NotImplementedException();
+            return NextCode(Lookuptype.Document);
         }
 
         public int getStatusID()
         {
-            throw new NotImplementedException();
+            return NextCode(Lookuptype.CourierStatus);
+        }
+
+        /// <summary>
+        /// The number that a new code of the lookup type takes.
+        /// </summary>
+        private int NextCode(Lookuptype vLookuptype)
+        {
+            return Convert.ToInt32(ExecuteScalar("SELECT IFNULL(MAX(CAST(CCODE AS INTEGER)), 0) + 1 FROM Lookup WHERE CLOOKUPTYPE = ?", vLookuptype.ToString()));
         }
     }
 }

@@ -5,7 +5,7 @@ using Model.User;
 
 namespace BusinessLogicLayer.Transactions
 {
-    public class bllReVerifyInstruction : bllBase
+    public class bllReVerifyInstruction : bllVerifyInstruction
     {
         public bllReVerifyInstruction(modUsers vUser)
             : base(vUser)
@@ -14,12 +14,13 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass GetReVerifyInstruction(modVerifyInstruction vmodVerifyInstruction)
         {
-            throw new NotImplementedException();
+            return Instructions(vmodVerifyInstruction, "Rejected", null);
         }
 
         public string GetReInstructionResult(modVerifyInstruction vmodVerifyInstruction)
         {
-            throw new NotImplementedException();
+            vmodVerifyInstruction.CREJECTIONCODE = null;
+            return SetStatus(vmodVerifyInstruction, "Rejected", "Verified", "verified again");
         }
     }
 }

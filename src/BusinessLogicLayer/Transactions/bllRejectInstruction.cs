@@ -5,7 +5,7 @@ using Model.User;
 
 namespace BusinessLogicLayer.Transactions
 {
-    public class bllRejectInstruction : bllBase
+    public class bllRejectInstruction : bllVerifyInstruction
     {
         public bllRejectInstruction(modUsers vUser)
             : base(vUser)
@@ -14,12 +14,14 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass GetRejectInstruction(modVerifyInstruction vmodVerifyInstruction, int ventryMethod)
         {
-            throw new NotImplementedException();
+            return Instructions(vmodVerifyInstruction, "Entered", ventryMethod);
         }
 
         public string GetRejInstructionResult(modVerifyInstruction vmodVerifyInstruction)
         {
-            throw new NotImplementedException();
+            if (!Exists("Rejection", "CREJECTIONCODE", vmodVerifyInstruction.CREJECTIONCODE ?? ""))
+                throw Refuse("A rejection code of the rejection master is required");
+            return SetStatus(vmodVerifyInstruction, "Entered", "Rejected", "rejected");
         }
     }
 }

@@ -100,47 +100,51 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getRecords(Package vpackage)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CCLIENTBOID, CCLIENTNAME, CPAN, CBRANCHCODE, CACCOUNTSTATUS FROM ClientMaster ORDER BY CCLIENTBOID LIMIT ? OFFSET ?",
+                vpackage.NPACKAGESIZE, vpackage.NPACKAGENO * vpackage.NPACKAGESIZE);
         }
 
         public DataTable GetBranchMasterCode()
         {
-            throw new NotImplementedException();
+            return GetDataTable("SELECT CBRANCHCODE, CBRANCHNAME FROM Branch ORDER BY CBRANCHCODE");
         }
 
         public DataTable GetFamilyMasterCode(string vBranchCode)
         {
-            throw new NotImplementedException();
+            return GetDataTable("SELECT CFAMILYCODE, CFAMILYNAME FROM Family WHERE IFNULL(?, '') IN ('', CBRANCHCODE) ORDER BY CFAMILYCODE", vBranchCode);
         }
 
         public modZipClass GetBranches()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Branch ORDER BY CBRANCHCODE");
         }
 
         public modZipClass GetFamily()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Family ORDER BY CFAMILYCODE");
         }
 
         public modZipClass getDispatchMode()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CCODE, CDESCRIPTION FROM Lookup WHERE CLOOKUPTYPE = 'DispatchMode'");
         }
 
         public modZipClass getExecutionDateLock()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT DLOCKEDUPTO FROM DataLock WHERE CDATATYPE = 'Instruction'");
         }
 
         public modZipClass getUDSClients(Package vPackage, ReportName vReportName)
         {
-            throw new NotImplementedException();
+            // The clients who get the report by mail (their auto mail settings), a package at a time.
+            return ZipQuery("SELECT c.CCLIENTBOID, c.CCLIENTNAME, c.CEMAILID, a.CFREQUENCY FROM AutoMail a JOIN ClientMaster c ON c.CCLIENTBOID = a.CCLIENTBOID WHERE a.C" + vReportName.ToString().ToUpper()
+                + " = 'Y' ORDER BY c.CCLIENTBOID LIMIT ? OFFSET ?", vPackage.NPACKAGESIZE, vPackage.NPACKAGENO * vPackage.NPACKAGESIZE);
         }
 
         public string getEmailID(string vBOID)
         {
-            throw new NotImplementedException();
+            ClientStatus(vBOID);
+            return Convert.ToString(ExecuteScalar("SELECT CEMAILID FROM ClientMaster WHERE CCLIENTBOID = ?", vBOID));
         }
     }
 }

@@ -5,7 +5,7 @@ using Model.User;
 
 namespace BusinessLogicLayer.Transactions
 {
-    public class bllUnVerifyTransaction : bllBase
+    public class bllUnVerifyTransaction : bllVerifyInstruction
     {
         public bllUnVerifyTransaction(modUsers vUser)
             : base(vUser)
@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass GetUnVerifyInstruction(modVerifyInstruction vmodVerifyInstruction)
         {
-            throw new NotImplementedException();
+            return Instructions(vmodVerifyInstruction, "Verified", null);
         }
 
         public string UnVInstructionResult(modVerifyInstruction vmodVerifyInstruction)
         {
-            throw new NotImplementedException();
+            return SetStatus(vmodVerifyInstruction, "Verified", "Entered", "unverified");
         }
     }
 }

@@ -2,6 +2,8 @@ using System;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace BusinessLogicLayer.Transactions
 {
@@ -14,17 +16,37 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass GetVerifyInstruction(modVerifyInstruction vmodVerifyInstruction, int ventryMethod)
         {
-            throw new NotImplementedException();
+            return Instructions(vmodVerifyInstruction, "Entered", ventryMethod);
         }
 
         public string GetVInstructionResult(modVerifyInstruction vmodVerifyInstruction)
         {
-            throw new NotImplementedException();
+            return SetStatus(vmodVerifyInstruction, "Entered", "Verified", "verified");
         }
 
         public modZipClass GetHoldingDetails(string vClientBOID, string visincode)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT h.*, i.CISINNAME FROM Holding h LEFT JOIN ISIN i ON i.CISINCODE = h.CISINCODE WHERE h.CCLIENTBOID = ? AND IFNULL(?, '') IN ('', h.CISINCODE)", vClientBOID, visincode);
+        }
+
+        /// <summary>
+        /// The instructions in a status that match the criteria (and the entry method, where given).
+        /// </summary>
+        protected modZipClass Instructions(modVerifyInstruction vCriteria, string vStatus, int? vEntryMethod)
+        {
+            return ZipWithSerialization(Match("Instruction", vCriteria, "CSTATUS = ? AND (? IS NULL OR NENTRYMETHOD = ?)", vStatus, vEntryMethod, vEntryMethod));
+        }
+
+        /// <summary>
+        /// Moves the instructions chosen from one status to the next; those in another status stay as they are.
+        /// </summary>
+        protected string SetStatus(modVerifyInstruction vChosen, string vFromStatus, string vToStatus, string vDone)
+        {
+            int vCount = (vChosen.INSTRUCTIONIDS ?? new List<long>()).Sum(vID => ExecuteNonQuery("UPDATE Instruction SET CSTATUS = ?, CVERIFIEDBY = NULLIF(?, ''), CREJECTIONCODE = ? WHERE NINSTRUCTIONID = ? AND CSTATUS = ?",
+                vToStatus, vToStatus == "Entered" ? "" : _CurrentUser.LoginName, vChosen.CREJECTIONCODE, vID, vFromStatus));
+            if (vCount == 0)
+                throw Refuse("None of the instructions chosen is " + vFromStatus.ToLower());
+            return vCount + " instructions " + vDone;
         }
     }
 }

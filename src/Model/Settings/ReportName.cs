@@ -2,6 +2,8 @@ namespace Model.Settings
 {
     public enum ReportName
     {
-
+        Holding,
+        Transaction,
+        Bill
     }
 }
