@@ -53,7 +53,7 @@ namespace BusinessLogicLayer
         public static modZipClass GetAllMenu(modUsers vCurrentUser)
         {
             using (bllLogin oLogin = new bllLogin(vCurrentUser))
-                return oLogin.ZipQuery("SELECT m.*, r.CADD, r.CEDIT, r.CDELETE, r.CVIEW FROM Menu m JOIN UserRights r ON r.CMENUCODE = m.CMENUCODE WHERE r.CLOGINNAME = ? ORDER BY m.CPARENTCODE, m.NORDER",
+                return oLogin.ZipQuery("SELECT m.*, r.CADD, r.CEDIT, r.CDELETE, r.CVIEW, r.CQUICKLAUNCH FROM Menu m JOIN UserRights r ON r.CMENUCODE = m.CMENUCODE WHERE r.CLOGINNAME = ? ORDER BY m.CPARENTCODE, m.NORDER",
                     vCurrentUser.LoginName);
         }
 

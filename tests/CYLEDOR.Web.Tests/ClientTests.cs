@@ -27,9 +27,7 @@ namespace CYLEDOR.Web.Tests
         public ClientTests(SiteHost vHost)
         {
             _Host = vHost;
-            Record.Exception(() => _Host.Data("BranchMasterConfiguration", new modBranch { CBRANCHCODE = "HO", CBRANCHNAME = "Head Office" }));
-            Record.Exception(() => _Host.Data("ClientMasterConfiguration", new modClientMaster { CCLIENTBOID = BOID, CCLIENTNAME = "Meena Shah", CPAN = "ABCDE1111A",
-                CEMAILID = "meena@localhost", CFEESCODE = "OLD", CBRANCHCODE = "HO" }));
+            _Host.Client(new modClientMaster { CCLIENTBOID = BOID, CCLIENTNAME = "Meena Shah", CPAN = "ABCDE1111A", CEMAILID = "meena@localhost", CFEESCODE = "OLD" });
         }
 
         [Fact]

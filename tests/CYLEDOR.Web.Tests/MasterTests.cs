@@ -25,9 +25,7 @@ namespace CYLEDOR.Web.Tests
         public MasterTests(SiteHost vHost)
         {
             _Host = vHost;
-            Record.Exception(() => _Host.Data("BranchMasterConfiguration", new modBranch { CBRANCHCODE = "HO", CBRANCHNAME = "Head Office" }));
-            Record.Exception(() => _Host.Data("ClientMasterConfiguration", new modClientMaster { CCLIENTBOID = BOID, CINTERNALREFNO = "R1",
-                CCLIENTNAME = "Asha Rao", CPAN = "ABCDE1234F", CLDCODE = "LD1", CFEESCODE = "F1", CBRANCHCODE = "HO" }));
+            _Host.Client(new modClientMaster { CCLIENTBOID = BOID, CINTERNALREFNO = "R1", CCLIENTNAME = "Asha Rao", CPAN = "ABCDE1234F", CLDCODE = "LD1", CFEESCODE = "F1" });
         }
 
         [Fact]

@@ -118,6 +118,11 @@ namespace CYLEDOR.Web.Tests
             return Run(typeof(DataOperations), vOperation, vArguments)[0];
         }
 
+        public object Utility(string vOperation, params object[] vArguments)
+        {
+            return Run(typeof(UtilityService), vOperation, vArguments)[0];
+        }
+
         public DataTable Table(string vOperation, params object[] vArguments)
         {
             return (DataTable)Data(vOperation, vArguments);
@@ -128,7 +133,22 @@ namespace CYLEDOR.Web.Tests
         /// </summary>
         public string Refusal(string vOperation, params object[] vArguments)
         {
-            return Assert.Throws<FaultException<modException>>(() => Data(vOperation, vArguments)).Detail.Message;
+            return Refusal(typeof(DataOperations), vOperation, vArguments);
+        }
+
+        public string Refusal(Type vService, string vOperation, params object[] vArguments)
+        {
+            return Assert.Throws<FaultException<modException>>(() => Run(vService, vOperation, vArguments)).Detail.Message;
+        }
+
+        /// <summary>
+        /// Opens the account in the branch HO once a run, through the client master.
+        /// </summary>
+        public void Client(Model.Masters.modClientMaster vClient)
+        {
+            Record.Exception(() => Data("BranchMasterConfiguration", new Model.Masters.modBranch { CBRANCHCODE = "HO", CBRANCHNAME = "Head Office" }));
+            vClient.CBRANCHCODE = "HO";
+            Record.Exception(() => Data("ClientMasterConfiguration", vClient));
         }
 
         public static byte[] Bytes(object vValue)

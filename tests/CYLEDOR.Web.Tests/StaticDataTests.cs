@@ -27,8 +27,7 @@ namespace CYLEDOR.Web.Tests
         public StaticDataTests(SiteHost vHost)
         {
             _Host = vHost;
-            Record.Exception(() => _Host.Data("BranchMasterConfiguration", new modBranch { CBRANCHCODE = "HO", CBRANCHNAME = "Head Office" }));
-            Record.Exception(() => _Host.Data("ClientMasterConfiguration", new modClientMaster { CCLIENTBOID = BOID, CCLIENTNAME = "Kiran Das", CPAN = "PQRST1234U", CEMAILID = "kiran@localhost", CBRANCHCODE = "HO" }));
+            _Host.Client(new modClientMaster { CCLIENTBOID = BOID, CCLIENTNAME = "Kiran Das", CPAN = "PQRST1234U", CEMAILID = "kiran@localhost" });
         }
 
         [Fact]

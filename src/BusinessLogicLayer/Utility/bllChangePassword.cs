@@ -12,7 +12,10 @@ namespace BusinessLogicLayer.Utility
 
         public void ChangePassword(string vpassword)
         {
-            throw new NotImplementedException();
+            if (string.IsNullOrWhiteSpace(vpassword))
+                throw Refuse("The new password is empty");
+            if (ExecuteNonQuery("UPDATE Users SET CPASSWORD = ? WHERE CLOGINNAME = ? AND CPASSWORD = ?", vpassword, _CurrentUser.LoginName, _CurrentUser.Password) == 0)
+                throw Refuse("The current password of " + _CurrentUser.LoginName + " is wrong");
         }
     }
 }

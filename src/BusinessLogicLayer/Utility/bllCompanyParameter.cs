@@ -14,12 +14,15 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getCompanyParameter()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM CompanyParameter");
         }
 
         public string UpdateCompanyParameter(modCompanyParameter vmodCompanyParameter)
         {
-            throw new NotImplementedException();
+            if (vmodCompanyParameter.NGSTPERCENT < 0 || vmodCompanyParameter.NINTERESTRATE < 0 || vmodCompanyParameter.NBILLDUEDAYS < 0)
+                throw Refuse("Rates and days cannot be negative");
+            WriteRecord("CompanyParameter", vmodCompanyParameter, "NID = 1");
+            return "Company parameters saved";
         }
     }
 }

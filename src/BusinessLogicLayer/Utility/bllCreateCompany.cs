@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getCompanyList()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Company ORDER BY CCOMPANYCODE");
         }
 
         public string InsertCompany(modCreateCompany vmodCompany)
         {
-            throw new NotImplementedException();
+            return SaveRecord("Company", "CCOMPANYCODE", vmodCompany, Exists("Company", "CCOMPANYCODE", vmodCompany.CCOMPANYCODE ?? "") ? Model.Settings.Action.Modify : Model.Settings.Action.Add, "CCOMPANYNAME", "CDPID");
         }
     }
 }

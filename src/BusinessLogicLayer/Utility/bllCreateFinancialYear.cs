@@ -14,12 +14,17 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getFinancialList()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM FinancialYear ORDER BY DSTARTDATE");
         }
 
         public string InsertFinancialYear(modCreateFinancialYear vfinancial)
         {
-            throw new NotImplementedException();
+            if (vfinancial.DENDDATE <= vfinancial.DSTARTDATE)
+                throw Refuse("A financial year ends after it starts");
+            object vOverlap = ExecuteScalar("SELECT CFINANCIALYEAR FROM FinancialYear WHERE DSTARTDATE <= ? AND DENDDATE >= ?", vfinancial.DENDDATE, vfinancial.DSTARTDATE);
+            if (vOverlap != null)
+                throw Refuse("The dates overlap financial year " + vOverlap);
+            return SaveRecord("FinancialYear", "CFINANCIALYEAR", vfinancial, Model.Settings.Action.Add);
         }
     }
 }

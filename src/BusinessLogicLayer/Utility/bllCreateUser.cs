@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Model.Settings;
 using Model.User;
 
@@ -13,32 +14,51 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getRecordsOnLoaded(string vUser)
         {
-            throw new NotImplementedException();
+            return getMenubyUser(vUser, false);
         }
 
         public modZipClass getUserRecords(string vusername)
         {
-            throw new NotImplementedException();
+            DataTable dt = GetDataTable("SELECT CLOGINNAME, CUSERNAME, CBRANCHCODE, CSHOWSIGNATURE, CEMAILID, CMOBILENO FROM Users WHERE CLOGINNAME = ?", vusername);
+            if (dt.Rows.Count == 0)
+                throw Refuse("User " + vusername + " does not exist");
+            return ZipWithSerialization(dt);
         }
 
         public string InsertUpdateUser(modCreateUser vmodCreateUser, modMenu vmodMenu)
         {
-            throw new NotImplementedException();
+            if (vmodCreateUser.Action == Model.Settings.Action.Add && string.IsNullOrWhiteSpace(vmodCreateUser.CPASSWORD))
+                throw Refuse("A new user needs a password");
+            Require("Branch", "CBRANCHCODE", vmodCreateUser.CBRANCHCODE);
+            string vMessage = SaveRecord("Users", "CLOGINNAME", vmodCreateUser, vmodCreateUser.Action, "CUSERNAME");
+            if (vmodCreateUser.Action == Model.Settings.Action.Delete)
+                ExecuteNonQuery("DELETE FROM UserRights WHERE CLOGINNAME = ?", vmodCreateUser.CLOGINNAME);
+            else if (vmodMenu != null)
+            {
+                vmodMenu.CLOGINNAME = vmodCreateUser.CLOGINNAME;
+                InsertUpdateMenu(vmodMenu);
+            }
+            return vMessage;
         }
 
         public string InsertUpdateMenu(modMenu vmodMenu)
         {
-            throw new NotImplementedException();
+            Require("Users", "CLOGINNAME", vmodMenu.CLOGINNAME);
+            if (!Exists("Menu", "CMENUCODE", vmodMenu.CMENUCODE ?? ""))
+                throw Refuse("There is no menu " + vmodMenu.CMENUCODE);
+            WriteRecord("UserRights", vmodMenu);
+            return "Rights of " + vmodMenu.CLOGINNAME + " on " + vmodMenu.CMENUCODE + " saved";
         }
 
         public modZipClass getMenubyUser(string vusername, bool vIsForProfile)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT m.CMENUCODE, m.CMENUNAME, m.CPARENTCODE, r.CADD, r.CEDIT, r.CDELETE, r.CVIEW, r.CQUICKLAUNCH FROM Menu m " + (vIsForProfile ? "" : "LEFT ")
+                + "JOIN UserRights r ON r.CMENUCODE = m.CMENUCODE AND r.CLOGINNAME = ? ORDER BY m.CPARENTCODE, m.NORDER", vusername);
         }
 
         public modZipClass getUser()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CLOGINNAME, CUSERNAME, CBRANCHCODE, CSHOWSIGNATURE, CEMAILID, CMOBILENO FROM Users ORDER BY CLOGINNAME");
         }
     }
 }

@@ -12,7 +12,10 @@ namespace BusinessLogicLayer.Utility
 
         public int UpdateLicense(string vDPID, byte[] vlicBLOB)
         {
-            throw new NotImplementedException();
+            // The licence is stored as the maker issued it; the login's check reads it.
+            if (string.IsNullOrWhiteSpace(vDPID) || vlicBLOB == null || vlicBLOB.Length == 0)
+                throw Refuse("A DP id and its licence file are required");
+            return ExecuteNonQuery("INSERT OR REPLACE INTO License (CDPID, PLICENSE, DUPDATEDON) VALUES (?, ?, ?)", vDPID, vlicBLOB, DateTime.Now);
         }
     }
 }

@@ -14,12 +14,20 @@ namespace BusinessLogicLayer.Utility
 
         public string saveLockUnlockDataFiles(modLockUnlockDataFiles vmodLockUnlockDataFiles)
         {
-            throw new NotImplementedException();
+            if (string.IsNullOrWhiteSpace(vmodLockUnlockDataFiles.CDATATYPE))
+                throw Refuse("The kind of data to lock is required");
+            if (vmodLockUnlockDataFiles.DLOCKEDUPTO == null)
+            {
+                ExecuteNonQuery("DELETE FROM DataLock WHERE CDATATYPE = ?", vmodLockUnlockDataFiles.CDATATYPE);
+                return vmodLockUnlockDataFiles.CDATATYPE + " unlocked";
+            }
+            WriteRecord("DataLock", vmodLockUnlockDataFiles);
+            return vmodLockUnlockDataFiles.CDATATYPE + " locked up to " + vmodLockUnlockDataFiles.DLOCKEDUPTO.Value.ToString("dd-MMM-yyyy");
         }
 
         public modZipClass getdates()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM DataLock ORDER BY CDATATYPE");
         }
     }
 }

@@ -4,7 +4,7 @@ using Model.User;
 
 namespace BusinessLogicLayer.Utility
 {
-    public class bllMultiCastMenu : bllBase
+    public class bllMultiCastMenu : bllCreateUser
     {
         public bllMultiCastMenu(modUsers vUser)
             : base(vUser)
@@ -13,32 +13,37 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getRecordsOnLoad(string vUser)
         {
-            throw new NotImplementedException();
+            return getRecordsOnLoaded(vUser);
         }
 
         public modZipClass getUserRecord(string vusername)
         {
-            throw new NotImplementedException();
+            return getUserRecords(vusername);
         }
 
         public string InsertUpdateUserDetails(modMultiCastMenu vmodCreateUser, modMenu vmodMenu)
         {
-            throw new NotImplementedException();
+            foreach (string vLoginName in vmodCreateUser.LOGINNAMES)
+            {
+                vmodMenu.CLOGINNAME = vLoginName;
+                InsertUpdateMenu(vmodMenu);
+            }
+            return "Rights on " + vmodMenu.CMENUCODE + " saved for " + vmodCreateUser.LOGINNAMES.Count + " users";
         }
 
         public string InsertUpdateMenuDetails(modMenu vmodMenu)
         {
-            throw new NotImplementedException();
+            return InsertUpdateMenu(vmodMenu);
         }
 
         public modZipClass getMenuByUserDetails(string vusername, bool vIsForProfile)
         {
-            throw new NotImplementedException();
+            return getMenubyUser(vusername, vIsForProfile);
         }
 
         public modZipClass getAllUserDetail()
         {
-            throw new NotImplementedException();
+            return getUser();
         }
     }
 }

@@ -14,17 +14,22 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getOmitClient(OmitClientParam vparam)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CCLIENTBOID, CCLIENTNAME, CBRANCHCODE FROM ClientMaster WHERE COMITBILL = 'Y' ORDER BY CCLIENTBOID");
         }
 
         public modZipClass getClientName(OmitClientParam vparam)
         {
-            throw new NotImplementedException();
+            ClientStatus(vparam.CCLIENTBOID);
+            return ZipQuery("SELECT CCLIENTBOID, CCLIENTNAME, COMITBILL FROM ClientMaster WHERE CCLIENTBOID = ?", vparam.CCLIENTBOID);
         }
 
         public string setOmitClient(OmitClientParam vparam)
         {
-            throw new NotImplementedException();
+            ClientStatus(vparam.CCLIENTBOID);
+            if (vparam.COMITBILL != "Y" && vparam.COMITBILL != "N")
+                throw Refuse("An account is omitted from billing (Y) or not (N)");
+            ExecuteNonQuery("UPDATE ClientMaster SET COMITBILL = ? WHERE CCLIENTBOID = ?", vparam.COMITBILL, vparam.CCLIENTBOID);
+            return vparam.CCLIENTBOID + (vparam.COMITBILL == "Y" ? " omitted from billing" : " billed again");
         }
     }
 }

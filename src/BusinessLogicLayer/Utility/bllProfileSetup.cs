@@ -14,12 +14,13 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getProfileSetup()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CLOGINNAME, CUSERNAME, CEMAILID, CMOBILENO FROM Users WHERE CLOGINNAME = ?", _CurrentUser.LoginName);
         }
 
         public string SaveProfileSetup(modProfileSetup vmodProfileSetup)
         {
-            throw new NotImplementedException();
+            WriteRecord("Users", vmodProfileSetup, "CLOGINNAME = ?", _CurrentUser.LoginName);
+            return "Profile of " + _CurrentUser.LoginName + " saved";
         }
     }
 }

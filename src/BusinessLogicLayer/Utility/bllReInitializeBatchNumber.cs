@@ -11,19 +11,24 @@ namespace BusinessLogicLayer.Utility
         {
         }
 
+        private const string OfTheDay = "NINSTRUCTIONTYPE = ? AND DEXECUTIONDATE >= ? AND DEXECUTIONDATE < ?";
+
         public modZipClass getBatchNo(int vInstructionType, DateTime vExecutionDate)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT NBATCHNO, COUNT(*) AS NINSTRUCTIONS FROM Instruction WHERE " + OfTheDay + " AND NBATCHNO IS NOT NULL GROUP BY NBATCHNO", vInstructionType, vExecutionDate.Date, vExecutionDate.Date.AddDays(1));
         }
 
         public modZipClass getInstructionDetail(int vInstructionType, DateTime vExecutionDate, int vBatchno)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Instruction WHERE " + OfTheDay + " AND NBATCHNO = ?", vInstructionType, vExecutionDate.Date, vExecutionDate.Date.AddDays(1), vBatchno);
         }
 
         public string SaveBatchReInitial(int vInstructionType, DateTime vExecutionDate, int vBatchno)
         {
-            throw new NotImplementedException();
+            int vCount = ExecuteNonQuery("UPDATE Instruction SET NBATCHNO = NULL WHERE " + OfTheDay + " AND NBATCHNO = ?", vInstructionType, vExecutionDate.Date, vExecutionDate.Date.AddDays(1), vBatchno);
+            if (vCount == 0)
+                throw Refuse("There is no batch " + vBatchno + " of " + vExecutionDate.ToString("dd-MMM-yyyy"));
+            return vCount + " instructions of batch " + vBatchno + " re-initialised";
         }
     }
 }

@@ -15,12 +15,15 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getReportsNotes()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM ReportNote ORDER BY CREPORTNAME");
         }
 
         public string UpdateReportNotes(List<modReportNotes> vmodReportNotes)
         {
-            throw new NotImplementedException();
+            if (vmodReportNotes.Exists(n => string.IsNullOrWhiteSpace(n.CREPORTNAME)))
+                throw Refuse("Each note names its report");
+            vmodReportNotes.ForEach(vNote => WriteRecord("ReportNote", vNote));
+            return vmodReportNotes.Count + " report notes saved";
         }
     }
 }

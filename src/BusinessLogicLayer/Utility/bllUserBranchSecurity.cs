@@ -13,17 +13,22 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getAllBranchUserDetail()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT u.CLOGINNAME, u.CUSERNAME, b.CBRANCHCODE FROM Users u LEFT JOIN UserBranch b ON b.CLOGINNAME = u.CLOGINNAME ORDER BY u.CLOGINNAME, b.CBRANCHCODE");
         }
 
         public modZipClass getAssignedBranch(string vUserName)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT b.CBRANCHCODE, r.CBRANCHNAME FROM UserBranch b JOIN Branch r ON r.CBRANCHCODE = b.CBRANCHCODE WHERE b.CLOGINNAME = ? ORDER BY b.CBRANCHCODE", vUserName);
         }
 
         public string SaveUserBranchSecurity(modUserBranchSecurity vmodUserBranchSecurity)
         {
-            throw new NotImplementedException();
+            if (!Exists("Users", "CLOGINNAME", vmodUserBranchSecurity.CLOGINNAME ?? ""))
+                throw Refuse("User " + vmodUserBranchSecurity.CLOGINNAME + " does not exist");
+            vmodUserBranchSecurity.BRANCHCODES.ForEach(vBranch => Require("Branch", "CBRANCHCODE", vBranch));
+            ExecuteNonQuery("DELETE FROM UserBranch WHERE CLOGINNAME = ?", vmodUserBranchSecurity.CLOGINNAME);
+            vmodUserBranchSecurity.BRANCHCODES.ForEach(vBranch => ExecuteNonQuery("INSERT INTO UserBranch VALUES (?, ?)", vmodUserBranchSecurity.CLOGINNAME, vBranch));
+            return vmodUserBranchSecurity.BRANCHCODES.Count + " branches assigned to " + vmodUserBranchSecurity.CLOGINNAME;
         }
     }
 }

@@ -1,10 +1,11 @@
 using System;
+using System.Collections.Generic;
 
 namespace Model.User
 {
     [Serializable]
     public class modMultiCastMenu
     {
-
+        public List<string> LOGINNAMES { get; set; }
     }
 }

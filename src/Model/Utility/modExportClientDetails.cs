@@ -5,6 +5,6 @@ namespace Model.Utility
     [Serializable]
     public class modExportClientDetails
     {
-
+        public string CNEWYEAR { get; set; }
     }
 }

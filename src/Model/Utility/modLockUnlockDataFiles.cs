@@ -5,6 +5,7 @@ namespace Model.Utility
     [Serializable]
     public class modLockUnlockDataFiles
     {
-
+        public string CDATATYPE { get; set; }
+        public DateTime? DLOCKEDUPTO { get; set; }
     }
 }

@@ -14,12 +14,17 @@ namespace BusinessLogicLayer.Utility.Addon
 
         public modZipClass getUnmarkFinTransferFlag(UnmarkFinTransferFlagParam vmodUnmarkFinTransferFlag)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Bill WHERE CFINTRANSFER = 'Y' AND (? IS NULL OR DBILLDATE = ?) AND IFNULL(?, '') IN ('', CCLIENTBOID) ORDER BY CBILLNO",
+                vmodUnmarkFinTransferFlag.DBILLDATE, vmodUnmarkFinTransferFlag.DBILLDATE, vmodUnmarkFinTransferFlag.CCLIENTBOID);
         }
 
         public string setUnmarkFinTransferFlag(UnmarkFinTransferFlagParam vmodUnmarkFinTransferFlag)
         {
-            throw new NotImplementedException();
+            int vCount = ExecuteNonQuery("UPDATE Bill SET CFINTRANSFER = 'N' WHERE CFINTRANSFER = 'Y' AND (? IS NULL OR DBILLDATE = ?) AND IFNULL(?, '') IN ('', CCLIENTBOID)",
+                vmodUnmarkFinTransferFlag.DBILLDATE, vmodUnmarkFinTransferFlag.DBILLDATE, vmodUnmarkFinTransferFlag.CCLIENTBOID);
+            if (vCount == 0)
+                throw Refuse("No bill transferred to the accounts matches");
+            return vCount + " bills unmarked";
         }
     }
 }
