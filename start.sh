@@ -3,7 +3,8 @@
 # that FTPDBServerPath names (rooted at the DefaultDBPath folder) and a mail catcher for mailSettings.
 #   bash start.sh        start (after: dotnet build src)
 #   bash start.sh stop   stop
-# SITE (default: site), HTTP_PORT (8080), FCGI_PORT (9000), FTP_PORT (2121) and SMTP_PORT (2525) may be set.
+# SITE (default: site), HTTP_PORT (8080), FCGI_PORT (9000), FTP_PORT (2121), SMTP_PORT (2525) and SMS_PORT (2626) may be set.
+# The SMS gateway stand-in (stubs/smsgateway.py) listens on SMS_PORT: an SMS provider's URL points at http://127.0.0.1:SMS_PORT/.
 # The site's web.config gets this machine's folders and ports; the database, the DefaultDBPath folder
 # (dbfiles/), the NSDL output folder and the logs (run/) all live in the site folder.
 set -euo pipefail
@@ -12,6 +13,8 @@ HTTP_PORT=${HTTP_PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}
 FTP_PORT=${FTP_PORT:-2121}
 SMTP_PORT=${SMTP_PORT:-2525}
+SMS_PORT=${SMS_PORT:-2626}
+STUBS=$(readlink -f "$(dirname "$0")/stubs")
 RUN=$SITE/run
 
 stop() {
@@ -24,6 +27,7 @@ if [ "${1:-}" = stop ]; then stop; exit 0; fi
 stop
 set_value() { sed -i "s|key=\"$1\" value=\"[^\"]*\"|key=\"$1\" value=\"$2\"|" "$SITE/web.config"; }
 set_value DataString "Data Source=$SITE/App_Data/cyledor.db"
+set_value LDDataString "Data Source=$SITE/App_Data/ld.db"
 set_value DefaultDBPath "$SITE/dbfiles/"
 set_value NSDLOutputPath "$SITE/nsdloutput/"
 set_value FTPDBServerPath "ftp://127.0.0.1:$FTP_PORT/"
@@ -44,6 +48,9 @@ echo $! > "$RUN/ftp.pid"
 
 /usr/bin/python3 -u -W ignore -m smtpd -n -c DebuggingServer 127.0.0.1:"$SMTP_PORT" > "$RUN/mail.log" 2>&1 &
 echo $! > "$RUN/mail.pid"
+
+/usr/bin/python3 "$STUBS/smsgateway.py" "$SMS_PORT" "$RUN/sms.log" > "$RUN/smsgateway.log" 2>&1 &
+echo $! > "$RUN/smsgateway.pid"
 
 cat > "$RUN/nginx/nginx.conf" <<CONF
 daemon off;
@@ -69,4 +76,4 @@ http {
 CONF
 nginx -c "$RUN/nginx/nginx.conf" -p "$RUN/nginx" > "$RUN/nginx.log" 2>&1 &
 echo $! > "$RUN/nginx.pid"
-echo "CYLEDOR.Web on http://127.0.0.1:$HTTP_PORT/ (FTP 127.0.0.1:$FTP_PORT, mail 127.0.0.1:$SMTP_PORT); stop: bash start.sh stop"
+echo "CYLEDOR.Web on http://127.0.0.1:$HTTP_PORT/ (FTP 127.0.0.1:$FTP_PORT, mail 127.0.0.1:$SMTP_PORT, SMS 127.0.0.1:$SMS_PORT); stop: bash start.sh stop"

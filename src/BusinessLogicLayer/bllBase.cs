@@ -133,9 +133,22 @@ namespace BusinessLogicLayer
             List<object> vValues = vFields.Select(p => p.GetValue(vRecord, null)).Select(v => v.GetType().IsEnum ? Convert.ToInt32(v) : v).ToList();
             if (vFields.Count == 0)
                 return 0;
-            if (vWhere == null)
-                return ExecuteNonQuery("INSERT OR REPLACE INTO " + vTable + " (" + string.Join(", ", vFields.Select(p => p.Name)) + ") VALUES (" + string.Join(", ", vFields.Select(p => "?")) + ")", vValues.ToArray());
-            return ExecuteNonQuery("UPDATE " + vTable + " SET " + string.Join(", ", vFields.Select(p => p.Name + " = ?")) + " WHERE " + vWhere, vValues.Concat(vWhereValues).ToArray());
+            int vCount = vWhere == null
+                ? ExecuteNonQuery("INSERT OR REPLACE INTO " + vTable + " (" + string.Join(", ", vFields.Select(p => p.Name)) + ") VALUES (" + string.Join(", ", vFields.Select(p => "?")) + ")", vValues.ToArray())
+                : ExecuteNonQuery("UPDATE " + vTable + " SET " + string.Join(", ", vFields.Select(p => p.Name + " = ?")) + " WHERE " + vWhere, vValues.Concat(vWhereValues).ToArray());
+            if (new[] { "ClientMaster", "Charges", "UserRights" }.Contains(vTable))
+                Audit(vTable, vWhere ?? "ROWID = last_insert_rowid()", vWhere == null ? new object[0] : vWhereValues);
+            return vCount;
+        }
+
+        /// <summary>
+        /// Keeps the saved state of the rows that the condition names, as JSON (pictures left out), with who saved it and when.
+        /// </summary>
+        protected void Audit(string vTable, string vWhere, params object[] vValues)
+        {
+            string[] vColumns = GetDataTable("SELECT name FROM pragma_table_info(?) WHERE name NOT LIKE 'P%' ORDER BY cid", vTable).Rows.Cast<DataRow>().Select(dr => (string)dr[0]).ToArray();
+            ExecuteNonQuery("INSERT INTO History (CTABLENAME, CKEY, DMODIFIEDDATE, CMODIFIEDBY, CROW) SELECT ?, " + vColumns[0] + ", ?, ?, json_object(" + string.Join(", ", vColumns.Select(c => "'" + c + "', " + c))
+                + ") FROM " + vTable + " WHERE " + vWhere, new object[] { vTable, DateTime.Now, _CurrentUser.LoginName }.Concat(vValues).ToArray());
         }
 
         /// <summary>
@@ -226,6 +239,36 @@ namespace BusinessLogicLayer
                 .Where(p => !p.GetValue(vCriteria, null).Equals(p.PropertyType.IsValueType ? Activator.CreateInstance(p.PropertyType) : "")).ToList();
             return GetDataTable("SELECT * FROM " + vTable + " WHERE " + string.Join(" AND ", vFields.Select(p => p.Name + (p.PropertyType == typeof(string) ? " LIKE ?" : " = ?")).Concat(new[] { vCondition })),
                 vFields.Select(p => p.PropertyType == typeof(string) ? p.GetValue(vCriteria, null) + "%" : p.GetValue(vCriteria, null)).Concat(vValues).ToArray());
+        }
+
+        /// <summary>
+        /// Posts an uploaded file to the ledger under a voucher type: each line an account's BOID, an amount and a narration with commas between.
+        /// The amount times the sign given is a debit where positive and a credit where negative. A bad line is refused,
+        /// or where a list of errors is given, told there and left out. Answers the number of entries posted.
+        /// </summary>
+        protected int PostLedgerFile(string vFileName, string vVoucherType, string vAccountCode, DateTime vDate, int vSign, List<string> vErrors = null)
+        {
+            if (!Exists("VoucherSeries", "CVOUCHERTYPE", vVoucherType ?? ""))
+                throw Refuse("There is no voucher series " + vVoucherType);
+            var vEntries = new List<object[]>();
+            string[] vLines = File.ReadAllLines(_CurrentUser.DBFileDirectory + vFileName);
+            for (int i = 0; i < vLines.Length; i++)
+            {
+                string[] vFields = (vLines[i] + ",,").Split(',').Select(f => f.Trim()).ToArray();
+                double vAmount = 0;
+                string vError = !Exists("ClientMaster", "CCLIENTBOID", vFields[0]) ? "there is no account " + vFields[0]
+                    : !double.TryParse(vFields[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out vAmount) || vAmount == 0 ? "there is no amount" : null;
+                if (vError != null && vErrors == null)
+                    throw Refuse("Line " + (i + 1) + ": " + vError);
+                if (vError != null)
+                    vErrors.Add("Line " + (i + 1) + ": " + vError);
+                else
+                    vEntries.Add(new object[] { vFields[0], vDate, Math.Max(vAmount * vSign, 0), Math.Max(-vAmount * vSign, 0), vFields[2], vVoucherType, vVoucherType, vAccountCode });
+            }
+            foreach (object[] vEntry in vEntries)
+                ExecuteNonQuery("INSERT INTO Ledger (CCLIENTBOID, DENTRYDATE, NDEBIT, NCREDIT, CNARRATION, CVOUCHERTYPE, CVOUCHERNO, CACCOUNTCODE) "
+                    + "SELECT ?, ?, ?, ?, ?, ?, IFNULL((SELECT CPREFIX FROM VoucherSeries WHERE CVOUCHERTYPE = ?), '') || (IFNULL(MAX(NENTRYID), 0) + 1), ? FROM Ledger", vEntry);
+            return vEntries.Count;
         }
 
         /// <summary>

@@ -129,7 +129,7 @@ namespace CYLEDOR.Web.Tests
             Assert.NotEmpty(_Host.Table("GetRegionMaster").Select("CREGIONNAME = 'East'"));
             _Host.Data("CourierMasterConfiguration", new modCourierMaster { CCOURIERCODE = "C1", CCOURIERNAME = "Swift" });
             Assert.Contains((List<modCourierMaster>)_Host.Data("GetCourierMaster"), c => c.CCOURIERNAME == "Swift");
-            _Host.Data("VoucherSeriesConfiguration", new modVoucherSeries { CVOUCHERTYPE = "Receipt", CPREFIX = "RC" });
+            _Host.Data("VoucherSeriesConfiguration", new modVoucherSeries { CVOUCHERTYPE = "Contra", CPREFIX = "RC" });
             Assert.NotEmpty(_Host.Table("GetVoucherSeriesDetails").Select("CPREFIX = 'RC'"));
         }
 
@@ -188,7 +188,7 @@ namespace CYLEDOR.Web.Tests
         {
             var oPOA = new modPOAMasterCorporate { CPOAID = "1200000000001234", CPOANAME = "Acme", CPOATYPE = "DDPI", CSIGNATORYNAME = "Mehta", PSIGNATURE = new byte[] { 1, 2 } };
             _Host.Data("SavePOAMasterCorporate", oPOA);
-            Assert.Equal("Acme", _Host.Table("getAllPOADetails", new modPOAMasterCorporate { CPOATYPE = "DDPI" }).Rows[0]["CPOANAME"]);
+            Assert.Equal("Acme", _Host.Table("getAllPOADetails", new modPOAMasterCorporate { CPOAID = "1200000000001234", CPOATYPE = "DDPI" }).Rows[0]["CPOANAME"]);
             Assert.Equal("DDPI", ((modPOAMasterCorporate)_Host.Data("getPOADetails", oPOA)).CPOATYPE);
             Assert.Equal(new byte[] { 1, 2 }, ((List<modPOAMasterCorporate>)_Host.Data("getSinatureDetail", oPOA)).Single().PSIGNATURE);
             oPOA.DVALIDFROM = new DateTime(2027, 1, 1);

@@ -32,6 +32,7 @@ namespace CYLEDOR.Web.Tests
         public readonly string Site = Path.Combine(Path.GetTempPath(), "cyledor-" + Guid.NewGuid().ToString("N")) + "/";
         public readonly HttpClient Http = new HttpClient();
         public readonly int FtpPort = FreePort();
+        public readonly int SmsPort = FreePort();
         public readonly string Url;
         private readonly string _Repository;
         private string _AdminToken;
@@ -123,6 +124,11 @@ namespace CYLEDOR.Web.Tests
             return Run(typeof(UtilityService), vOperation, vArguments)[0];
         }
 
+        public DataTable UtilityTable(string vOperation, params object[] vArguments)
+        {
+            return (DataTable)Utility(vOperation, vArguments);
+        }
+
         public DataTable Table(string vOperation, params object[] vArguments)
         {
             return (DataTable)Data(vOperation, vArguments);
@@ -188,6 +194,7 @@ namespace CYLEDOR.Web.Tests
             oStart.EnvironmentVariables["FCGI_PORT"] = FreePort().ToString();
             oStart.EnvironmentVariables["FTP_PORT"] = FtpPort.ToString();
             oStart.EnvironmentVariables["SMTP_PORT"] = FreePort().ToString();
+            oStart.EnvironmentVariables["SMS_PORT"] = SmsPort.ToString();
             Process oProcess = Process.Start(oStart);
             oProcess.StandardOutput.ReadToEnd();
             oProcess.WaitForExit();

@@ -28,25 +28,25 @@ namespace CYLEDOR.Web.Tests
         public void CompanyYearsParametersAndNotesAreSet()
         {
             _Host.Utility("InsertCompany", new modCreateCompany { CCOMPANYCODE = "CY2", CCOMPANYNAME = "Second", CDPID = "12999999" });
-            Assert.NotEmpty(((DataTable)_Host.Utility("getCompanyList")).Select("CDPID = '12999999'"));
+            Assert.NotEmpty(_Host.UtilityTable("getCompanyList").Select("CDPID = '12999999'"));
             _Host.Utility("InsertFinancialYear", new modCreateFinancialYear { CFINANCIALYEAR = "2025-2026", DSTARTDATE = new DateTime(2025, 4, 1), DENDDATE = new DateTime(2026, 3, 31) });
-            Assert.NotEmpty(((DataTable)_Host.Utility("getFinancialList")).Select("CFINANCIALYEAR = '2025-2026'"));
+            Assert.NotEmpty(_Host.UtilityTable("getFinancialList").Select("CFINANCIALYEAR = '2025-2026'"));
             Assert.Equal("The dates overlap financial year 2025-2026", _Host.Refusal(typeof(UtilityService), "InsertFinancialYear",
                 new modCreateFinancialYear { CFINANCIALYEAR = "X", DSTARTDATE = new DateTime(2026, 1, 1), DENDDATE = new DateTime(2026, 12, 31) }));
             _Host.Utility("UpdateCompanyParameter", new modCompanyParameter { NINTERESTRATE = 18 });
-            Assert.Equal(18.0, ((DataTable)_Host.Utility("getCompanyParameter")).Rows[0]["NINTERESTRATE"]);
+            Assert.Equal(18.0, _Host.UtilityTable("getCompanyParameter").Rows[0]["NINTERESTRATE"]);
             _Host.Utility("UpdateReportNotes", new List<modReportNotes> { new modReportNotes { CREPORTNAME = "Bill", CNOTES = "Pay in 15 days" } });
-            Assert.NotEmpty(((DataTable)_Host.Utility("getReportsNotes")).Select("CNOTES = 'Pay in 15 days'"));
+            Assert.NotEmpty(_Host.UtilityTable("getReportsNotes").Select("CNOTES = 'Pay in 15 days'"));
         }
 
         [Fact]
         public void CreatedUsersGetRightsChangeTheirPasswordAndLogIn()
         {
             _Host.Utility("InsertUpdateUser", new modCreateUser { CLOGINNAME = "clerk", CPASSWORD = "pw1", CUSERNAME = "Clerk" }, new modMenu { CMENUCODE = "M0101", CVIEW = "Y" });
-            Assert.Equal("Clerk", ((DataTable)_Host.Utility("getUserRecords", "clerk")).Rows[0]["CUSERNAME"]);
+            Assert.Equal("Clerk", _Host.UtilityTable("getUserRecords", "clerk").Rows[0]["CUSERNAME"]);
             _Host.Utility("InsertUpdateUserDetails", new modMultiCastMenu { LOGINNAMES = new List<string> { "clerk" } }, new modMenu { CMENUCODE = "M0102", CADD = "Y" });
-            Assert.Equal(2, ((DataTable)_Host.Utility("getMenuByUserDetails", "clerk", true)).Rows.Count);
-            Assert.NotEmpty(((DataTable)_Host.Utility("getUser")).Select("CLOGINNAME = 'clerk'"));
+            Assert.Equal(2, _Host.UtilityTable("getMenuByUserDetails", "clerk", true).Rows.Count);
+            Assert.NotEmpty(_Host.UtilityTable("getUser").Select("CLOGINNAME = 'clerk'"));
             modUsers oClerk = _Host.User("clerk");
             oClerk.Password = "pw1";
             _Host.Call(typeof(UtilityService), "ChangePassword", oClerk, null, SiteHost.Bytes("pw2"));
@@ -64,10 +64,10 @@ namespace CYLEDOR.Web.Tests
             Assert.Equal("Y", _Host.Table("GetAllMenu").Select("CMENUCODE = 'M0101'")[0]["CQUICKLAUNCH"]);
             Assert.Equal("admin has no rights on menu M99", _Host.Refusal(typeof(UtilityService), "UpdateQuickLaunchOption", new List<modMenu> { new modMenu { CMENUCODE = "M99" } }));
             _Host.Utility("SaveProfileSetup", new modProfileSetup { CEMAILID = "admin@localhost" });
-            Assert.Equal("admin@localhost", ((DataTable)_Host.Utility("getProfileSetup")).Rows[0]["CEMAILID"]);
+            Assert.Equal("admin@localhost", _Host.UtilityTable("getProfileSetup").Rows[0]["CEMAILID"]);
             _Host.Utility("SaveUserBranchSecurity", new modUserBranchSecurity { CLOGINNAME = "admin", BRANCHCODES = new List<string> { "HO" } });
-            Assert.Equal("Head Office", ((DataTable)_Host.Utility("getAssignedBranch", "admin")).Rows[0]["CBRANCHNAME"]);
-            Assert.NotEmpty(((DataTable)_Host.Utility("getAllBranchUserDetail")).Select("CBRANCHCODE = 'HO'"));
+            Assert.Equal("Head Office", _Host.UtilityTable("getAssignedBranch", "admin").Rows[0]["CBRANCHNAME"]);
+            Assert.NotEmpty(_Host.UtilityTable("getAllBranchUserDetail").Select("CBRANCHCODE = 'HO'"));
         }
 
         [Fact]
@@ -78,7 +78,7 @@ namespace CYLEDOR.Web.Tests
             File.WriteAllText(_Host.Site + "dbfiles/move.txt", BOID + ",B3,F3\n" + BOID + ",B9,\n");
             DataTable dt = (DataTable)_Host.Utility("SetBranchFamily", "move.txt", "Update");
             Assert.Equal(new object[] { "Changed", "No such branch" }, new[] { dt.Rows[0]["CSTATUS"], dt.Rows[1]["CSTATUS"] });
-            Assert.Equal("HO", ((DataTable)_Host.Utility("getBranchFamilyChange", new Package { NPACKAGESIZE = 10 }, DateTime.Today, DateTime.Today, BOID)).Rows[0]["COLDBRANCHCODE"]);
+            Assert.Equal("HO", _Host.UtilityTable("getBranchFamilyChange", new Package { NPACKAGESIZE = 10 }, DateTime.Today, DateTime.Today, BOID).Rows[0]["COLDBRANCHCODE"]);
         }
 
         [Fact]
@@ -86,14 +86,14 @@ namespace CYLEDOR.Web.Tests
         {
             _Host.Sql("INSERT INTO Instruction (NINSTRUCTIONID, NINSTRUCTIONTYPE, CCLIENTBOID, DEXECUTIONDATE, NBATCHNO) VALUES (9301, 4, '" + BOID + "', '2027-02-01 00:00:00', 7)");
             DateTime vDay = new DateTime(2027, 2, 1);
-            Assert.Equal(7L, ((DataTable)_Host.Utility("getBatchNo", 4, vDay)).Rows[0]["NBATCHNO"]);
-            Assert.Single(((DataTable)_Host.Utility("getInstructionDetail", 4, vDay, 7)).Rows);
+            Assert.Equal(7L, _Host.UtilityTable("getBatchNo", 4, vDay).Rows[0]["NBATCHNO"]);
+            Assert.Single(_Host.UtilityTable("getInstructionDetail", 4, vDay, 7).Rows);
             Assert.Equal("1 instructions of batch 7 re-initialised", _Host.Utility("SaveBatchReInitial", 4, vDay, 7));
             Assert.StartsWith("There is no batch 7", _Host.Refusal(typeof(UtilityService), "SaveBatchReInitial", 4, vDay, 7));
             var oMove = new ChangeExecutionDateparam { DEXECUTIONDATE = vDay, DNEWEXECUTIONDATE = new DateTime(2027, 2, 10), CCLIENTBOID = BOID };
-            Assert.Single(((DataTable)_Host.Utility("getChangeExecutionDate", oMove)).Rows);
+            Assert.Single(_Host.UtilityTable("getChangeExecutionDate", oMove).Rows);
             _Host.Utility("saveLockUnlockData", new modLockUnlockDataFiles { CDATATYPE = "Instruction", DLOCKEDUPTO = new DateTime(2027, 2, 15) });
-            Assert.NotEmpty(((DataTable)_Host.Utility("getLockUnlockDates")).Select("CDATATYPE = 'Instruction'"));
+            Assert.NotEmpty(_Host.UtilityTable("getLockUnlockDates").Select("CDATATYPE = 'Instruction'"));
             Assert.Equal("Instructions are locked on 10-Feb-2027", _Host.Refusal(typeof(UtilityService), "SetProcedure", oMove));
             _Host.Utility("saveLockUnlockData", new modLockUnlockDataFiles { CDATATYPE = "Instruction" });
             Assert.Equal("1 instructions moved to 10-Feb-2027", _Host.Utility("SetProcedure", oMove));
@@ -105,13 +105,13 @@ namespace CYLEDOR.Web.Tests
             _Host.Sql("INSERT INTO Bill VALUES ('B1', '2027-01-31 00:00:00', '2027-01-01 00:00:00', '2027-01-31 00:00:00', '" + BOID + "', 100, 'N'), "
                 + "('B2', '2027-01-31 00:00:00', '2027-01-01 00:00:00', '2027-01-31 00:00:00', '" + BOID + "', 50, 'Y')");
             var oBills = new modBillDeletion { DBILLDATE = new DateTime(2027, 1, 31) };
-            Assert.NotEmpty(((DataTable)_Host.Utility("getBillDate")).Rows);
-            Assert.Single(((DataTable)_Host.Utility("getTransDate", oBills)).Rows);
-            Assert.Equal(2, ((DataTable)_Host.Utility("getBillClientDetails", oBills)).Rows.Count);
+            Assert.NotEmpty(_Host.UtilityTable("getBillDate").Rows);
+            Assert.Single(_Host.UtilityTable("getTransDate", oBills).Rows);
+            Assert.Equal(2, _Host.UtilityTable("getBillClientDetails", oBills).Rows.Count);
             _Host.Utility("getClientBOID", new modBillDeletion { DBILLDATE = oBills.DBILLDATE, CCLIENTBOID = BOID });
             Assert.StartsWith("There is no bill B9", _Host.Refusal(typeof(UtilityService), "getBillNo", new modBillDeletion { DBILLDATE = oBills.DBILLDATE, CBILLNO = "B9" }));
             Assert.Equal("Bill B2 is transferred to the accounts: unmark it first", _Host.Refusal(typeof(UtilityService), "SetBillProcedure", oBills));
-            Assert.Single(((DataTable)_Host.Utility("getUnmarkFinTransferFlag", new UnmarkFinTransferFlagParam { CCLIENTBOID = BOID })).Rows);
+            Assert.Single(_Host.UtilityTable("getUnmarkFinTransferFlag", new UnmarkFinTransferFlagParam { CCLIENTBOID = BOID }).Rows);
             Assert.Equal("1 bills unmarked", _Host.Utility("setUnmarkFinTransferFlag", new UnmarkFinTransferFlagParam { CCLIENTBOID = BOID }));
             Assert.Equal("2 bills deleted", _Host.Utility("SetBillProcedure", oBills));
         }
@@ -123,10 +123,10 @@ namespace CYLEDOR.Web.Tests
             _Host.Utility("InsertFinancialYear", new modCreateFinancialYear { CFINANCIALYEAR = "2031-2032", DSTARTDATE = new DateTime(2031, 4, 1), DENDDATE = new DateTime(2032, 3, 31) });
             _Host.Data("saveOpeningbal", new modBranchwiseOpeningBalance { CFINANCIALYEAR = "2030-2031" }, new List<modBranchwiseOpeningBalance> { new modBranchwiseOpeningBalance { CCLIENTBOID = BOID, NDEBIT = 100 } });
             _Host.Sql("INSERT INTO Ledger (CCLIENTBOID, DENTRYDATE, NCREDIT) VALUES ('" + BOID + "', '2031-03-31 10:00:00', 30)");
-            Assert.Equal(70.0, ((DataTable)_Host.Utility("getClientDetails", "2031-2032")).Rows[0]["NBALANCE"]);
+            Assert.Equal(70.0, _Host.UtilityTable("getClientDetails", "2031-2032").Rows[0]["NBALANCE"]);
             Assert.Equal("1 closing balances exported to 2031-2032", _Host.Utility("saveExportClosingBal", new modExportClientDetails { CNEWYEAR = "2031-2032" }));
             Assert.Equal(70.0, _Host.Table("getOpeningBalanceDetails", new modBranchwiseOpeningBalance { CFINANCIALYEAR = "2031-2032" }).Rows[0]["NDEBIT"]);
-            Assert.Equal(1L, ((DataTable)_Host.Utility("getExportDetails")).Select("CFINANCIALYEAR = '2031-2032'")[0]["NOPENINGBALANCES"]);
+            Assert.Equal(1L, _Host.UtilityTable("getExportDetails").Select("CFINANCIALYEAR = '2031-2032'")[0]["NOPENINGBALANCES"]);
             Assert.Equal("There is no financial year before 2025-2026", _Host.Refusal(typeof(UtilityService), "getClientDetails", "2025-2026"));
         }
 
@@ -134,8 +134,8 @@ namespace CYLEDOR.Web.Tests
         public void AccountsAreOmittedFromBilling()
         {
             _Host.Utility("setOmitClient", new OmitClientParam { CCLIENTBOID = BOID, COMITBILL = "Y" });
-            Assert.NotEmpty(((DataTable)_Host.Utility("getOmitClient", new OmitClientParam())).Select("CCLIENTBOID = '" + BOID + "'"));
-            Assert.Equal("Y", ((DataTable)_Host.Utility("getClientName", new OmitClientParam { CCLIENTBOID = BOID })).Rows[0]["COMITBILL"]);
+            Assert.NotEmpty(_Host.UtilityTable("getOmitClient", new OmitClientParam()).Select("CCLIENTBOID = '" + BOID + "'"));
+            Assert.Equal("Y", _Host.UtilityTable("getClientName", new OmitClientParam { CCLIENTBOID = BOID }).Rows[0]["COMITBILL"]);
             Assert.StartsWith("An account is omitted", _Host.Refusal(typeof(UtilityService), "setOmitClient", new OmitClientParam { CCLIENTBOID = BOID, COMITBILL = "X" }));
         }
     }

@@ -15,12 +15,15 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getBranchCodeMismatchDetails()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT c.CCLIENTBOID, c.CCLIENTNAME, c.CBRANCHCODE, c.CFAMILYCODE, f.CBRANCHCODE AS CFAMILYBRANCHCODE FROM ClientMaster c JOIN Family f ON f.CFAMILYCODE = c.CFAMILYCODE "
+                + "WHERE f.CBRANCHCODE <> c.CBRANCHCODE ORDER BY c.CCLIENTBOID");
         }
 
         public modZipClass RectifyBranchCodeMismatch(List<modBranchCodeMismatch> vlist)
         {
-            throw new NotImplementedException();
+            vlist.ForEach(vClient => Require("Branch", "CBRANCHCODE", vClient.CBRANCHCODE));
+            vlist.ForEach(vClient => WriteRecord("ClientMaster", vClient, "CCLIENTBOID = ?", vClient.CCLIENTBOID));
+            return getBranchCodeMismatchDetails();
         }
     }
 }

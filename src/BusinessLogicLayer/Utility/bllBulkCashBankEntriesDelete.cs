@@ -13,7 +13,11 @@ namespace BusinessLogicLayer.Utility
 
         public string DeleteCashBankEntries(modBulkCashBankEntriesDelete vmodBulkCashBankEntriesDelete)
         {
-            throw new NotImplementedException();
+            int vCount = ExecuteNonQuery("DELETE FROM Ledger WHERE CVOUCHERTYPE = ? AND IFNULL(?, '') IN ('', CACCOUNTCODE) AND DENTRYDATE >= ? AND DENTRYDATE < ?",
+                vmodBulkCashBankEntriesDelete.CVOUCHERTYPE, vmodBulkCashBankEntriesDelete.CACCOUNTCODE, vmodBulkCashBankEntriesDelete.DFROMDATE.Date, vmodBulkCashBankEntriesDelete.DTODATE.Date.AddDays(1));
+            if (vCount == 0)
+                throw Refuse("There are no " + vmodBulkCashBankEntriesDelete.CVOUCHERTYPE + " entries in those dates");
+            return vCount + " entries deleted";
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getCASMonth(modCASMonthComboParam vParam)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT DISTINCT strftime('%Y-%m', DMONTH) AS CMONTH FROM CASCharge WHERE ? IS NULL OR strftime('%Y', DMONTH) = CAST(? AS TEXT) ORDER BY CMONTH DESC", vParam.NYEAR, vParam.NYEAR);
         }
     }
 }

@@ -14,17 +14,23 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getLDFirmList(string vcLDConnectString)
         {
-            throw new NotImplementedException();
+            AttachLD(vcLDConnectString);
+            return ZipQuery("SELECT * FROM LD.Firm ORDER BY CFIRMNUMBER");
         }
 
         public modZipClass getClientAccountVerification(ClientAccountVerificationParam vClientAccountVerificationParam)
         {
-            throw new NotImplementedException();
+            AttachLD(vClientAccountVerificationParam.CLDCONNECTSTRING);
+            return ZipQuery("SELECT c.CCLIENTBOID, c.CCLIENTNAME, c.CPAN, c.CLDCODE, c.CLDVERIFIED, a.CACCOUNTNAME, a.CPAN AS CLDPAN, "
+                + "CASE WHEN a.CACCOUNTCODE IS NULL THEN 'Not in LD' WHEN IFNULL(a.CPAN, '') <> IFNULL(c.CPAN, '') THEN 'PAN differs' ELSE 'Matched' END AS CSTATUS "
+                + "FROM ClientMaster c LEFT JOIN LD.Account a ON a.CFIRMNUMBER = ? AND a.CACCOUNTCODE = c.CLDCODE WHERE c.CLDCODE IS NOT NULL ORDER BY c.CCLIENTBOID", vClientAccountVerificationParam.CFIRMNUMBER);
         }
 
         public string setClientAccountVerification(ClientAccountVerificationParam vClientAccountVerificationParam)
         {
-            throw new NotImplementedException();
+            AttachLD(vClientAccountVerificationParam.CLDCONNECTSTRING);
+            return ExecuteNonQuery("UPDATE ClientMaster SET CLDVERIFIED = 'Y' WHERE CCLIENTBOID IN (SELECT c.CCLIENTBOID FROM ClientMaster c JOIN LD.Account a ON a.CFIRMNUMBER = ? "
+                + "AND a.CACCOUNTCODE = c.CLDCODE AND IFNULL(a.CPAN, '') = IFNULL(c.CPAN, ''))", vClientAccountVerificationParam.CFIRMNUMBER) + " accounts verified with LD firm " + vClientAccountVerificationParam.CFIRMNUMBER;
         }
     }
 }

@@ -14,12 +14,13 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getReason()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CLOOKUPTYPE, CCODE, CDESCRIPTION FROM Lookup WHERE CLOOKUPTYPE IN ('ClosureReason', 'NameChangeReason', 'KartaChangeReason') ORDER BY CLOOKUPTYPE, CCODE");
         }
 
         public modZipClass getClientAudit(modClientAuditTrail vmod)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT m.*, (SELECT l.CDESCRIPTION FROM Lookup l WHERE l.CCODE = m.CREASONCODE AND l.CLOOKUPTYPE LIKE '%Reason') AS CREASON FROM ClientModification m "
+                + "WHERE IFNULL(?, '') IN ('', m.CCLIENTBOID) AND m.DREQUESTDATE >= ? AND m.DREQUESTDATE < ? ORDER BY m.NREQUESTNO", vmod.CCLIENTBOID, vmod.DFROMDATE.Date, vmod.DTODATE.Date.AddDays(1));
         }
     }
 }

@@ -14,22 +14,28 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass GetClientSpecificCharges()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT s.*, c.CCLIENTNAME FROM ClientCharge s LEFT JOIN ClientMaster c ON c.CCLIENTBOID = s.CCLIENTBOID ORDER BY s.CCLIENTBOID, s.CCHARGECODE");
         }
 
         public modZipClass SetClientSpecificCharges(modClientSpecificCharges vmodClientSpecificCharges)
         {
-            throw new NotImplementedException();
+            ClientStatus(vmodClientSpecificCharges.CCLIENTBOID);
+            if (Convert.ToInt64(ExecuteScalar("SELECT COUNT(*) FROM Charges WHERE CFEESCODE = ? AND CCHARGECODE = ?", vmodClientSpecificCharges.CFEESCODE, vmodClientSpecificCharges.CCHARGECODE)) == 0)
+                throw Refuse("Fees code " + vmodClientSpecificCharges.CFEESCODE + " has no charge " + vmodClientSpecificCharges.CCHARGECODE);
+            if (!(vmodClientSpecificCharges.NRATE >= 0))
+                throw Refuse("A rate is required");
+            WriteRecord("ClientCharge", vmodClientSpecificCharges);
+            return GetClientSpecificCharges();
         }
 
         public modZipClass getFeesMainCode()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CFEESCODE, CFEESDESCRIPTION FROM FeesCode ORDER BY CFEESCODE");
         }
 
         public modZipClass getFeesCode()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CFEESCODE, CCHARGECODE, CCHARGEDESCRIPTION, NRATE FROM Charges ORDER BY CFEESCODE, CCHARGECODE");
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Model.Settings;
 using Model.User;
 using Model.Utility;
+using System.Linq;
 
 namespace BusinessLogicLayer.Utility
 {
@@ -15,12 +16,16 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getClientSpicePOAVerification(ClientSpicePOAVerificationParam vClientSpicePOAVerificationParam)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT m.*, c.CCLIENTNAME FROM ClientPOA m JOIN ClientMaster c ON c.CCLIENTBOID = m.CCLIENTBOID WHERE IFNULL(?, '') IN ('', m.CPOAID) AND IFNULL(?, '') IN ('', m.CVERIFIED) ORDER BY m.CCLIENTBOID",
+                vClientSpicePOAVerificationParam.CPOAID, vClientSpicePOAVerificationParam.CVERIFIED);
         }
 
         public string setClientSpicePOAVerification(List<modClientSpicePOAVerification> vlstClientSpicePOAVerification)
         {
-            throw new NotImplementedException();
+            if (vlstClientSpicePOAVerification.Any(v => v.CVERIFIED != "Y" && v.CVERIFIED != "N"))
+                throw Refuse("A POA mapping is verified (Y) or not (N)");
+            return vlstClientSpicePOAVerification.Sum(v => ExecuteNonQuery("UPDATE ClientPOA SET CVERIFIED = ?, CVERIFIEDBY = ? WHERE CCLIENTBOID = ? AND CPOAID = ?",
+                v.CVERIFIED, _CurrentUser.LoginName, v.CCLIENTBOID, v.CPOAID)) + " POA mappings updated";
         }
     }
 }

@@ -14,27 +14,43 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getJVDetails(string vLDString)
         {
-            throw new NotImplementedException();
+            AttachLD(vLDString);
+            return ZipQuery("SELECT b.*, c.CCLIENTNAME, c.CLDCODE, a.CACCOUNTNAME AS CLDACCOUNTNAME FROM Bill b JOIN ClientMaster c ON c.CCLIENTBOID = b.CCLIENTBOID "
+                + "LEFT JOIN LD.Account a ON a.CACCOUNTCODE = c.CLDCODE WHERE b.CFINTRANSFER = 'N' ORDER BY b.CBILLNO");
         }
 
         public string saveFinancialDetails(modFinancialTransferToLD vmodParam)
         {
-            throw new NotImplementedException();
+            // Each bill not yet transferred debits its client's LD account; their total credits the income account given.
+            if (string.IsNullOrWhiteSpace(vmodParam.CLDACCOUNTCODE))
+                throw Refuse("The LD income account is required");
+            object vNoCode = ExecuteScalar("SELECT b.CCLIENTBOID FROM Bill b JOIN ClientMaster c ON c.CCLIENTBOID = b.CCLIENTBOID WHERE b.CFINTRANSFER = 'N' AND IFNULL(c.CLDCODE, '') = ''");
+            if (vNoCode != null)
+                throw Refuse("Account " + vNoCode + " has no LD code");
+            AttachLD(vmodParam.CLDCONNECTSTRING);
+            int vCount = ExecuteNonQuery("INSERT INTO LD.Voucher (CFIRMNUMBER, DVOUCHERDATE, CACCOUNTCODE, NDEBIT, NCREDIT, CNARRATION) SELECT ?, b.DBILLDATE, c.CLDCODE, b.NAMOUNT, 0, 'Bill ' || b.CBILLNO "
+                + "FROM Bill b JOIN ClientMaster c ON c.CCLIENTBOID = b.CCLIENTBOID WHERE b.CFINTRANSFER = 'N'", vmodParam.CFIRMNUMBER);
+            ExecuteNonQuery("INSERT INTO LD.Voucher (CFIRMNUMBER, DVOUCHERDATE, CACCOUNTCODE, NDEBIT, NCREDIT, CNARRATION) SELECT ?, ?, ?, 0, SUM(NAMOUNT), 'Bills' FROM Bill WHERE CFINTRANSFER = 'N' HAVING COUNT(*) > 0",
+                vmodParam.CFIRMNUMBER, DateTime.Today, vmodParam.CLDACCOUNTCODE);
+            ExecuteNonQuery("UPDATE Bill SET CFINTRANSFER = 'Y' WHERE CFINTRANSFER = 'N'");
+            return vCount + " bills transferred to LD firm " + vmodParam.CFIRMNUMBER;
         }
 
         public modFinancialTransferToLD getAccountCode(string vAccountCode)
         {
-            throw new NotImplementedException();
+            return GetRecord<modFinancialTransferToLD>("Account " + vAccountCode + " does not exist", "SELECT CACCOUNTCODE, CACCOUNTNAME, CLDACCOUNTCODE FROM GeneralAccounts WHERE CACCOUNTCODE = ?", vAccountCode);
         }
 
         public modFinancialTransferToLD getLDAccountCodeDetails(string vLDCODE, string vLDFirmNumber)
         {
-            throw new NotImplementedException();
+            AttachLD(null);
+            return GetRecord<modFinancialTransferToLD>("LD account " + vLDCODE + " does not exist", "SELECT CFIRMNUMBER, CACCOUNTCODE AS CLDACCOUNTCODE, CACCOUNTNAME FROM LD.Account WHERE CACCOUNTCODE = ? AND CFIRMNUMBER = ?",
+                vLDCODE, vLDFirmNumber);
         }
 
         public modZipClass getAccountStatus()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CFINTRANSFER, COUNT(*) AS NBILLS, SUM(NAMOUNT) AS NAMOUNT FROM Bill GROUP BY CFINTRANSFER");
         }
     }
 }

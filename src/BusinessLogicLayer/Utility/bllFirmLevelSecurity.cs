@@ -15,17 +15,22 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getUserOnLoad(string vUser)
         {
-            throw new NotImplementedException();
+            AttachLD(null);
+            return ZipQuery("SELECT f.*, CASE WHEN u.CFIRMNUMBER IS NULL THEN 'N' ELSE 'Y' END AS CALLOWED FROM LD.Firm f LEFT JOIN UserFirm u ON u.CFIRMNUMBER = f.CFIRMNUMBER AND u.CLOGINNAME = ? ORDER BY f.CFIRMNUMBER", vUser);
         }
 
         public modZipClass getUserDetails(string vUser)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM UserFirm WHERE CLOGINNAME = ? ORDER BY CFIRMNUMBER", vUser);
         }
 
         public string UpdateFirmSec(List<modFirmLevelSecurity> vmList, string vuser)
         {
-            throw new NotImplementedException();
+            if (!Exists("Users", "CLOGINNAME", vuser ?? ""))
+                throw Refuse("User " + vuser + " does not exist");
+            ExecuteNonQuery("DELETE FROM UserFirm WHERE CLOGINNAME = ?", vuser);
+            vmList.ForEach(vFirm => ExecuteNonQuery("INSERT INTO UserFirm VALUES (?, ?)", vuser, vFirm.CFIRMNUMBER));
+            return vmList.Count + " LD firms allowed to " + vuser;
         }
     }
 }

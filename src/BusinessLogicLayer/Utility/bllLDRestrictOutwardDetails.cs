@@ -1,6 +1,8 @@
 using System;
 using Model.Settings;
 using Model.User;
+using System.IO;
+using System.Linq;
 
 namespace BusinessLogicLayer.Utility
 {
@@ -13,12 +15,16 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getOutwardDetails(string vLDConnectionString)
         {
-            throw new NotImplementedException();
+            AttachLD(vLDConnectionString);
+            return ZipQuery("SELECT * FROM LD.Outward ORDER BY DOUTWARDDATE DESC");
         }
 
         public string SaveOutwardDetails(string vFilename)
         {
-            throw new NotImplementedException();
+            // The uploaded file has a line an outward to restrict: the LD account, a comma and the ISIN.
+            AttachLD(null);
+            return File.ReadAllLines(_CurrentUser.DBFileDirectory + vFilename).Where(l => l.Contains(",")).Select(l => l.Split(',')).Sum(l => ExecuteNonQuery(
+                "UPDATE LD.Outward SET CRESTRICTED = 'Y' WHERE CACCOUNTCODE = ? AND CISINCODE = ?", l[0].Trim(), l[1].Trim())) + " outwards restricted";
         }
     }
 }

@@ -13,12 +13,15 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getSelvotecApiDetails()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CAPIURL, CAPIKEY, CACTIVE FROM ApiSetting");
         }
 
         public string SaveSELVOTECApiSetting(modSELVOTECApiSettings vmod)
         {
-            throw new NotImplementedException();
+            if (string.IsNullOrWhiteSpace(vmod.CAPIURL))
+                throw Refuse("The API's address is required");
+            WriteRecord("ApiSetting", vmod, "NID = 1");
+            return "API settings saved";
         }
     }
 }

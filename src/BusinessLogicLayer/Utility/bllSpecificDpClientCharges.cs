@@ -14,12 +14,18 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass GetSpecificDpClientCharges()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM SpecificCharge ORDER BY CDPID, CCLIENTID, CCHARGECODE");
         }
 
         public modZipClass SetSpecificDpClientCharges(modSpecificDpClientCharges vSpecificDpClientCharges)
         {
-            throw new NotImplementedException();
+            if (string.IsNullOrWhiteSpace(vSpecificDpClientCharges.CDPID) || !(vSpecificDpClientCharges.NRATE >= 0))
+                throw Refuse("A DP id and a rate are required");
+            if (!Exists("Charges", "CCHARGECODE", vSpecificDpClientCharges.CCHARGECODE ?? ""))
+                throw Refuse("There is no charge " + vSpecificDpClientCharges.CCHARGECODE);
+            vSpecificDpClientCharges.CCLIENTID = vSpecificDpClientCharges.CCLIENTID ?? "";
+            WriteRecord("SpecificCharge", vSpecificDpClientCharges);
+            return GetSpecificDpClientCharges();
         }
     }
 }

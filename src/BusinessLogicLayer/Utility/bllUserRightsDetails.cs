@@ -13,12 +13,13 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getUserList(UserRightsDetailsParam vmUserRightsDetailsParam)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CLOGINNAME, CUSERNAME, CBRANCHCODE FROM Users WHERE CLOGINNAME LIKE ? ORDER BY CLOGINNAME", vmUserRightsDetailsParam.CLOGINNAME + "%");
         }
 
         public modZipClass getUserRightsDetails(UserRightsDetailsParam vmUserRightsDetailsParam)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT r.CLOGINNAME, m.CMENUNAME, r.CMENUCODE, r.CADD, r.CEDIT, r.CDELETE, r.CVIEW FROM UserRights r JOIN Menu m ON m.CMENUCODE = r.CMENUCODE "
+                + "WHERE IFNULL(?, '') IN ('', r.CLOGINNAME) ORDER BY r.CLOGINNAME, m.CPARENTCODE, m.NORDER", vmUserRightsDetailsParam.CLOGINNAME);
         }
     }
 }

@@ -4,6 +4,8 @@ namespace Model.Settings
     {
         Holding,
         Transaction,
-        Bill
+        Bill,
+        PAN,
+        POA
     }
 }

@@ -5,6 +5,6 @@ namespace Model.User
     [Serializable]
     public class UserRightsDetailsParam
     {
-
+        public string CLOGINNAME { get; set; }
     }
 }

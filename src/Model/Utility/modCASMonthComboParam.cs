@@ -5,6 +5,6 @@ namespace Model.Utility
     [Serializable]
     public class modCASMonthComboParam
     {
-
+        public int? NYEAR { get; set; }
     }
 }

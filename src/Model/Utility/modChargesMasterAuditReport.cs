@@ -5,6 +5,6 @@ namespace Model.Utility
     [Serializable]
     public class modChargesMasterAuditReport
     {
-
+        public string CFEESCODE { get; set; }
     }
 }

@@ -5,6 +5,8 @@ namespace Model.Utility
     [Serializable]
     public class modDetailReport
     {
-
+        public string CCLIENTBOID { get; set; }
+        public DateTime DFROMDATE { get; set; }
+        public DateTime DTODATE { get; set; }
     }
 }

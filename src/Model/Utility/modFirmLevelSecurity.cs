@@ -5,6 +5,6 @@ namespace Model.Utility
     [Serializable]
     public class modFirmLevelSecurity
     {
-
+        public string CFIRMNUMBER { get; set; }
     }
 }

@@ -5,6 +5,6 @@ namespace Model.Utility
     [Serializable]
     public class modImportClientAMCRecord
     {
-
+        public string CFILENAME { get; set; }
     }
 }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Masters.GeneralMaster
 
         public modZipClass getSMSProviderData()
         {
-            return ZipQuery("SELECT * FROM SMSProvider");
+            return ZipQuery("SELECT ROWID AS NPROVIDERID, * FROM SMSProvider");
         }
 
         public string saveEditDelete(modSMSProvider vmodSMSProvider)

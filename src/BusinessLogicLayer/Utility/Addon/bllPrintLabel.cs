@@ -14,7 +14,8 @@ namespace BusinessLogicLayer.Utility.Addon
 
         public modZipClass getPrintLabelDetails(modPrintLabelParam vparam)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CCLIENTBOID, CCLIENTNAME, CCLIENTADDRESS1, CCLIENTADDRESS2, CCLIENTADDRESS3, CCLIENTADDRESS4, CCLIENTPINCODE FROM ClientMaster "
+                + "WHERE CCLIENTBOID BETWEEN IFNULL(?, '') AND IFNULL(NULLIF(?, ''), '9999999999999999') AND IFNULL(?, '') IN ('', CBRANCHCODE) ORDER BY CCLIENTBOID", vparam.CFROMBOID, vparam.CTOBOID, vparam.CBRANCHCODE);
         }
     }
 }

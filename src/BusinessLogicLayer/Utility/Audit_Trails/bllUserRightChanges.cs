@@ -13,12 +13,14 @@ namespace BusinessLogicLayer.Utility.Audit_Trails
 
         public modZipClass getAllUsers()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CLOGINNAME, CUSERNAME FROM Users ORDER BY CLOGINNAME");
         }
 
         public modZipClass getUserRightsChangesDetails(modUserRightChanges vmodUserRightChanges, bool vEntireUser)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CKEY AS CLOGINNAME, DMODIFIEDDATE, CMODIFIEDBY, json_extract(CROW, '$.CMENUCODE') AS CMENUCODE, json_extract(CROW, '$.CADD') AS CADD, json_extract(CROW, '$.CEDIT') AS CEDIT, "
+                + "json_extract(CROW, '$.CDELETE') AS CDELETE, json_extract(CROW, '$.CVIEW') AS CVIEW FROM History WHERE CTABLENAME = 'UserRights' AND (? OR CKEY = ?) AND DMODIFIEDDATE >= ? AND DMODIFIEDDATE < ? ORDER BY NID",
+                vEntireUser, vmodUserRightChanges.CLOGINNAME, vmodUserRightChanges.DFROMDATE.Date, vmodUserRightChanges.DTODATE.Date.AddDays(1));
         }
     }
 }
