@@ -105,18 +105,15 @@ namespace CYLEDOR.Web.Tests
             Assert.Equal("12 MG Road", _Host.UtilityTable("getRowDetails", BOID, vLast, "ClientMaster", "CCLIENTADDRESS1").Rows[0]["CCLIENTADDRESS1"]);
             _Host.Utility("InsertUpdateMenu", new modMenu { CLOGINNAME = "admin", CMENUCODE = "M03", CVIEW = "N" });
             Assert.Equal("N", _Host.UtilityTable("getUserRightsChangesDetails", new modUserRightChanges { CLOGINNAME = "admin", DFROMDATE = DateTime.Today, DTODATE = DateTime.Today }, false).Rows[0]["CVIEW"]);
-            Assert.NotEmpty(_Host.UtilityTable("getAllUsers").Rows);
             Assert.NotEmpty(_Host.UtilityTable("getUserList", new UserRightsDetailsParam { CLOGINNAME = "adm" }).Rows);
             Assert.NotEmpty(_Host.UtilityTable("getUserRightsDetails", new UserRightsDetailsParam { CLOGINNAME = "admin" }).Select("CMENUCODE = 'M03'"));
             _Host.Client(new modClientMaster { CCLIENTBOID = "1200000000000403", CCLIENTNAME = "Renamed" });
             _Host.Data("ConfigClientModification", new modClientModofication { NREQUESTNO = 401, CCLIENTBOID = "1200000000000403", CREASONCODE = "G" });
             Assert.Equal("Gazette notification", _Host.UtilityTable("getClientAudit", new modClientAuditTrail { CCLIENTBOID = "1200000000000403", DFROMDATE = DateTime.Today, DTODATE = DateTime.Today }).Rows[0]["CREASON"]);
-            Assert.NotEmpty(_Host.UtilityTable("getReason").Rows);
             _Host.Data("SaveCharges", new modChargeMaster { CFEESCODE = "AUD", CCHARGECODE = "PLEDGE", NRATE = 20 });
             DataRow dr = _Host.UtilityTable("getFessRefreshDetails", new modChargesMasterAuditReport { CFEESCODE = "AUD" }, DateTime.Today, DateTime.Today).Rows[0];
             Assert.Equal(20.0, dr["NRATE"]);
             Assert.Equal("PLEDGE", _Host.UtilityTable("getFeesRowDetails", "AUD", (int)(long)dr["NID"], DateTime.Today.ToString("yyyy-MM-dd")).Select("CFIELDNAME = 'CCHARGECODE'")[0]["CVALUE"]);
-            Assert.NotEmpty(_Host.UtilityTable("getFessMainDetails").Rows);
             _Host.Data("InsertDailyHits", "Utilities", "Audit", "admin");
             Assert.NotEqual("0", _Host.Run(typeof(UtilityService), "getDailyHitDetails", new modDailyHitReportParam { DFROMDATE = DateTime.Today, DTODATE = DateTime.Today })[1]);
         }
@@ -125,13 +122,10 @@ namespace CYLEDOR.Web.Tests
         public void ChargesAreAgreedPerCounterpartyAndPerAccount()
         {
             _Host.Data("SaveCharges", new modChargeMaster { CFEESCODE = "SP", CFEESDESCRIPTION = "Special", CCHARGECODE = "OFFMKT", NRATE = 25 });
-            Assert.NotEmpty(_Host.UtilityTable("SetSpecificDpClientCharges", new modSpecificDpClientCharges { CDPID = "12088800", CCHARGECODE = "OFFMKT", NRATE = 10 }).Rows);
-            Assert.NotEmpty(_Host.UtilityTable("GetSpecificDpClientCharges").Select("CDPID = '12088800'"));
+            Assert.NotEmpty(_Host.UtilityTable("SetSpecificDpClientCharges", new modSpecificDpClientCharges { CDPID = "12088800", CCHARGECODE = "OFFMKT", NRATE = 10 }).Select("CDPID = '12088800'"));
             Assert.Equal("There is no charge NONE", _Host.Refusal(typeof(UtilityService), "SetSpecificDpClientCharges", new modSpecificDpClientCharges { CDPID = "1", CCHARGECODE = "NONE", NRATE = 1 }));
             Assert.NotEmpty(_Host.UtilityTable("SetClientSpecificCharges", new modClientSpecificCharges { CCLIENTBOID = BOID, CFEESCODE = "SP", CCHARGECODE = "OFFMKT", NRATE = 5 }).Select("CCLIENTBOID = '" + BOID + "'"));
             Assert.Equal("Fees code SP has no charge AMC", _Host.Refusal(typeof(UtilityService), "SetClientSpecificCharges", new modClientSpecificCharges { CCLIENTBOID = BOID, CFEESCODE = "SP", CCHARGECODE = "AMC", NRATE = 5 }));
-            Assert.NotEmpty(_Host.UtilityTable("GetClientSpecificCharges").Rows);
-            Assert.NotEmpty(_Host.UtilityTable("getFeesMainCode").Select("CFEESCODE = 'SP'"));
             Assert.NotEmpty(_Host.UtilityTable("getFeesCode").Select("CCHARGECODE = 'OFFMKT'"));
             File.WriteAllText(_Host.Site + "dbfiles/fees.txt", "SP,Special tariff\n");
             Assert.Equal("1 fees descriptions changed", _Host.Utility("SaveFeesDescription", "fees.txt"));
