@@ -100,6 +100,14 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
+        /// The fees codes (tariffs) with their descriptions, as every charges screen lists them.
+        /// </summary>
+        protected modZipClass FeesCodes()
+        {
+            return ZipQuery("SELECT CFEESCODE, CFEESDESCRIPTION FROM FeesCode ORDER BY CFEESCODE");
+        }
+
+        /// <summary>
         /// The account status of a BOID that the client master holds; an unknown BOID is refused.
         /// </summary>
         protected string ClientStatus(string vBOID)

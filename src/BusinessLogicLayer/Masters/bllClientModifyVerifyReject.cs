@@ -37,6 +37,7 @@ namespace BusinessLogicLayer.Masters
                 }
                 ExecuteNonQuery("UPDATE ClientMaster SET " + string.Join(", ", vFields.Select(c => c + " = IFNULL((SELECT " + c + " FROM ClientModification WHERE NREQUESTNO = ?), " + c + ")"))
                     + " WHERE CCLIENTBOID = (SELECT CCLIENTBOID FROM ClientModification WHERE NREQUESTNO = ?)", Enumerable.Repeat((object)vRequestNo, vFields.Length + 1).ToArray());
+                Audit("ClientMaster", "CCLIENTBOID = (SELECT CCLIENTBOID FROM ClientModification WHERE NREQUESTNO = ?)", vRequestNo);
                 vVerified++;
             }
             return vVerified + " requests verified, " + vRejected + " rejected";

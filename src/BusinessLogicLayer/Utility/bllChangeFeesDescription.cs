@@ -15,7 +15,7 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass bllGetFeesDescription()
         {
-            return ZipQuery("SELECT CFEESCODE, CFEESDESCRIPTION FROM FeesCode ORDER BY CFEESCODE");
+            return FeesCodes();
         }
 
         public string bllSaveDescription(string vFileName)

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getFessMainDetails()
         {
-            return ZipQuery("SELECT CFEESCODE, CFEESDESCRIPTION FROM FeesCode ORDER BY CFEESCODE");
+            return FeesCodes();
         }
 
         public modZipClass getFessRefreshDetails(modChargesMasterAuditReport vmodChargesMaster, DateTime vfromDate, DateTime vtoDate)

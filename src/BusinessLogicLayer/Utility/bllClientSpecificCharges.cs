@@ -30,7 +30,7 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getFeesMainCode()
         {
-            return ZipQuery("SELECT CFEESCODE, CFEESDESCRIPTION FROM FeesCode ORDER BY CFEESCODE");
+            return FeesCodes();
         }
 
         public modZipClass getFeesCode()

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Masters.SetupAccounts
 
         public modZipClass getChargeCodes()
         {
-            return ZipQuery("SELECT CFEESCODE, CFEESDESCRIPTION FROM FeesCode");
+            return FeesCodes();
         }
 
         public string SaveChangeFeesCode(ChangeFeesCodeEntity vmodChangeFeesCodeEntity)
