@@ -133,6 +133,8 @@ namespace CYLEDOR.Web.Tests
             Assert.NotEmpty(_Host.Table("getFeesDescription").Select("CFEESDESCRIPTION = 'Retail'"));
             Assert.Equal("F2", _Host.Table("getDefaultChargesMaster").Rows[0]["CFEESCODE"]);
             Assert.Equal("1 accounts moved from fees code OLD to F2", _Host.Data("SaveChangeFeesCode", new ChangeFeesCodeEntity { CFROMFEESCODE = "OLD", CTOFEESCODE = "F2" }));
+            DataTable dt = _Host.UtilityTable("getClientInfo", new Model.Utility.modSummaryReportparam { CCLIENTBOID = BOID, DFROMDATE = DateTime.Today, DTODATE = DateTime.Today });
+            Assert.Equal("F2", _Host.UtilityTable("getRowDetails", BOID, ((DateTime)dt.Rows[dt.Rows.Count - 1]["DMODIFIEDDATE"]).ToString("yyyy-MM-dd HH:mm:ss"), "ClientMaster", "CFEESCODE").Rows[0]["CFEESCODE"]);
             Assert.NotEmpty(_Host.Table("getChargeCodes").Rows);
             Assert.Equal(1L, _Host.Table("getChargesMasterRpt", new modChargeMaster { CFEESCODE = "F2" }).Rows[0]["NCLIENTS"]);
             Assert.Equal("Fees code NONE does not exist", _Host.Refusal("SaveChangeFeesCode", new ChangeFeesCodeEntity { CFROMFEESCODE = "F2", CTOFEESCODE = "NONE" }));

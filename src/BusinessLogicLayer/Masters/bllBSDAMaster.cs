@@ -27,7 +27,7 @@ namespace BusinessLogicLayer.Masters
         {
             if (!Convert.ToString(ExecuteScalar("SELECT CBSDA FROM FeesCode WHERE CFEESCODE = ?", vmodFeescodes.CFEESCODE)).Equals("Y"))
                 throw Refuse("Fees code " + vmodFeescodes.CFEESCODE + " is not a BSDA fees code");
-            vlistmodBSDAMaster.ForEach(vAccount => ExecuteNonQuery("UPDATE ClientMaster SET CFEESCODE = ? WHERE CCLIENTBOID = ?", vmodFeescodes.CFEESCODE, vAccount.CCLIENTBOID));
+            vlistmodBSDAMaster.ForEach(vAccount => WriteRecord("ClientMaster", new { vmodFeescodes.CFEESCODE }, "CCLIENTBOID = ?", vAccount.CCLIENTBOID));
             return getValuationDetails(vmodFeescodes.CFEESCODE);
         }
 

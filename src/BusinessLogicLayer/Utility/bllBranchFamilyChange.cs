@@ -39,6 +39,7 @@ namespace BusinessLogicLayer.Utility
                     ExecuteNonQuery("INSERT INTO BranchFamilyChange SELECT CCLIENTBOID, CBRANCHCODE, ?, CFAMILYCODE, NULLIF(?, ''), ?, ? FROM ClientMaster WHERE CCLIENTBOID = ?",
                         vLine[1], vLine[2], DateTime.Now, _CurrentUser.LoginName, vLine[0]);
                     ExecuteNonQuery("UPDATE ClientMaster SET CBRANCHCODE = ?, CFAMILYCODE = NULLIF(?, '') WHERE CCLIENTBOID = ?", vLine[1], vLine[2], vLine[0]);
+                    Audit("ClientMaster", "CCLIENTBOID = ?", vLine[0]);
                 }
                 dt.Rows.Add(vLine[0], vLine[1], vLine[2], vStatus);
             }

@@ -28,7 +28,7 @@ namespace BusinessLogicLayer.Utility
             ClientStatus(vparam.CCLIENTBOID);
             if (vparam.COMITBILL != "Y" && vparam.COMITBILL != "N")
                 throw Refuse("An account is omitted from billing (Y) or not (N)");
-            ExecuteNonQuery("UPDATE ClientMaster SET COMITBILL = ? WHERE CCLIENTBOID = ?", vparam.COMITBILL, vparam.CCLIENTBOID);
+            WriteRecord("ClientMaster", new { vparam.COMITBILL }, "CCLIENTBOID = ?", vparam.CCLIENTBOID);
             return vparam.CCLIENTBOID + (vparam.COMITBILL == "Y" ? " omitted from billing" : " billed again");
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Model.Masters.SetupAccounts;
 using Model.Settings;
 using Model.User;
@@ -21,9 +22,10 @@ namespace BusinessLogicLayer.Masters.SetupAccounts
         {
             if (!Exists("FeesCode", "CFEESCODE", vmodChangeFeesCodeEntity.CTOFEESCODE ?? ""))
                 throw Refuse("Fees code " + vmodChangeFeesCodeEntity.CTOFEESCODE + " does not exist");
-            int vCount = ExecuteNonQuery("UPDATE ClientMaster SET CFEESCODE = ? WHERE CFEESCODE = ? AND IFNULL(?, '') IN ('', CBRANCHCODE)",
-                vmodChangeFeesCodeEntity.CTOFEESCODE, vmodChangeFeesCodeEntity.CFROMFEESCODE, vmodChangeFeesCodeEntity.CBRANCHCODE);
-            return vCount + " accounts moved from fees code " + vmodChangeFeesCodeEntity.CFROMFEESCODE + " to " + vmodChangeFeesCodeEntity.CTOFEESCODE;
+            DataRow[] vAccounts = GetDataTable("SELECT CCLIENTBOID FROM ClientMaster WHERE CFEESCODE = ? AND IFNULL(?, '') IN ('', CBRANCHCODE)", vmodChangeFeesCodeEntity.CFROMFEESCODE, vmodChangeFeesCodeEntity.CBRANCHCODE).Select();
+            foreach (DataRow dr in vAccounts)
+                WriteRecord("ClientMaster", new { CFEESCODE = vmodChangeFeesCodeEntity.CTOFEESCODE }, "CCLIENTBOID = ?", dr[0]);
+            return vAccounts.Length + " accounts moved from fees code " + vmodChangeFeesCodeEntity.CFROMFEESCODE + " to " + vmodChangeFeesCodeEntity.CTOFEESCODE;
         }
     }
 }
