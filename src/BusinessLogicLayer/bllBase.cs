@@ -8,6 +8,7 @@ using System.Transactions;
 using Ionic.Zlib;
 using Model;
 using Model.Settings;
+using Model.Transactions;
 using Model.User;
 using Mono.Data.Sqlite;
 
@@ -289,6 +290,160 @@ namespace BusinessLogicLayer
             vLines.AddRange(dt.Rows.Cast<DataRow>().Select(dr => string.Join(",", dr.ItemArray.Select(v => "\"" + Convert.ToString(v).Replace("\"", "\"\"") + "\""))));
             File.WriteAllLines(getDownloadPath(vFileName), vLines);
             return vFileName;
+        }
+
+        /// <summary>
+        /// The non-blank lines of a file uploaded into the caller's DBFileDirectory, each as its comma-separated fields, trimmed.
+        /// </summary>
+        protected List<string[]> ReadUpload(string vFileName)
+        {
+            return File.ReadAllLines(_CurrentUser.DBFileDirectory + vFileName).Where(l => l.Trim() != "").Select(l => l.Split(',').Select(f => f.Trim()).ToArray()).ToList();
+        }
+
+        /// <summary>
+        /// Runs the work as one step on the database: a refusal or error on the way leaves the database as it was.
+        /// </summary>
+        protected T Atomic<T>(Func<T> vWork)
+        {
+            string vName = "s" + Guid.NewGuid().ToString("N");
+            ExecuteNonQuery("SAVEPOINT " + vName);
+            try
+            {
+                T vResult = vWork();
+                ExecuteNonQuery("RELEASE " + vName);
+                return vResult;
+            }
+            catch
+            {
+                ExecuteNonQuery("ROLLBACK TO " + vName);
+                ExecuteNonQuery("RELEASE " + vName);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// The slip of an assigned slip book, with its book, account and status; a book tag or prefix, where given, narrows the books.
+        /// A slip that no book assigned to an account holds is refused.
+        /// </summary>
+        protected DataTable Slip(long? vSlipNo, string vBookTag, string vPrefix, out string vStatus)
+        {
+            DataTable dt = GetDataTable("SELECT d.*, c.CCLIENTNAME, c.CACCOUNTSTATUS FROM SlipDetail d JOIN ClientMaster c ON c.CCLIENTBOID = d.CCLIENTBOID "
+                + "WHERE d.NSLIPNO = ? AND IFNULL(?, '') IN ('', d.CSLIPBOOKTAG) AND IFNULL(?, '') IN ('', d.CPREFIX)", vSlipNo, vBookTag, vPrefix);
+            if (dt.Rows.Count == 0)
+                throw Refuse("Slip " + vPrefix + vSlipNo + " is not in a slip book assigned to an account");
+            vStatus = (string)dt.Rows[0]["CSTATUS"];
+            return dt;
+        }
+
+        /// <summary>
+        /// Adds, modifies or deletes instructions, each row carrying its type. Rows written on a slip are the slip's: an Add needs the account's unused slip
+        /// and uses it; a Modify or Delete takes back all the slip's instructions (without a slip, the rows' own), refused once one is verified, rejected or exported.
+        /// Each row needs an active account, an ISIN of the master, a quantity and an execution date after the instructions' lock.
+        /// </summary>
+        protected string SaveInstructions(List<modInstruction> vRows, Model.Settings.Action vAction)
+        {
+            if (vRows == null || vRows.Count == 0)
+                throw Refuse("There is no instruction to save");
+            modInstruction vFirst = vRows[0];
+            string vStatus;
+            return Atomic(() =>
+            {
+                if (vAction != Model.Settings.Action.Add)
+                {
+                    string vWhere = vFirst.NSLIPNO != null ? "CCLIENTBOID = ? AND NSLIPNO = ? AND IFNULL(CPREFIX, '') = ?" : "NINSTRUCTIONID IN (" + string.Join(", ", vRows.Select(r => Convert.ToInt64(r.NINSTRUCTIONID))) + ")";
+                    object[] vValues = vFirst.NSLIPNO != null ? new object[] { vFirst.CCLIENTBOID, vFirst.NSLIPNO, vFirst.CPREFIX ?? "" } : new object[0];
+                    DataTable dt = GetDataTable("SELECT CSTATUS, NBATCHNO FROM Instruction WHERE " + vWhere, vValues);
+                    if (dt.Rows.Count == 0)
+                        throw Refuse(vFirst.NSLIPNO != null ? "Slip " + vFirst.CPREFIX + vFirst.NSLIPNO + " of account " + vFirst.CCLIENTBOID + " has no instruction" : "The instruction does not exist");
+                    if (dt.Rows.Cast<DataRow>().Any(dr => (string)dr["CSTATUS"] != "Entered" || !(dr["NBATCHNO"] is DBNull)))
+                        throw Refuse("The instruction is already verified, rejected or exported");
+                    ExecuteNonQuery("DELETE FROM Instruction WHERE " + vWhere, vValues);
+                    if (vFirst.NSLIPNO != null)
+                        ExecuteNonQuery("UPDATE Slip SET CSTATUS = 'Unused', DSTATUSDATE = ? WHERE NSLIPNO = ? AND NBOOKNO IN (SELECT NBOOKNO FROM SlipBook WHERE CCLIENTBOID = ? AND IFNULL(CPREFIX, '') = ?)",
+                            DateTime.Now, vFirst.NSLIPNO, vFirst.CCLIENTBOID, vFirst.CPREFIX ?? "");
+                    if (vAction == Model.Settings.Action.Delete)
+                        return "Record deleted successfully";
+                }
+                if (vFirst.NSLIPNO != null)
+                {
+                    DataTable dt = Slip(vFirst.NSLIPNO, null, vFirst.CPREFIX, out vStatus);
+                    if ((string)dt.Rows[0]["CCLIENTBOID"] != vFirst.CCLIENTBOID)
+                        throw Refuse("Slip " + vFirst.CPREFIX + vFirst.NSLIPNO + " is not a slip of account " + vFirst.CCLIENTBOID);
+                    if (vStatus != "Unused")
+                        throw Refuse("Slip " + vFirst.CPREFIX + vFirst.NSLIPNO + " is " + vStatus.ToLower());
+                    ExecuteNonQuery("UPDATE Slip SET CSTATUS = 'Used', DSTATUSDATE = ? WHERE NBOOKNO = ? AND NSLIPNO = ?", DateTime.Now, dt.Rows[0]["NBOOKNO"], vFirst.NSLIPNO);
+                }
+                foreach (modInstruction r in vRows)
+                {
+                    if (r.NINSTRUCTIONTYPE == null)
+                        throw Refuse("An instruction type is required");
+                    if (ClientStatus(r.CCLIENTBOID) != "Active")
+                        throw Refuse("Account " + r.CCLIENTBOID + " is " + ClientStatus(r.CCLIENTBOID).ToLower());
+                    if (!Exists("ISIN", "CISINCODE", r.CISINCODE ?? ""))
+                        throw Refuse("ISIN " + r.CISINCODE + " does not exist");
+                    if (!(r.NQUANTITY > 0))
+                        throw Refuse("A quantity is required");
+                    if (r.DEXECUTIONDATE == null)
+                        throw Refuse("An execution date is required");
+                    if (Convert.ToInt64(ExecuteScalar("SELECT COUNT(*) FROM DataLock WHERE CDATATYPE = 'Instruction' AND DLOCKEDUPTO >= ?", r.DEXECUTIONDATE.Value.Date)) > 0)
+                        throw Refuse("Instructions are locked on " + r.DEXECUTIONDATE.Value.ToString("dd-MMM-yyyy"));
+                    r.NINSTRUCTIONID = null;
+                    r.CSTATUS = "Entered";
+                    r.CENTEREDBY = _CurrentUser.LoginName;
+                    WriteRecord("Instruction", r);
+                }
+                return vAction == Model.Settings.Action.Add ? "Record saved successfully" : "Record updated successfully";
+            });
+        }
+
+        /// <summary>
+        /// The balances each instruction type moves its quantity between: the client's balance it leaves, and the client's balance it enters,
+        /// or "Counter", the free balance of the counter account where that account is one of this DP's.
+        /// </summary>
+        private static readonly Dictionary<InstructionType, string[]> _Moves = new[] { InstructionType.OffMarket, InstructionType.OnMarket, InstructionType.InterDepository,
+            InstructionType.CMPoolTransfer, InstructionType.PoolToPool, InstructionType.PayIn, InstructionType.PayOut, InstructionType.InterSettlement }
+            .ToDictionary(t => t, t => new[] { "NFREEBALANCE", "Counter" })
+            .Concat(new Dictionary<InstructionType, string[]> { { InstructionType.Pledge, new[] { "NFREEBALANCE", "NPLEDGEBALANCE" } }, { InstructionType.Unpledge, new[] { "NPLEDGEBALANCE", "NFREEBALANCE" } },
+                { InstructionType.Invocation, new[] { "NPLEDGEBALANCE", "Counter" } }, { InstructionType.Demat, new[] { null, "NFREEBALANCE" } }, { InstructionType.Remat, new[] { "NFREEBALANCE", null } } })
+            .ToDictionary(p => p.Key, p => p.Value);
+
+        /// <summary>
+        /// Moves one instruction from a status to the next, noting who verified or rejected it and when; entering or leaving Verified applies it
+        /// to the holdings or takes it back. Answers 1, or 0 where the instruction is in another status.
+        /// </summary>
+        protected int SetInstructionStatus(long vID, string vFromStatus, string vToStatus, string vRejectionCode = null)
+        {
+            int vCount = ExecuteNonQuery("UPDATE Instruction SET CSTATUS = ?, CVERIFIEDBY = NULLIF(?, ''), DVERIFIEDDATE = ?, CREJECTIONCODE = ? WHERE NINSTRUCTIONID = ? AND CSTATUS = ?",
+                vToStatus, vToStatus == "Entered" ? "" : _CurrentUser.LoginName, vToStatus == "Entered" ? (DateTime?)null : DateTime.Now, vRejectionCode, vID, vFromStatus);
+            if (vCount > 0 && (vToStatus == "Verified" || vFromStatus == "Verified"))
+                MoveHolding(vID, vToStatus == "Verified" ? 1 : -1);
+            return vCount;
+        }
+
+        /// <summary>
+        /// Applies an instruction to the holdings (a sign of -1 takes it back); a balance that would fall below zero is refused.
+        /// </summary>
+        protected void MoveHolding(long vInstructionID, int vSign)
+        {
+            modInstruction r = GetList<modInstruction>("SELECT * FROM Instruction WHERE NINSTRUCTIONID = ?", vInstructionID).Single();
+            string[] vMove;
+            if (r.NINSTRUCTIONTYPE == null || !_Moves.TryGetValue(r.NINSTRUCTIONTYPE.Value, out vMove))
+                return;
+            double vQuantity = (r.NQUANTITY ?? 0) * vSign;
+            if (vMove[0] != null)
+                AddBalance(r.CCLIENTBOID, r.CISINCODE, vMove[0], -vQuantity);
+            if (vMove[1] == "Counter" && Exists("ClientMaster", "CCLIENTBOID", r.CCOUNTERBOID ?? ""))
+                AddBalance(r.CCOUNTERBOID, r.CISINCODE, "NFREEBALANCE", vQuantity);
+            else if (vMove[1] != null && vMove[1] != "Counter")
+                AddBalance(r.CCLIENTBOID, r.CISINCODE, vMove[1], vQuantity);
+        }
+
+        private void AddBalance(string vBOID, string vISIN, string vBalance, double vQuantity)
+        {
+            ExecuteNonQuery("INSERT OR IGNORE INTO Holding (CCLIENTBOID, CISINCODE, NFREEBALANCE, NPLEDGEBALANCE, NLOCKINBALANCE) VALUES (?, ?, 0, 0, 0)", vBOID, vISIN);
+            ExecuteNonQuery("UPDATE Holding SET " + vBalance + " = IFNULL(" + vBalance + ", 0) + ?, DHOLDINGDATE = ? WHERE CCLIENTBOID = ? AND CISINCODE = ?", vQuantity, DateTime.Today, vBOID, vISIN);
+            if (Convert.ToDouble(ExecuteScalar("SELECT " + vBalance + " FROM Holding WHERE CCLIENTBOID = ? AND CISINCODE = ?", vBOID, vISIN)) < 0)
+                throw Refuse("Account " + vBOID + " holds less than " + (-vQuantity) + " of ISIN " + vISIN + (vBalance == "NFREEBALANCE" ? " free" : " pledged"));
         }
 
         private SqliteCommand Command(string vQuery, object[] vValues)

@@ -118,6 +118,7 @@ namespace CYLEDOR.Web.Tests
             Assert.Equal("1 instructions unverified", _Host.Data("GetUnVInstructionResult", new modVerifyInstruction { INSTRUCTIONIDS = new List<long> { 9001 } }));
             Assert.Equal("SIG", _Host.Table("GetReVerify", oFind).Rows[0]["CREJECTIONCODE"]);
             Assert.Equal("1 instructions verified again", _Host.Data("GetReVInstructionResult", new modVerifyInstruction { INSTRUCTIONIDS = new List<long> { 9002 } }));
+            Assert.Equal(95.0, _Host.Table("GetHolding", BOID, "INE1").Rows[0]["NFREEBALANCE"]);
         }
 
         [Fact]

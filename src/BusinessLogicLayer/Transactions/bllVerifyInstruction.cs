@@ -38,12 +38,11 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// Moves the instructions chosen from one status to the next; those in another status stay as they are.
+        /// Moves the instructions chosen from one status to the next; those in another status stay as they are, and a refusal moves none.
         /// </summary>
         protected string SetStatus(modVerifyInstruction vChosen, string vFromStatus, string vToStatus, string vDone)
         {
-            int vCount = (vChosen.INSTRUCTIONIDS ?? new List<long>()).Sum(vID => ExecuteNonQuery("UPDATE Instruction SET CSTATUS = ?, CVERIFIEDBY = NULLIF(?, ''), CREJECTIONCODE = ? WHERE NINSTRUCTIONID = ? AND CSTATUS = ?",
-                vToStatus, vToStatus == "Entered" ? "" : _CurrentUser.LoginName, vChosen.CREJECTIONCODE, vID, vFromStatus));
+            int vCount = Atomic(() => (vChosen.INSTRUCTIONIDS ?? new List<long>()).Sum(vID => SetInstructionStatus(vID, vFromStatus, vToStatus, vChosen.CREJECTIONCODE)));
             if (vCount == 0)
                 throw Refuse("None of the instructions chosen is " + vFromStatus.ToLower());
             return vCount + " instructions " + vDone;
