@@ -170,7 +170,7 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Adds, modifies or deletes a record found by its key columns (named with commas between); an Add with an empty key lets the table number it.
+        /// Adds, modifies or deletes a record found by its key columns (named with commas between); an Add with an empty or 0 integer key gets the table's next number.
         /// An Add or Modify needs a value in each required property.
         /// </summary>
         protected string SaveRecord(string vTable, string vKey, object vRecord, Model.Settings.Action vAction, params string[] vRequired)
@@ -184,6 +184,9 @@ namespace BusinessLogicLayer
             bool vEmpty = vKeyValues.Any(v => string.IsNullOrWhiteSpace(Convert.ToString(v)) || Convert.ToString(v) == "0");
             if (vEmpty && !(vAction == Model.Settings.Action.Add && "INTEGER".Equals(ExecuteScalar("SELECT type FROM pragma_table_info(?) WHERE pk = 1", vTable))))
                 throw Refuse(vKey + " is required");
+            PropertyInfo p = vRecord.GetType().GetProperty(vKeys[0]);
+            if (vEmpty && p.CanWrite)
+                p.SetValue(vRecord, Convert.ChangeType(ExecuteScalar("SELECT IFNULL(MAX(" + vKeys[0] + "), 0) + 1 FROM " + vTable), Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType), null);
             bool vExists = !vEmpty && Convert.ToInt64(ExecuteScalar("SELECT COUNT(*) FROM " + vTable + " WHERE " + vWhere, vKeyValues)) > 0;
             if (vAction == Model.Settings.Action.Add && vExists)
                 throw Refuse(vKey + " " + string.Join(" ", vKeyValues) + " already exists");

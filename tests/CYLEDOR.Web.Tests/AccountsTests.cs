@@ -87,7 +87,8 @@ namespace CYLEDOR.Web.Tests
             Assert.Single(_Host.UtilityTable("getOutwardsDetails", "").Rows);
             File.WriteAllText(_Host.Site + "dbfiles/outward.txt", "L401,INE2\n");
             Assert.Equal("1 outwards restricted", _Host.Utility("SaveOutwardDetails", "outward.txt"));
-            Assert.Equal("Ravi Rao", _Host.UtilityTable("getJVDetails", "").Rows[0]["CLDACCOUNTNAME"]);
+            _Host.Sql("ATTACH DATABASE '" + _Host.Site + "App_Data/ld.db' AS LD; INSERT INTO LD.Account VALUES ('F2', 'L401', 'Ravi Rao', 'AAAAA1111B', 'N')");
+            Assert.Equal("Ravi Rao", Assert.Single(_Host.UtilityTable("getJVDetails", "").Select("CBILLNO = 'B7'"))["CLDACCOUNTNAME"]);
             Assert.Equal("Income", ((modFinancialTransferToLD)_Host.Utility("getLDAccountDetails", "INC", "F1")).CACCOUNTNAME);
             Assert.Equal("1 bills transferred to LD firm F1", _Host.Utility("SaveFinancialTransferDetailsToLD", new modFinancialTransferToLD { CFIRMNUMBER = "F1", CLDACCOUNTCODE = "INC" }));
             Assert.Equal("Y", _Host.UtilityTable("getAccountStatus").Rows[0]["CFINTRANSFER"]);
@@ -108,8 +109,8 @@ namespace CYLEDOR.Web.Tests
             Assert.NotEmpty(_Host.UtilityTable("getUserList", new UserRightsDetailsParam { CLOGINNAME = "adm" }).Rows);
             Assert.NotEmpty(_Host.UtilityTable("getUserRightsDetails", new UserRightsDetailsParam { CLOGINNAME = "admin" }).Select("CMENUCODE = 'M03'"));
             _Host.Client(new modClientMaster { CCLIENTBOID = "1200000000000403", CCLIENTNAME = "Renamed" });
-            _Host.Data("ConfigClientModification", new modClientModofication { NREQUESTNO = 401, CCLIENTBOID = "1200000000000403", CREASONCODE = "G" });
-            Assert.Equal("Gazette notification", _Host.UtilityTable("getClientAudit", new modClientAuditTrail { CCLIENTBOID = "1200000000000403", DFROMDATE = DateTime.Today, DTODATE = DateTime.Today }).Rows[0]["CREASON"]);
+            _Host.Data("ConfigClientModification", new modClientModofication { NREQUESTNO = 401, CCLIENTBOID = "1200000000000403", CREASONCODE = "M" });
+            Assert.Equal("Marriage", _Host.UtilityTable("getClientAudit", new modClientAuditTrail { CCLIENTBOID = "1200000000000403", DFROMDATE = DateTime.Today, DTODATE = DateTime.Today }).Rows[0]["CREASON"]);
             _Host.Data("SaveCharges", new modChargeMaster { CFEESCODE = "AUD", CCHARGECODE = "PLEDGE", NRATE = 20 });
             DataRow dr = _Host.UtilityTable("getFessRefreshDetails", new modChargesMasterAuditReport { CFEESCODE = "AUD" }, DateTime.Today, DateTime.Today).Rows[0];
             Assert.Equal(20.0, dr["NRATE"]);

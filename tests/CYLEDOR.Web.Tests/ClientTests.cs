@@ -94,10 +94,13 @@ namespace CYLEDOR.Web.Tests
             File.WriteAllText(_Host.Site + "dbfiles/modify.txt", "501,Verified\n");
             Assert.Equal("1 requests verified, 0 rejected", _Host.Data("SaveBoModifyVerifyReject", "modify.txt"));
             Assert.Equal("Meena Rao", Name());
+            Assert.IsType<DBNull>(_Host.Table("GetClientModificationOnAdd", BOID).Rows[0]["CVERIFIEDBY"]);
             _Host.Data("ConfigClientModification", new modClientModofication { NREQUESTNO = 503, CCLIENTBOID = BOID, CCLIENTNAME = "Other" });
             File.WriteAllText(_Host.Site + "dbfiles/modify.txt", "503,Rejected\n");
             Assert.Equal("0 requests verified, 1 rejected", _Host.Data("SaveBoModifyVerifyReject", "modify.txt"));
             Assert.Equal("Meena Rao", Name());
+            _Host.Data("ConfigClientModification", new modClientModofication { CCLIENTBOID = BOID, CCLIENTNAME = "Zero" });
+            Assert.Empty(_Host.Table("GetClientModify").Select("NREQUESTNO = 0"));
             Assert.NotEmpty(_Host.Table("GetClosureReasonType", "ClosureReason").Rows);
             Assert.NotEmpty(_Host.Table("GetNameChangeReasonCode").Rows);
             Assert.NotEmpty(_Host.Table("GetChangeOfKartaReason").Rows);

@@ -108,7 +108,7 @@ namespace CYLEDOR.Web.Tests
             Assert.Equal("CZONALCODE Z9 does not exist in Zonal", _Host.Refusal("BranchMasterConfiguration", new modBranch { CBRANCHCODE = "B8", CBRANCHNAME = "X", CZONALCODE = "Z9" }));
             Assert.Equal("Branch HO has clients and cannot be deleted", _Host.Refusal("BranchMasterConfiguration", new modBranch { CBRANCHCODE = "HO", Action = Action.Delete }));
             Assert.Equal("Cannot search Branch by CBRANCHNAME ; DROP", _Host.Refusal("GetBranchMasterDetails", 0, "CBRANCHNAME", "; DROP", "x"));
-            Assert.Equal("A BOID has 16 digits", _Host.Refusal("ClientMasterConfiguration", new modClientMaster { CCLIENTBOID = "12345", CCLIENTNAME = "X", CBRANCHCODE = "HO" }));
+            Assert.Equal("A BOID has 16 digits", _Host.Refusal("ClientMasterConfiguration", new modClientMaster { CCLIENTNAME = "X", CBRANCHCODE = "HO" }));
         }
 
         [Fact]

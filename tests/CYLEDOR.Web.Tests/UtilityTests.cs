@@ -46,6 +46,8 @@ namespace CYLEDOR.Web.Tests
             Assert.Equal("Clerk", _Host.UtilityTable("getUserRecords", "clerk").Rows[0]["CUSERNAME"]);
             _Host.Utility("InsertUpdateUserDetails", new modMultiCastMenu { LOGINNAMES = new List<string> { "clerk" } }, new modMenu { CMENUCODE = "M0102", CADD = "Y" });
             Assert.Equal(2, _Host.UtilityTable("getMenuByUserDetails", "clerk", true).Rows.Count);
+            _Host.Refusal(typeof(UtilityService), "InsertUpdateUserDetails", new modMultiCastMenu { LOGINNAMES = new List<string> { "clerk", "ghost" } }, new modMenu { CMENUCODE = "M0201", CADD = "Y" });
+            Assert.Equal(2, _Host.UtilityTable("getMenuByUserDetails", "clerk", true).Rows.Count);
             Assert.NotEmpty(_Host.UtilityTable("getUser").Select("CLOGINNAME = 'clerk'"));
             modUsers oClerk = _Host.User("clerk");
             oClerk.Password = "pw1";
@@ -63,6 +65,7 @@ namespace CYLEDOR.Web.Tests
             _Host.Utility("UpdateQuickLaunchOption", new List<modMenu> { new modMenu { CMENUCODE = "M0101" } });
             Assert.Equal("Y", _Host.Table("GetAllMenu").Select("CMENUCODE = 'M0101'")[0]["CQUICKLAUNCH"]);
             Assert.Equal("admin has no rights on menu M99", _Host.Refusal(typeof(UtilityService), "UpdateQuickLaunchOption", new List<modMenu> { new modMenu { CMENUCODE = "M99" } }));
+            Assert.Equal("Y", _Host.Table("GetAllMenu").Select("CMENUCODE = 'M0101'")[0]["CQUICKLAUNCH"]);
             _Host.Utility("SaveProfileSetup", new modProfileSetup { CEMAILID = "admin@localhost" });
             Assert.Equal("admin@localhost", _Host.UtilityTable("getProfileSetup").Rows[0]["CEMAILID"]);
             _Host.Utility("SaveUserBranchSecurity", new modUserBranchSecurity { CLOGINNAME = "admin", BRANCHCODES = new List<string> { "HO" } });

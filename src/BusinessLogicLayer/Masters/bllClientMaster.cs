@@ -25,7 +25,7 @@ namespace BusinessLogicLayer.Masters
 
         public string ConfigurationClientMaster(modClientMaster vclientMaster)
         {
-            if (vclientMaster.Action != Model.Settings.Action.Delete && !System.Text.RegularExpressions.Regex.IsMatch(Convert.ToString(vclientMaster.CCLIENTBOID), "^[0-9]{16}$"))
+            if (vclientMaster.Action != Model.Settings.Action.Delete && !System.Text.RegularExpressions.Regex.IsMatch(vclientMaster.CCLIENTBOID ?? "", "^[0-9]{16}$"))
                 throw Refuse("A BOID has 16 digits");
             Require("Branch", "CBRANCHCODE", vclientMaster.CBRANCHCODE);
             Require("Family", "CFAMILYCODE", vclientMaster.CFAMILYCODE);

@@ -21,7 +21,7 @@ namespace BusinessLogicLayer.Masters
         public string SaveBoModifyVerifyReject(string vFileNames)
         {
             // The uploaded file has a line a request: its number, a comma, and Verified or Rejected.
-            string[] vFields = Columns("ClientModification").Intersect(Columns("ClientMaster")).Where(c => c != "CCLIENTBOID").ToArray();
+            string[] vFields = Columns("ClientModification").Intersect(Columns("ClientMaster")).Where(c => c != "CCLIENTBOID" && c != "CVERIFIEDBY").ToArray();
             int vVerified = 0, vRejected = 0;
             foreach (string[] vLine in File.ReadAllLines(_CurrentUser.DBFileDirectory + vFileNames).Where(l => l.Contains(",")).Select(l => l.Split(',')))
             {

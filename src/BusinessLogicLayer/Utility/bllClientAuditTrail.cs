@@ -19,7 +19,7 @@ namespace BusinessLogicLayer.Utility
 
         public modZipClass getClientAudit(modClientAuditTrail vmod)
         {
-            return ZipQuery("SELECT m.*, (SELECT l.CDESCRIPTION FROM Lookup l WHERE l.CCODE = m.CREASONCODE AND l.CLOOKUPTYPE LIKE '%Reason') AS CREASON FROM ClientModification m "
+            return ZipQuery("SELECT m.*, (SELECT l.CDESCRIPTION FROM Lookup l WHERE l.CCODE = m.CREASONCODE AND l.CLOOKUPTYPE IN ('ClosureReason', 'NameChangeReason', 'KartaChangeReason')) AS CREASON FROM ClientModification m "
                 + "WHERE IFNULL(?, '') IN ('', m.CCLIENTBOID) AND m.DREQUESTDATE >= ? AND m.DREQUESTDATE < ? ORDER BY m.NREQUESTNO", vmod.CCLIENTBOID, vmod.DFROMDATE.Date, vmod.DTODATE.Date.AddDays(1));
         }
     }

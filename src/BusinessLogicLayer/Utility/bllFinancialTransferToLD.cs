@@ -15,8 +15,8 @@ namespace BusinessLogicLayer.Utility
         public modZipClass getJVDetails(string vLDString)
         {
             AttachLD(vLDString);
-            return ZipQuery("SELECT b.*, c.CCLIENTNAME, c.CLDCODE, a.CACCOUNTNAME AS CLDACCOUNTNAME FROM Bill b JOIN ClientMaster c ON c.CCLIENTBOID = b.CCLIENTBOID "
-                + "LEFT JOIN LD.Account a ON a.CACCOUNTCODE = c.CLDCODE WHERE b.CFINTRANSFER = 'N' ORDER BY b.CBILLNO");
+            return ZipQuery("SELECT b.*, c.CCLIENTNAME, c.CLDCODE, (SELECT MIN(a.CACCOUNTNAME) FROM LD.Account a WHERE a.CACCOUNTCODE = c.CLDCODE) AS CLDACCOUNTNAME FROM Bill b "
+                + "JOIN ClientMaster c ON c.CCLIENTBOID = b.CCLIENTBOID WHERE b.CFINTRANSFER = 'N' ORDER BY b.CBILLNO");
         }
 
         public string saveFinancialDetails(modFinancialTransferToLD vmodParam)

@@ -23,12 +23,15 @@ namespace BusinessLogicLayer.Utility
 
         public string InsertUpdateUserDetails(modMultiCastMenu vmodCreateUser, modMenu vmodMenu)
         {
-            foreach (string vLoginName in vmodCreateUser.LOGINNAMES)
+            return Atomic(() =>
             {
-                vmodMenu.CLOGINNAME = vLoginName;
-                InsertUpdateMenu(vmodMenu);
-            }
-            return "Rights on " + vmodMenu.CMENUCODE + " saved for " + vmodCreateUser.LOGINNAMES.Count + " users";
+                foreach (string vLoginName in vmodCreateUser.LOGINNAMES)
+                {
+                    vmodMenu.CLOGINNAME = vLoginName;
+                    InsertUpdateMenu(vmodMenu);
+                }
+                return "Rights on " + vmodMenu.CMENUCODE + " saved for " + vmodCreateUser.LOGINNAMES.Count + " users";
+            });
         }
 
         public string InsertUpdateMenuDetails(modMenu vmodMenu)
