@@ -446,6 +446,72 @@ namespace BusinessLogicLayer
                 throw Refuse("Account " + vBOID + " holds less than " + (-vQuantity) + " of ISIN " + vISIN + (vBalance == "NFREEBALANCE" ? " free" : " pledged"));
         }
 
+        /// <summary>
+        /// Instructions with their account's name, branch, fees code and opening date, their ISIN's name and their value at its closing rate.
+        /// </summary>
+        protected const string InstructionRows = "SELECT i.*, c.CCLIENTNAME, c.CBRANCHCODE, c.CFEESCODE, c.DOPENINGDATE, s.CISINNAME, i.NQUANTITY * IFNULL(s.NRATE, 0) AS NVALUE "
+            + "FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID LEFT JOIN ISIN s ON s.CISINCODE = i.CISINCODE";
+
+        /// <summary>
+        /// Holdings with their account's name, branch and PAN, their ISIN's name, status and closing rate, and their value.
+        /// </summary>
+        protected const string HoldingRows = "SELECT h.*, c.CCLIENTNAME, c.CBRANCHCODE, c.CPAN, s.CISINNAME, s.CSTATUS AS CISINSTATUS, s.NRATE, "
+            + "(IFNULL(h.NFREEBALANCE, 0) + IFNULL(h.NPLEDGEBALANCE, 0) + IFNULL(h.NLOCKINBALANCE, 0)) * IFNULL(s.NRATE, 0) AS NVALUE "
+            + "FROM Holding h JOIN ClientMaster c ON c.CCLIENTBOID = h.CCLIENTBOID LEFT JOIN ISIN s ON s.CISINCODE = h.CISINCODE";
+
+        /// <summary>
+        /// Bills with their account's name, branch and fees code, and their amount before GST at the company's rate (NTAXABLE).
+        /// </summary>
+        protected const string BillRows = "SELECT b.*, c.CCLIENTNAME, c.CBRANCHCODE, c.CFEESCODE, b.NAMOUNT * 100 / (100 + IFNULL(p.NGSTPERCENT, 0)) AS NTAXABLE "
+            + "FROM Bill b JOIN ClientMaster c ON c.CCLIENTBOID = b.CCLIENTBOID JOIN CompanyParameter p ON p.NID = 1";
+
+        /// <summary>
+        /// Deliveries (types up to InterSettlement, not rejected) as this DP's accounts see them: Dr where one delivers, Cr where one is the counter account; valued.
+        /// </summary>
+        protected static readonly string DeliveryRows = "SELECT t.*, c.CCLIENTNAME, c.CBRANCHCODE, t.NQUANTITY * IFNULL(s.NRATE, 0) AS NVALUE FROM (SELECT NINSTRUCTIONID, NINSTRUCTIONTYPE, CCLIENTBOID, "
+            + "CCOUNTERBOID AS CCOUNTERID, 'Dr' AS CDRCR, CISINCODE, NQUANTITY, DEXECUTIONDATE, CSTATUS FROM Instruction UNION ALL SELECT NINSTRUCTIONID, NINSTRUCTIONTYPE, CCOUNTERBOID, CCLIENTBOID, 'Cr', "
+            + "CISINCODE, NQUANTITY, DEXECUTIONDATE, CSTATUS FROM Instruction) t JOIN ClientMaster c ON c.CCLIENTBOID = t.CCLIENTBOID LEFT JOIN ISIN s ON s.CISINCODE = t.CISINCODE "
+            + "WHERE t.CSTATUS <> 'Rejected' AND t.NINSTRUCTIONTYPE <= " + (int)InstructionType.InterSettlement;
+
+        /// <summary>
+        /// A report: the rows of a query in the criteria's period (DFROMDATE to DTODATE on the date column named) and range of accounts (CFROMBOID to CTOBOID),
+        /// equal to each other value the criteria hold in a column of the rows. The summary reads them as {0}, a SELECT ending in its conditions.
+        /// The values fill the rows' ? and then the summary's after {0}.
+        /// </summary>
+        protected DataTable ReportRows(string vRows, string vDateColumn, object vCriteria, string vSummary = "{0}", params object[] vValues)
+        {
+            int vCount = vRows.Count(ch => ch == '?');
+            DataColumnCollection vColumns = GetDataTable("SELECT * FROM (" + vRows + ") LIMIT 0", vValues.Take(vCount).ToArray()).Columns;
+            List<object> vAll = vValues.Take(vCount).ToList();
+            List<string> vWhere = new List<string> { "1 = 1" };
+            foreach (PropertyInfo p in vCriteria.GetType().GetProperties())
+            {
+                object v = p.GetValue(vCriteria, null);
+                string vColumn = p.Name == "DFROMDATE" || p.Name == "DTODATE" ? vDateColumn : p.Name == "CFROMBOID" || p.Name == "CTOBOID" ? "CCLIENTBOID" : p.Name;
+                if (v == null || v.Equals(p.PropertyType.IsValueType ? Activator.CreateInstance(p.PropertyType) : "") || vColumn == null || !vColumns.Contains(vColumn))
+                    continue;
+                vWhere.Add(vColumn + (p.Name == "DFROMDATE" || p.Name == "CFROMBOID" ? " >= ?" : p.Name == "DTODATE" ? " < ?" : p.Name == "CTOBOID" ? " <= ?" : " = ?"));
+                vAll.Add(p.Name == "DFROMDATE" ? ((DateTime)v).Date : p.Name == "DTODATE" ? ((DateTime)v).Date.AddDays(1) : v);
+            }
+            return GetDataTable(vSummary.Replace("{0}", "SELECT * FROM (" + vRows + ") WHERE " + string.Join(" AND ", vWhere)), vAll.Concat(vValues.Skip(vCount)).ToArray());
+        }
+
+        protected modZipClass Report(string vRows, string vDateColumn, object vCriteria, string vSummary = "{0}", params object[] vValues)
+        {
+            return ZipWithSerialization(ReportRows(vRows, vDateColumn, vCriteria, vSummary, vValues));
+        }
+
+        /// <summary>
+        /// Each account's debit balance on a day by the age of the debits it is made of (the latest are the unpaid ones): NUPTO{days} for each limit, NOVER the rest.
+        /// </summary>
+        protected DataTable Ageing(object vCriteria, DateTime vAsOn, params int[] vDays)
+        {
+            return ReportRows("SELECT c.CCLIENTBOID, c.CCLIENTNAME, c.CBRANCHCODE, SUM(l.NDEBIT - l.NCREDIT) AS NBALANCE" + string.Concat(vDays.Select(d => ", SUM(CASE WHEN l.DENTRYDATE >= ? THEN l.NDEBIT ELSE 0 END) AS C" + d))
+                + " FROM Ledger l JOIN ClientMaster c ON c.CCLIENTBOID = l.CCLIENTBOID WHERE l.DENTRYDATE < ? GROUP BY c.CCLIENTBOID HAVING NBALANCE > 0", null, vCriteria,
+                "SELECT CCLIENTBOID, CCLIENTNAME, CBRANCHCODE, NBALANCE" + string.Concat(vDays.Select((d, i) => ", MIN(NBALANCE, C" + d + ")" + (i > 0 ? " - MIN(NBALANCE, C" + vDays[i - 1] + ")" : "") + " AS NUPTO" + d))
+                + ", NBALANCE - MIN(NBALANCE, C" + vDays.Last() + ") AS NOVER FROM ({0}) ORDER BY CCLIENTBOID", vDays.Select(d => (object)vAsOn.Date.AddDays(1 - d)).Concat(new object[] { vAsOn.Date.AddDays(1) }).ToArray());
+        }
+
         private SqliteCommand Command(string vQuery, object[] vValues)
         {
             if (_Connection == null)

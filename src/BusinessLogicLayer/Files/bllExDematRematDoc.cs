@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getDematRematDocRegRpt(modExDematRematDocStatusParam vmodparam)
         {
-            throw new NotImplementedException();
+            return Report(MISReports.bllDematAgeingAnalysis.RequestRows, "DEXECUTIONDATE", vmodparam, "{0} ORDER BY DEXECUTIONDATE, NINSTRUCTIONID", DateTime.Today);
         }
 
         public string getExDematRemat()

@@ -14,7 +14,9 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getOffMarketTransBeneReg(modOffMarketBenRptParam vmodparam)
         {
-            throw new NotImplementedException();
+            // Off-market transfers of the period by the counter account that received them.
+            return Report(InstructionRows + " WHERE i.CSTATUS <> 'Rejected' AND i.NINSTRUCTIONTYPE = " + (int)Model.InstructionType.OffMarket, "DEXECUTIONDATE", vmodparam,
+                "SELECT CCOUNTERBOID, COUNT(DISTINCT CCLIENTBOID) AS NCLIENTS, COUNT(*) AS NINSTRUCTIONS, SUM(NQUANTITY) AS NQUANTITY, SUM(NVALUE) AS NVALUE FROM ({0}) GROUP BY CCOUNTERBOID ORDER BY NINSTRUCTIONS DESC, CCOUNTERBOID");
         }
 
         public string getExOffMarketTransferBeneficiaryReg()

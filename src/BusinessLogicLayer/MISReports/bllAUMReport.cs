@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getAUMReport(modAUMReportPara vVmodAUMReportPara)
         {
-            throw new NotImplementedException();
+            return Report(HoldingRows, null, vVmodAUMReportPara, "SELECT CBRANCHCODE, COUNT(DISTINCT CCLIENTBOID) AS NCLIENTS, SUM(NVALUE) AS NVALUE FROM ({0}) GROUP BY CBRANCHCODE ORDER BY CBRANCHCODE");
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getActiveInActiveISINHolderDetails(modActiceInactiveISINHolder vmodActiveInActiveISINHolderParam)
         {
-            throw new NotImplementedException();
+            return Report(HoldingRows, null, vmodActiveInActiveISINHolderParam, "{0} ORDER BY CISINCODE, CCLIENTBOID");
         }
     }
 }

@@ -13,7 +13,9 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getAutoExportStatus(DateTime vFromDate, DateTime vToDate)
         {
-            throw new NotImplementedException();
+            // The period's instructions past verification by type: exported in a batch or waiting.
+            return Report(InstructionRows + " WHERE i.CSTATUS NOT IN ('Entered', 'Rejected')", "DEXECUTIONDATE", new { DFROMDATE = vFromDate, DTODATE = vToDate },
+                "SELECT NINSTRUCTIONTYPE, SUM(NBATCHNO IS NOT NULL) AS NEXPORTED, SUM(NBATCHNO IS NULL) AS NPENDING FROM ({0}) GROUP BY 1 ORDER BY 1");
         }
     }
 }

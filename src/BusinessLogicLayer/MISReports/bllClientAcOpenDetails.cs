@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getClientAcOpenDetails(ClientAcOpenDetilsParam vModel)
         {
-            throw new NotImplementedException();
+            return Report(bllClientOpenClose.Events, "DDATE", vModel, "{0} ORDER BY DDATE, CCLIENTBOID");
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getClientAgeingForThreeYears(modClientAgeingForThreeYears vmodDebitorParam)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Ageing(vmodDebitorParam, vmodDebitorParam.DASONDATE, 365, 730, 1095));
         }
     }
 }

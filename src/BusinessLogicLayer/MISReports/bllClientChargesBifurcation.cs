@@ -14,7 +14,9 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getClientChargesBifurcation(ClientChargesBifurcationParam vModel)
         {
-            throw new NotImplementedException();
+            // Each account's bills of the period split into charges and GST, half central and half state.
+            return Report(BillRows, "DBILLDATE", vModel, "SELECT CCLIENTBOID, CCLIENTNAME, SUM(NAMOUNT) AS NAMOUNT, SUM(NTAXABLE) AS NTAXABLE, SUM(NAMOUNT - NTAXABLE) / 2 AS NCGST, "
+                + "SUM(NAMOUNT - NTAXABLE) / 2 AS NSGST FROM ({0}) GROUP BY CCLIENTBOID ORDER BY CCLIENTBOID");
         }
     }
 }

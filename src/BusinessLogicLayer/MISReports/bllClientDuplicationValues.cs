@@ -12,19 +12,28 @@ namespace BusinessLogicLayer.MISReports
         {
         }
 
+        /// <summary>
+        /// Accounts that share their value in a column of the client master with another account.
+        /// </summary>
+        private modZipClass Duplicates(string vColumn, modClientDuplicationValues vCriteria)
+        {
+            return Report("SELECT CCLIENTBOID, CCLIENTNAME, CBRANCHCODE, CACCOUNTSTATUS, " + vColumn + " AS CVALUE FROM ClientMaster c WHERE IFNULL(" + vColumn + ", '') <> '' "
+                + "AND EXISTS (SELECT 1 FROM ClientMaster d WHERE d." + vColumn + " = c." + vColumn + " AND d.CCLIENTBOID <> c.CCLIENTBOID)", null, vCriteria, "{0} ORDER BY CVALUE, CCLIENTBOID");
+        }
+
         public modZipClass getClientDuplicationValuesDetails(modClientDuplicationValues vmodClientDuplicationValuesParam)
         {
-            throw new NotImplementedException();
+            return Duplicates("CMOBILENO", vmodClientDuplicationValuesParam);
         }
 
         public modZipClass getClientDuplicationEmailDetails(modClientDuplicationValues vmodClientDuplicationValuesParam)
         {
-            throw new NotImplementedException();
+            return Duplicates("CEMAILID", vmodClientDuplicationValuesParam);
         }
 
         public modZipClass getClientDuplicationPanNoDetails(modClientDuplicationValues vmodClientDuplicationValuesParam)
         {
-            throw new NotImplementedException();
+            return Duplicates("CPAN", vmodClientDuplicationValuesParam);
         }
     }
 }

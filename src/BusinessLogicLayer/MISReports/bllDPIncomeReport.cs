@@ -14,7 +14,8 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getDPIncomeReport(modDPIncomeReportCriteria vmodDPIncomeReportCriteria1)
         {
-            throw new NotImplementedException();
+            return Report(BillRows, "DBILLDATE", vmodDPIncomeReportCriteria1, "SELECT strftime('%Y-%m', DBILLDATE) AS CMONTH, CBRANCHCODE, COUNT(*) AS NBILLS, SUM(NTAXABLE) AS NINCOME, "
+                + "SUM(NAMOUNT - NTAXABLE) AS NTAX FROM ({0}) GROUP BY CMONTH, CBRANCHCODE ORDER BY CMONTH, CBRANCHCODE");
         }
     }
 }

@@ -14,12 +14,13 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getDebitorAgeingClientWise(modDebitorsAgeingParam vmodDebitorParam)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Ageing(vmodDebitorParam, vmodDebitorParam.DASONDATE, 30, 60, 90));
         }
 
         public string SaveDebitorsAgeingClientWise(modDebitorsAgeingParam vmodDebitorParam)
         {
-            throw new NotImplementedException();
+            // Saved as a file for the client to fetch; answers its name.
+            return WriteCsv(Ageing(vmodDebitorParam, vmodDebitorParam.DASONDATE, 30, 60, 90));
         }
     }
 }

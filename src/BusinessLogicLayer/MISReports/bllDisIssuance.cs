@@ -13,7 +13,8 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getUnUsedSlip(string vDISFormat1, string vFromClientCode, string vToClientCode, string vValue, string vValue2, string vValue3)
         {
-            throw new NotImplementedException();
+            return Report("SELECT d.*, c.CCLIENTNAME FROM SlipDetail d JOIN ClientMaster c ON c.CCLIENTBOID = d.CCLIENTBOID WHERE d.CSTATUS = 'Unused'", null,
+                new { CDISFORMAT = vDISFormat1, CFROMBOID = vFromClientCode, CTOBOID = vToClientCode }, "{0} ORDER BY CCLIENTBOID, NSLIPNO");
         }
     }
 }

@@ -14,7 +14,9 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getDormantAccountReport(DormantAccountParamReport vDordantAccountParam, bool vflag)
         {
-            throw new NotImplementedException();
+            // The flag keeps only the accounts that hold securities.
+            return Report(bllDormantAccount.Dormant, null, vDordantAccountParam, "{0}" + (vflag ? " AND NISINS > 0" : "") + " ORDER BY CCLIENTBOID",
+                vDordantAccountParam.DTODATE.Date.AddDays(1), vDordantAccountParam.DFROMDATE.Date);
         }
     }
 }

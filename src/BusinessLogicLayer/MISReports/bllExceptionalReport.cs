@@ -14,7 +14,9 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getExceptionalReport(modExceptionalCriteria vmodExceptionalCriteria1)
         {
-            throw new NotImplementedException();
+            // The period's instructions on accounts opened at most NDAYS days before them.
+            return Report(InstructionRows + " WHERE i.CSTATUS <> 'Rejected'", "DEXECUTIONDATE", vmodExceptionalCriteria1,
+                "{0} AND julianday(DEXECUTIONDATE) - julianday(DOPENINGDATE) <= ? ORDER BY DEXECUTIONDATE", vmodExceptionalCriteria1.NDAYS);
         }
     }
 }

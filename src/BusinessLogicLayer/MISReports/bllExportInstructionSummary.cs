@@ -13,7 +13,8 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getExportInstructionSummary(DateTime vFromDate, DateTime vToDate)
         {
-            throw new NotImplementedException();
+            return Report(InstructionRows + " WHERE i.NBATCHNO IS NOT NULL", "DEXECUTIONDATE", new { DFROMDATE = vFromDate, DTODATE = vToDate },
+                "SELECT NBATCHNO, NINSTRUCTIONTYPE, COUNT(*) AS NINSTRUCTIONS, SUM(NQUANTITY) AS NQUANTITY FROM ({0}) GROUP BY 1, 2 ORDER BY 1, 2");
         }
     }
 }

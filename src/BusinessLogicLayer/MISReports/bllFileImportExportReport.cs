@@ -14,7 +14,10 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getFileImportExportReportDetails(modFileImportExportReport vmodParam)
         {
-            throw new NotImplementedException();
+            // Instructions by the file they came in (Import, NIMPORTNO) or went out in (Export, NBATCHNO).
+            return Report("SELECT 'Import' AS CDIRECTION, NIMPORTNO AS NFILENO, * FROM (" + InstructionRows + ") WHERE NIMPORTNO IS NOT NULL UNION ALL "
+                + "SELECT 'Export', NBATCHNO, * FROM (" + InstructionRows + ") WHERE NBATCHNO IS NOT NULL", "DENTRYDATE", vmodParam,
+                "SELECT CDIRECTION, NFILENO, NINSTRUCTIONTYPE, COUNT(*) AS NINSTRUCTIONS, SUM(CSTATUS = 'Verified') AS NVERIFIED FROM ({0}) GROUP BY 1, 2, 3 ORDER BY 1, 2, 3");
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getFrUFInstDetails(modFrezUnFrzeInstRptParam vparam)
         {
-            throw new NotImplementedException();
+            return Report(InstructionRows + " WHERE i.NINSTRUCTIONTYPE IN (14, 15)", "DEXECUTIONDATE", vparam, "{0} ORDER BY DEXECUTIONDATE, NINSTRUCTIONID");
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getImportedInstructionsDetails(modImportedInstructionsDetails vmodimportInstructions)
         {
-            throw new NotImplementedException();
+            return Report(InstructionRows + " WHERE i.NENTRYMETHOD = 1", "DENTRYDATE", vmodimportInstructions, "{0} ORDER BY NIMPORTNO, NINSTRUCTIONID");
         }
     }
 }

@@ -14,7 +14,9 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getMakerChekerReportDetails(modMakerChekerReportParam vmodParam)
         {
-            throw new NotImplementedException();
+            // Checked instructions entered in the period: who made them and who verified or rejected them.
+            return Report(InstructionRows + " WHERE i.CVERIFIEDBY IS NOT NULL", "DENTRYDATE", vmodParam,
+                "SELECT *, CASE WHEN CENTEREDBY = CVERIFIEDBY THEN 'Y' ELSE 'N' END AS CSAMEUSER FROM ({0}) ORDER BY DENTRYDATE, NINSTRUCTIONID");
         }
     }
 }

@@ -12,14 +12,18 @@ namespace BusinessLogicLayer.MISReports
         {
         }
 
+        // Pledges, unpledges and invocations made for a clearing member's margin (CCMBPID).
+        private const string MarginPledges = InstructionRows + " WHERE i.NINSTRUCTIONTYPE IN (9, 10, 11) AND i.CCMBPID IS NOT NULL";
+
         public modZipClass getMarginPledgeRpt(modMarginPledgeRptParam vparam)
         {
-            throw new NotImplementedException();
+            return Report(MarginPledges, "DEXECUTIONDATE", vparam, "{0} ORDER BY DEXECUTIONDATE, NINSTRUCTIONID");
         }
 
         public modZipClass getUniqueTransIDDetails(int vuniqID)
         {
-            throw new NotImplementedException();
+            // The instruction and those that close or invoke it.
+            return ZipQuery(InstructionRows + " WHERE i.NINSTRUCTIONID = ? OR i.NREFINSTRUCTIONID = ? ORDER BY i.NINSTRUCTIONID", vuniqID, vuniqID);
         }
     }
 }

@@ -14,7 +14,10 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass NRITransactionsBuySellStatistics(modNRITransactionsBuySellStatisticsParam vModNRITransactionsBuySellStatisticsParam)
         {
-            throw new NotImplementedException();
+            // NRI accounts' receipts (buys) and deliveries (sells) of the period.
+            return Report(DeliveryRows + " AND t.CCLIENTBOID IN (SELECT CCLIENTBOID FROM ClientMaster WHERE CCLIENTTYPE = 'NRI')", "DEXECUTIONDATE", vModNRITransactionsBuySellStatisticsParam,
+                "SELECT CCLIENTBOID, CCLIENTNAME, SUM(CDRCR = 'Cr') AS NBUYS, SUM(CASE WHEN CDRCR = 'Cr' THEN NVALUE ELSE 0 END) AS NBUYVALUE, SUM(CDRCR = 'Dr') AS NSELLS, "
+                + "SUM(CASE WHEN CDRCR = 'Dr' THEN NVALUE ELSE 0 END) AS NSELLVALUE FROM ({0}) GROUP BY CCLIENTBOID ORDER BY CCLIENTBOID");
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getPledgeData(modpledgeReport vpledgeReport)
         {
-            throw new NotImplementedException();
+            return Report(InstructionRows + " WHERE i.NINSTRUCTIONTYPE IN (9, 10, 11)", "DEXECUTIONDATE", vpledgeReport, "{0} ORDER BY DEXECUTIONDATE, NINSTRUCTIONID");
         }
     }
 }

@@ -14,7 +14,8 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getRematDetails(modRematAgeingAnalysisParam vRematAgeingParam)
         {
-            throw new NotImplementedException();
+            using (bllDematAgeingAnalysis obj = new bllDematAgeingAnalysis(_CurrentUser))
+                return obj.RequestAgeing(vRematAgeingParam, Model.InstructionType.Remat);
         }
     }
 }

@@ -12,19 +12,22 @@ namespace BusinessLogicLayer.MISReports
         {
         }
 
+        private const string Totals = "COUNT(*) AS NINSTRUCTIONS, SUM(NQUANTITY) AS NQUANTITY, SUM(NVALUE) AS NVALUE FROM ({0}) GROUP BY 1, 2 ORDER BY 1, 2";
+
         public modZipClass getTransactionBreakup(TransactionBreakupParam vModel)
         {
-            throw new NotImplementedException();
+            // The period's instructions by their account's fees code and their type.
+            return Report(InstructionRows + " WHERE i.CSTATUS <> 'Rejected'", "DEXECUTIONDATE", vModel, "SELECT CFEESCODE, NINSTRUCTIONTYPE, " + Totals);
         }
 
         public modZipClass getTransactionBreakupZoom(TransactionBreakupParam vModel, double vNFEESCODE)
         {
-            throw new NotImplementedException();
+            return Report(InstructionRows + " WHERE i.CSTATUS <> 'Rejected' AND c.CFEESCODE = ?", "DEXECUTIONDATE", vModel, "SELECT CCLIENTBOID, NINSTRUCTIONTYPE, " + Totals, Convert.ToString(vNFEESCODE));
         }
 
         public modZipClass getClientWiseBillSummary(modTransactionBreakup vModel)
         {
-            throw new NotImplementedException();
+            return Report(BillRows, "DBILLDATE", vModel, "SELECT CCLIENTBOID, CCLIENTNAME, COUNT(*) AS NBILLS, SUM(NAMOUNT) AS NAMOUNT FROM ({0}) GROUP BY CCLIENTBOID ORDER BY CCLIENTBOID");
         }
     }
 }

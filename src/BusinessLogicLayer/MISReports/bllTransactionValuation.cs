@@ -14,7 +14,8 @@ namespace BusinessLogicLayer.MISReports
 
         public modZipClass getTransactionValuation(TransactionValuationParam vModel)
         {
-            throw new NotImplementedException();
+            return Report(InstructionRows + " WHERE i.CSTATUS <> 'Rejected'", "DEXECUTIONDATE", vModel,
+                "SELECT CCLIENTBOID, CCLIENTNAME, CISINCODE, CISINNAME, SUM(NQUANTITY) AS NQUANTITY, SUM(NVALUE) AS NVALUE FROM ({0}) GROUP BY CCLIENTBOID, CISINCODE ORDER BY CCLIENTBOID, CISINCODE");
         }
     }
 }

@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class BSDAReportParam
+    public class BSDAReportParam : modReportCriteria
     {
-
+        public string CBSDA { get; set; }
     }
 }

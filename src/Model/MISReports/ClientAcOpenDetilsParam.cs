@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class ClientAcOpenDetilsParam
+    public class ClientAcOpenDetilsParam : modReportCriteria
     {
-
+        public string CEVENT { get; set; }
     }
 }

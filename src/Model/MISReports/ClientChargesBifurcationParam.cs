@@ -3,8 +3,7 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class ClientChargesBifurcationParam
+    public class ClientChargesBifurcationParam : modReportCriteria
     {
-
     }
 }

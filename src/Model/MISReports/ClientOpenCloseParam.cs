@@ -3,8 +3,7 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class ClientOpenCloseParam
+    public class ClientOpenCloseParam : modReportCriteria
     {
-
     }
 }

@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class TransactionValuationParam
+    public class TransactionValuationParam : modReportCriteria
     {
-
+        public string CISINCODE { get; set; }
     }
 }

@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modAUMReportPara
+    public class modAUMReportPara : modReportCriteria
     {
-
+        public string CISINCODE { get; set; }
     }
 }

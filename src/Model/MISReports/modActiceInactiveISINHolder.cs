@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modActiceInactiveISINHolder
+    public class modActiceInactiveISINHolder : modReportCriteria
     {
-
+        public string CISINSTATUS { get; set; }
     }
 }

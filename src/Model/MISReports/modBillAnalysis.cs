@@ -5,6 +5,6 @@ namespace Model.MISReports
     [Serializable]
     public class modBillAnalysis
     {
-
+        public string CBRANCHCODE { get; set; }
     }
 }

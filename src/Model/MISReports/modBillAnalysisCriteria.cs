@@ -3,8 +3,7 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modBillAnalysisCriteria
+    public class modBillAnalysisCriteria : modReportCriteria
     {
-
     }
 }

@@ -3,8 +3,7 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modClientMinorToMajorparam
+    public class modClientMinorToMajorparam : modReportCriteria
     {
-
     }
 }

@@ -3,8 +3,7 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modClientNomineeMinorToMajorparam
+    public class modClientNomineeMinorToMajorparam : modReportCriteria
     {
-
     }
 }

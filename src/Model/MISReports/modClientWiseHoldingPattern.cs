@@ -3,8 +3,9 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modClientWiseHoldingPattern
+    public class modClientWiseHoldingPattern : modReportCriteria
     {
-
+        public string CHOLDINGTYPE { get; set; }
+        public string CISINCODE { get; set; }
     }
 }

@@ -3,8 +3,7 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modDigitalInstructionsImportDetails
+    public class modDigitalInstructionsImportDetails : modReportCriteria
     {
-
     }
 }

@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modExceptionalCriteria
+    public class modExceptionalCriteria : modReportCriteria
     {
-
+        public int NDAYS { get; set; }
     }
 }

@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modFileImportExportReport
+    public class modFileImportExportReport : modReportCriteria
     {
-
+        public string CDIRECTION { get; set; }
     }
 }

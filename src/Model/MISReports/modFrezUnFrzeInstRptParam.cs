@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modFrezUnFrzeInstRptParam
+    public class modFrezUnFrzeInstRptParam : modReportCriteria
     {
-
+        public int? NINSTRUCTIONTYPE { get; set; }
     }
 }

@@ -5,6 +5,6 @@ namespace Model.MISReports
     [Serializable]
     public class modGeneratePledgeInstructionsOutFile
     {
-
+        public long NBATCHNO { get; set; }
     }
 }

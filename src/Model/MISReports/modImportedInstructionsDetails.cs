@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modImportedInstructionsDetails
+    public class modImportedInstructionsDetails : modReportCriteria
     {
-
+        public long? NIMPORTNO { get; set; }
     }
 }

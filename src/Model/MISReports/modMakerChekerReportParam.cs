@@ -3,8 +3,9 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modMakerChekerReportParam
+    public class modMakerChekerReportParam : modReportCriteria
     {
-
+        public string CENTEREDBY { get; set; }
+        public string CVERIFIEDBY { get; set; }
     }
 }

@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modMarginHoldingParam
+    public class modMarginHoldingParam : modReportCriteria
     {
-
+        public string CCMBPID { get; set; }
     }
 }

@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modOverDueCriteria
+    public class modOverDueCriteria : modReportCriteria
     {
-
+        public int NDAYS { get; set; }
     }
 }

@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modSubBrokerTrackerCriteria
+    public class modSubBrokerTrackerCriteria : modReportCriteria
     {
-
+        public int NCOUNTERS { get; set; }
     }
 }

@@ -3,8 +3,9 @@ using System;
 namespace Model.MISReports
 {
     [Serializable]
-    public class modpledgeReport
+    public class modpledgeReport : modReportCriteria
     {
-
+        public int? NINSTRUCTIONTYPE { get; set; }
+        public string CSTATUS { get; set; }
     }
 }

@@ -30,6 +30,11 @@ namespace Model.Masters
         public string CMODEOFOPERATION { get; set; }
         public DateTime? DOPENINGDATE { get; set; }
         public string CACCOUNTSTATUS { get; set; }
+        public DateTime? DDATEOFBIRTH { get; set; }
+        public string CNOMINEENAME { get; set; }
+        public DateTime? DNOMINEEDATEOFBIRTH { get; set; }
+        public string CCLIENTTYPE { get; set; }
+        public double? NANNUALINCOME { get; set; }
         public Settings.Action Action { get; set; }
     }
 }

@@ -12,14 +12,16 @@ namespace BusinessLogicLayer.MISReports.ClientStatus
         {
         }
 
+        private const string Accounts = "SELECT CCLIENTBOID, CCLIENTNAME, CBRANCHCODE, CACCOUNTSTATUS, DOPENINGDATE FROM ClientMaster";
+
         public modZipClass getClientAccountStatus(modClientAccountStatus vModel)
         {
-            throw new NotImplementedException();
+            return Report(Accounts, "DOPENINGDATE", vModel, "SELECT CBRANCHCODE, CACCOUNTSTATUS, COUNT(*) AS NACCOUNTS FROM ({0}) GROUP BY CBRANCHCODE, CACCOUNTSTATUS");
         }
 
         public modZipClass getClientAccountStatusZoom(modClientAccountStatus vModel)
         {
-            throw new NotImplementedException();
+            return Report(Accounts, "DOPENINGDATE", vModel, "{0} ORDER BY CCLIENTBOID");
         }
     }
 }

@@ -12,14 +12,18 @@ namespace BusinessLogicLayer.MISReports.ClientStatus
         {
         }
 
+        // Accounts with the frequency of the AMC charge they are billed, or None.
+        private const string Frequencies = "SELECT c.CCLIENTBOID, c.CCLIENTNAME, c.CBRANCHCODE, m.CAMCCODE, IFNULL(a.CFREQUENCY, 'None') AS CFREQUENCY FROM ClientMaster c "
+            + "LEFT JOIN ClientAMC m ON m.CCLIENTBOID = c.CCLIENTBOID LEFT JOIN AMCCharges a ON a.CAMCCODE = m.CAMCCODE";
+
         public modZipClass getClientBillingFrequencyDetails()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CFREQUENCY, COUNT(*) AS NCLIENTS FROM (" + Frequencies + ") GROUP BY CFREQUENCY ORDER BY CFREQUENCY");
         }
 
         public modZipClass getBillingFrequencyClientDetails(modClientBillingFrequency vModel)
         {
-            throw new NotImplementedException();
+            return Report(Frequencies, null, vModel, "{0} ORDER BY CCLIENTBOID");
         }
     }
 }

@@ -13,7 +13,7 @@ namespace BusinessLogicLayer.MISReports.ClientStatus
 
         public modZipClass getClientFeesCodeErrorDetails()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CCLIENTBOID, CCLIENTNAME, CBRANCHCODE, CFEESCODE FROM ClientMaster c WHERE NOT EXISTS (SELECT 1 FROM FeesCode f WHERE f.CFEESCODE = c.CFEESCODE) ORDER BY CCLIENTBOID");
         }
     }
 }

@@ -14,7 +14,9 @@ namespace BusinessLogicLayer.MISReports.JM
 
         public modZipClass getZentechExports(modZentechExportsPara vVmodZentechExportsPara)
         {
-            throw new NotImplementedException();
+            // The holdings as a file for the client to fetch; answers its name.
+            return ZipWithSerialization(WriteCsv(ReportRows(HoldingRows, null, vVmodZentechExportsPara, "SELECT CCLIENTBOID, CCLIENTNAME, CPAN, CISINCODE, CISINNAME, NFREEBALANCE, NPLEDGEBALANCE, NLOCKINBALANCE, NRATE, NVALUE "
+                + "FROM ({0}) ORDER BY CCLIENTBOID, CISINCODE")));
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.MISReports.Register
 
         public modZipClass getClientUCCRegister(modClientUCCRegisterParam vmodInstruction)
         {
-            throw new NotImplementedException();
+            return Report("SELECT u.*, c.CCLIENTNAME, c.CBRANCHCODE, c.CPAN FROM ClientUCC u JOIN ClientMaster c ON c.CCLIENTBOID = u.CCLIENTBOID", null, vmodInstruction, "{0} ORDER BY CCLIENTBOID, CEXCHANGEID");
         }
     }
 }

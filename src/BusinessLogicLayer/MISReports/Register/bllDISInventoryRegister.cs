@@ -13,7 +13,7 @@ namespace BusinessLogicLayer.MISReports.Register
 
         public modZipClass getDISinventoryReg()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CSLIPBOOKTAG, CDISFORMAT, CASE WHEN CCLIENTBOID IS NULL THEN 'In stock' ELSE CSTATUS END AS CSTATUS, COUNT(DISTINCT NBOOKNO) AS NBOOKS, COUNT(*) AS NSLIPS FROM SlipDetail GROUP BY 1, 2, 3 ORDER BY 1, 2, 3");
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.MISReports.Register
 
         public modZipClass getdata(DematRegisterparam vDematRegisterParam)
         {
-            throw new NotImplementedException();
+            return Report(InstructionRows + " WHERE i.NINSTRUCTIONTYPE = " + (int)Model.InstructionType.Demat, "DEXECUTIONDATE", vDematRegisterParam, "{0} ORDER BY DEXECUTIONDATE, NINSTRUCTIONID");
         }
     }
 }

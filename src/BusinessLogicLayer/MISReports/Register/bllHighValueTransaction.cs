@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.MISReports.Register
 
         public modZipClass getHighValueTxnReport(modHighValueTxnCriteria vmodHighValueTxnCriteria1)
         {
-            throw new NotImplementedException();
+            return Report(InstructionRows + " WHERE i.CSTATUS <> 'Rejected'", "DEXECUTIONDATE", vmodHighValueTxnCriteria1, "{0} AND NVALUE >= ? ORDER BY NVALUE DESC", vmodHighValueTxnCriteria1.NMINVALUE);
         }
     }
 }

@@ -14,7 +14,8 @@ namespace BusinessLogicLayer.MISReports.Register
 
         public modZipClass getInwardOutwardreg(InwardOutwardregParam vInwardOutwardreg)
         {
-            throw new NotImplementedException();
+            // Instructions entered in the period with their status and the batch they went out in.
+            return Report(InstructionRows, "DENTRYDATE", vInwardOutwardreg, "{0} ORDER BY DENTRYDATE, NINSTRUCTIONID");
         }
     }
 }

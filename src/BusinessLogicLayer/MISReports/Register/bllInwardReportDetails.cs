@@ -14,7 +14,8 @@ namespace BusinessLogicLayer.MISReports.Register
 
         public modZipClass getInwardReportDetails(modInwardInstructionParam vmodInstruction)
         {
-            throw new NotImplementedException();
+            // Deliveries that this DP's accounts received in the period.
+            return Report(DeliveryRows + " AND CDRCR = 'Cr'", "DEXECUTIONDATE", vmodInstruction, "{0} ORDER BY DEXECUTIONDATE, NINSTRUCTIONID");
         }
     }
 }

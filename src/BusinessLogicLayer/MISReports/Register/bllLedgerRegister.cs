@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.MISReports.Register
 
         public modZipClass getLedgerRegister(LedgerRegisterParam vModel)
         {
-            throw new NotImplementedException();
+            return Report("SELECT l.*, c.CCLIENTNAME, c.CBRANCHCODE FROM Ledger l LEFT JOIN ClientMaster c ON c.CCLIENTBOID = l.CCLIENTBOID", "DENTRYDATE", vModel, "{0} ORDER BY DENTRYDATE, NENTRYID");
         }
     }
 }

@@ -14,7 +14,8 @@ namespace BusinessLogicLayer.MISReports.Register
 
         public modZipClass getPOARegisterDetails(modPOARegisterReportParam vmodPOARegisterReportParam)
         {
-            throw new NotImplementedException();
+            return Report("SELECT p.*, c.CCLIENTNAME, c.CBRANCHCODE, o.CPOANAME, o.CPOATYPE FROM ClientPOA p JOIN ClientMaster c ON c.CCLIENTBOID = p.CCLIENTBOID LEFT JOIN POA o ON o.CPOAID = p.CPOAID",
+                "DEFFECTIVEFROM", vmodPOARegisterReportParam, "{0} ORDER BY CCLIENTBOID, CPOAID");
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.MISReports.Register
 
         public modZipClass getRematRegisterDetails(modRematRegisterParam vmodInstruction)
         {
-            throw new NotImplementedException();
+            return Report(InstructionRows + " WHERE i.NINSTRUCTIONTYPE = " + (int)Model.InstructionType.Remat, "DEXECUTIONDATE", vmodInstruction, "{0} ORDER BY DEXECUTIONDATE, NINSTRUCTIONID");
         }
     }
 }

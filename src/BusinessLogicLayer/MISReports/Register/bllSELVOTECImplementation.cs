@@ -14,7 +14,10 @@ namespace BusinessLogicLayer.MISReports.Register
 
         public modZipClass getSELVOTECImplementation(modSELVOTECImplementationParam vmodSELVOTECImplementationParam)
         {
-            throw new NotImplementedException();
+            // Accounts opened, instructions entered, bills made and messages sent in the period.
+            return Report("SELECT 'Accounts opened' AS CITEM, CCLIENTBOID, DOPENINGDATE AS DDATE FROM ClientMaster UNION ALL SELECT 'Instructions entered', CCLIENTBOID, DENTRYDATE FROM Instruction "
+                + "UNION ALL SELECT 'Bills', CCLIENTBOID, DBILLDATE FROM Bill UNION ALL SELECT 'Messages sent', CCLIENTBOID, DSENTDATE FROM MessageLog", "DDATE", vmodSELVOTECImplementationParam,
+                "SELECT CITEM, COUNT(*) AS NCOUNT FROM ({0}) GROUP BY CITEM ORDER BY CITEM");
         }
     }
 }

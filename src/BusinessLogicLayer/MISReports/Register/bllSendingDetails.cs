@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.MISReports.Register
 
         public modZipClass getFileType()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CCHANNEL, COUNT(*) AS NMESSAGES FROM MessageLog GROUP BY CCHANNEL ORDER BY CCHANNEL");
         }
 
         public modZipClass getSendingDetails(modMISSendingDetails vmodparam)
         {
-            throw new NotImplementedException();
+            return Report("SELECT m.*, c.CCLIENTNAME, c.CBRANCHCODE FROM MessageLog m LEFT JOIN ClientMaster c ON c.CCLIENTBOID = m.CCLIENTBOID", "DSENTDATE", vmodparam, "{0} ORDER BY DSENTDATE");
         }
     }
 }

@@ -14,7 +14,8 @@ namespace BusinessLogicLayer.MainReports.Letters
 
         public modZipClass getClientMinorToMajorDetails(modClientMinorToMajorparam vmodClientMinorToMajorParam)
         {
-            throw new NotImplementedException();
+            return Report("SELECT CCLIENTBOID, CCLIENTNAME, CBRANCHCODE, DDATEOFBIRTH, datetime(DDATEOFBIRTH, '+18 years') AS DMAJORDATE FROM ClientMaster WHERE DDATEOFBIRTH IS NOT NULL",
+                "DMAJORDATE", vmodClientMinorToMajorParam, "{0} ORDER BY DMAJORDATE");
         }
     }
 }

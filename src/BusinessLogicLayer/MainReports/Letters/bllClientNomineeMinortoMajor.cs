@@ -14,7 +14,8 @@ namespace BusinessLogicLayer.MainReports.Letters
 
         public modZipClass getClientNomineeMinorToMajorDetails(modClientNomineeMinorToMajorparam vmodClientNomMinorToMajorParam)
         {
-            throw new NotImplementedException();
+            return Report("SELECT CCLIENTBOID, CCLIENTNAME, CBRANCHCODE, CNOMINEENAME, DNOMINEEDATEOFBIRTH, datetime(DNOMINEEDATEOFBIRTH, '+18 years') AS DMAJORDATE FROM ClientMaster "
+                + "WHERE DNOMINEEDATEOFBIRTH IS NOT NULL", "DMAJORDATE", vmodClientNomMinorToMajorParam, "{0} ORDER BY DMAJORDATE");
         }
     }
 }

@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports.ClientStatus
 {
     [Serializable]
-    public class modClientAccountStatus
+    public class modClientAccountStatus : modReportCriteria
     {
-
+        public string CACCOUNTSTATUS { get; set; }
     }
 }

@@ -5,6 +5,6 @@ namespace Model.MISReports.ClientStatus
     [Serializable]
     public class modClientBillingFrequency
     {
-
+        public string CFREQUENCY { get; set; }
     }
 }

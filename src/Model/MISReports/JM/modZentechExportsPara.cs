@@ -3,8 +3,7 @@ using System;
 namespace Model.MISReports.JM
 {
     [Serializable]
-    public class modZentechExportsPara
+    public class modZentechExportsPara : modReportCriteria
     {
-
     }
 }

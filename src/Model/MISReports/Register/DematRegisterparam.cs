@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports.Register
 {
     [Serializable]
-    public class DematRegisterparam
+    public class DematRegisterparam : modReportCriteria
     {
-
+        public string CSTATUS { get; set; }
     }
 }

@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports.Register
 {
     [Serializable]
-    public class InwardOutwardregParam
+    public class InwardOutwardregParam : modReportCriteria
     {
-
+        public string CSTATUS { get; set; }
     }
 }

@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports.Register
 {
     [Serializable]
-    public class LedgerRegisterParam
+    public class LedgerRegisterParam : modReportCriteria
     {
-
+        public string CVOUCHERTYPE { get; set; }
     }
 }

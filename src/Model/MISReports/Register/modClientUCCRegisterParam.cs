@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports.Register
 {
     [Serializable]
-    public class modClientUCCRegisterParam
+    public class modClientUCCRegisterParam : modReportCriteria
     {
-
+        public string CEXCHANGEID { get; set; }
     }
 }

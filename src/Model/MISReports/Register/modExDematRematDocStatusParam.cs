@@ -3,8 +3,9 @@ using System;
 namespace Model.MISReports.Register
 {
     [Serializable]
-    public class modExDematRematDocStatusParam
+    public class modExDematRematDocStatusParam : modReportCriteria
     {
-
+        public int? NINSTRUCTIONTYPE { get; set; }
+        public string CSTATUS { get; set; }
     }
 }

@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports.Register
 {
     [Serializable]
-    public class modHighValueTxnCriteria
+    public class modHighValueTxnCriteria : modReportCriteria
     {
-
+        public double NMINVALUE { get; set; }
     }
 }

@@ -3,8 +3,7 @@ using System;
 namespace Model.MISReports.Register
 {
     [Serializable]
-    public class modInwardInstructionParam
+    public class modInwardInstructionParam : modReportCriteria
     {
-
     }
 }

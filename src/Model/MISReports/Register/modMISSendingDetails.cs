@@ -3,8 +3,9 @@ using System;
 namespace Model.MISReports.Register
 {
     [Serializable]
-    public class modMISSendingDetails
+    public class modMISSendingDetails : modReportCriteria
     {
-
+        public string CCHANNEL { get; set; }
+        public string CSTATUS { get; set; }
     }
 }

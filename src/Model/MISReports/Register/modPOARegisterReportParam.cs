@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports.Register
 {
     [Serializable]
-    public class modPOARegisterReportParam
+    public class modPOARegisterReportParam : modReportCriteria
     {
-
+        public string CPOAID { get; set; }
     }
 }

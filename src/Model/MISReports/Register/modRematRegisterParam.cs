@@ -3,8 +3,8 @@ using System;
 namespace Model.MISReports.Register
 {
     [Serializable]
-    public class modRematRegisterParam
+    public class modRematRegisterParam : modReportCriteria
     {
-
+        public string CSTATUS { get; set; }
     }
 }

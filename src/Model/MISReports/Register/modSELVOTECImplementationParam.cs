@@ -3,8 +3,7 @@ using System;
 namespace Model.MISReports.Register
 {
     [Serializable]
-    public class modSELVOTECImplementationParam
+    public class modSELVOTECImplementationParam : modReportCriteria
     {
-
     }
 }
