@@ -132,3 +132,7 @@ CREATE TABLE IF NOT EXISTS MessageLog (DSENTDATE DATETIME, CCHANNEL TEXT, CCLIEN
 CREATE TABLE IF NOT EXISTS UserFirm (CLOGINNAME TEXT, CFIRMNUMBER TEXT, PRIMARY KEY (CLOGINNAME, CFIRMNUMBER));
 CREATE TABLE IF NOT EXISTS ApiSetting (NID INTEGER PRIMARY KEY, CAPIURL TEXT, CAPIKEY TEXT, CACTIVE TEXT);
 INSERT OR IGNORE INTO ApiSetting (NID) VALUES (1);
+-- Codes of the instruction screens: transfer reasons, modes of paying a consideration, entry methods, exchange segments
+INSERT OR IGNORE INTO Lookup VALUES ('TransferReason', '1', 'Gift'), ('TransferReason', '2', 'Off-market sale'), ('TransferReason', '3', 'Transfer between own accounts'), ('TransferReason', '4', 'Transmission'),
+  ('PaymentMode', 'C', 'Cheque'), ('PaymentMode', 'N', 'NEFT / RTGS'), ('PaymentMode', 'U', 'UPI'), ('InstructionMode', '0', 'Entered on a screen'), ('InstructionMode', '1', 'Imported'),
+  ('ExchangeSegment', 'BSE-CM', 'BSE capital market'), ('ExchangeSegment', 'NSE-CM', 'NSE capital market'), ('ExchangeSegment', 'MSEI-CM', 'MSEI capital market');

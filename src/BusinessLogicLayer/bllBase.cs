@@ -446,6 +446,76 @@ namespace BusinessLogicLayer
                 throw Refuse("Account " + vBOID + " holds less than " + (-vQuantity) + " of ISIN " + vISIN + (vBalance == "NFREEBALANCE" ? " free" : " pledged"));
         }
 
+        /// <summary>
+        /// The values that an instruction of each type entered on a slip screen needs besides those every instruction needs.
+        /// </summary>
+        private static readonly Dictionary<InstructionType, string> _Needs = new Dictionary<InstructionType, string> { { InstructionType.OffMarket, "CCOUNTERBOID" },
+            { InstructionType.OnMarket, "CCMBPID CSETTLEMENTNO" }, { InstructionType.InterDepository, "CCOUNTERDPID CCOUNTERBOID" }, { InstructionType.CMPoolTransfer, "CCOUNTERBOID" },
+            { InstructionType.PoolToPool, "CCOUNTERBOID CSETTLEMENTNO" }, { InstructionType.PayIn, "CSETTLEMENTNO" }, { InstructionType.PayOut, "CSETTLEMENTNO" },
+            { InstructionType.InterSettlement, "CSETTLEMENTNO CTARGETSETTLEMENTNO" }, { InstructionType.Pledge, "CCOUNTERBOID" }, { InstructionType.Unpledge, "NREFINSTRUCTIONID" },
+            { InstructionType.Invocation, "NREFINSTRUCTIONID" }, { InstructionType.RePledge, "NREFINSTRUCTIONID CCOUNTERBOID" } };
+
+        /// <summary>
+        /// The slip that an instruction screen reads: its book and account, and its status.
+        /// </summary>
+        protected modZipClass SlipDetail(modSlipInstructions vSlip, out string vStatus)
+        {
+            return ZipWithSerialization(Slip(vSlip.NSLIPNO, vSlip.CSLIPBOOKTAG, vSlip.CPREFIX, out vStatus));
+        }
+
+        /// <summary>
+        /// Saves a slip screen's rows (or the slip itself where it has none) as instructions of the types allowed there, the first where none is named.
+        /// Each row takes the slip's values that it does not give, and needs the values of its type and codes that the BP and settlement masters hold.
+        /// </summary>
+        protected string SaveSlip(modSlipInstructions vSlip, Model.Settings.Action vAction, params InstructionType[] vTypes)
+        {
+            vSlip.NINSTRUCTIONTYPE = vSlip.NINSTRUCTIONTYPE ?? vTypes[0];
+            List<modInstruction> vRows = vSlip.Rows ?? new List<modInstruction> { vSlip };
+            string vNeeds;
+            foreach (modInstruction r in vRows)
+            {
+                foreach (PropertyInfo p in typeof(modInstruction).GetProperties().Where(p => p.GetValue(r, null) == null))
+                    p.SetValue(r, p.GetValue(vSlip, null), null);
+                if (!vTypes.Contains(r.NINSTRUCTIONTYPE.Value))
+                    throw Refuse(r.NINSTRUCTIONTYPE + " instructions are not entered here");
+                foreach (string vName in vAction == Model.Settings.Action.Delete || !_Needs.TryGetValue(r.NINSTRUCTIONTYPE.Value, out vNeeds) ? new string[0] : vNeeds.Split(' '))
+                    if (string.IsNullOrWhiteSpace(Convert.ToString(typeof(modInstruction).GetProperty(vName).GetValue(r, null))))
+                        throw Refuse(r.NINSTRUCTIONTYPE + " instructions need " + vName);
+                Require("BP", "CBPID", r.CCMBPID);
+                Require("Settlement", "CSETTLEMENTNO", r.CSETTLEMENTNO);
+                Require("Settlement", "CSETTLEMENTNO", r.CTARGETSETTLEMENTNO);
+            }
+            return SaveInstructions(vRows, vAction);
+        }
+
+        /// <summary>
+        /// The instructions of the types given that a slip of the account holds: the columns given, or all with the ISIN's name.
+        /// </summary>
+        protected modZipClass SlipInstructions(long? vSlipNo, string vBOID, string vColumns, params InstructionType[] vTypes)
+        {
+            return ZipQuery("SELECT " + (vColumns ?? "i.*, s.CISINNAME") + " FROM Instruction i LEFT JOIN ISIN s ON s.CISINCODE = i.CISINCODE WHERE i.NSLIPNO = ? AND i.CCLIENTBOID = ? AND i.NINSTRUCTIONTYPE IN ("
+                + string.Join(", ", vTypes.Select(t => (int)t)) + ") ORDER BY i.NINSTRUCTIONID", vSlipNo, vBOID);
+        }
+
+        /// <summary>
+        /// The market types of the settlement master.
+        /// </summary>
+        protected modZipClass MarketTypes()
+        {
+            return ZipQuery("SELECT DISTINCT CMARKETTYPE FROM Settlement ORDER BY CMARKETTYPE");
+        }
+
+        /// <summary>
+        /// The settlement of the market type open on the date (traded by then, paid in from then), the one paid in first.
+        /// </summary>
+        protected string SettlementNo(string vMarketType, DateTime vDate)
+        {
+            object vNo = ExecuteScalar("SELECT CSETTLEMENTNO FROM Settlement WHERE CMARKETTYPE = ? AND DTRADEDATE <= ? AND DPAYINDATE >= ? ORDER BY DPAYINDATE LIMIT 1", vMarketType, vDate, vDate.Date);
+            if (vNo == null)
+                throw Refuse("No settlement of market type " + vMarketType + " is open on " + vDate.ToString("dd-MMM-yyyy"));
+            return (string)vNo;
+        }
+
         private SqliteCommand Command(string vQuery, object[] vValues)
         {
             if (_Connection == null)

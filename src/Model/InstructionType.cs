@@ -20,6 +20,7 @@ namespace Model
         Remat = 13,
         Freeze = 14,
         Unfreeze = 15,
-        AccountClosure = 16
+        AccountClosure = 16,
+        RePledge = 17
     }
 }

@@ -14,17 +14,17 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getSerialNoDetail(modCMPoolTransferInstruction vmodCMPoolTransferInstructionD, out string vStatus)
         {
-            throw new NotImplementedException();
+            return SlipDetail(vmodCMPoolTransferInstructionD, out vStatus);
         }
 
         public string SaveCMPoolTransferInstruction(modCMPoolTransferInstruction vmodCMPoolTransferInstructionD)
         {
-            throw new NotImplementedException();
+            return SaveSlip(vmodCMPoolTransferInstructionD, vmodCMPoolTransferInstructionD.Action, Model.InstructionType.CMPoolTransfer);
         }
 
         public modZipClass getCMPoolInstDetailBPId(string vCPBPId, string vCMString)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM BP WHERE CBPID = ? AND IFNULL(?, '') IN ('', CBPROLE)", vCPBPId, vCMString);
         }
     }
 }

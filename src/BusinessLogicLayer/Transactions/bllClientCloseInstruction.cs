@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using Model;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
@@ -14,12 +16,34 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getAllBOIDDetail(modClientCloseInstruction vmmodClientCloseInstruction)
         {
-            throw new NotImplementedException();
+            ClientStatus(vmmodClientCloseInstruction.CCLIENTBOID);
+            return ZipQuery("SELECT c.CCLIENTBOID, c.CCLIENTNAME, c.CACCOUNTSTATUS, h.CISINCODE, h.NFREEBALANCE, h.NPLEDGEBALANCE, h.NLOCKINBALANCE FROM ClientMaster c "
+                + "LEFT JOIN Holding h ON h.CCLIENTBOID = c.CCLIENTBOID WHERE c.CCLIENTBOID = ?", vmmodClientCloseInstruction.CCLIENTBOID);
         }
 
+        /// <summary>
+        /// Enters the closure of an active account for a closure reason; its free holdings need the account they move to, and nothing may stay pledged or locked in.
+        /// </summary>
         public string saveClientCloseInstruction(modClientCloseInstruction vmmodClientCloseInstruction)
         {
-            throw new NotImplementedException();
+            modClientCloseInstruction v = vmmodClientCloseInstruction;
+            if (ClientStatus(v.CCLIENTBOID) != "Active")
+                throw Refuse("Account " + v.CCLIENTBOID + " is " + ClientStatus(v.CCLIENTBOID).ToLower());
+            if (Convert.ToInt64(ExecuteScalar("SELECT COUNT(*) FROM Lookup WHERE CLOOKUPTYPE = 'ClosureReason' AND CCODE = ?", v.CREASONCODE ?? "")) == 0)
+                throw Refuse("A closure reason is required");
+            if (Convert.ToInt64(ExecuteScalar("SELECT COUNT(*) FROM Instruction WHERE CCLIENTBOID = ? AND NINSTRUCTIONTYPE = ? AND CSTATUS <> 'Rejected'", v.CCLIENTBOID, (int)InstructionType.AccountClosure)) > 0)
+                throw Refuse("Account " + v.CCLIENTBOID + " already has a closure instruction");
+            DataRow h = GetDataTable("SELECT IFNULL(SUM(NFREEBALANCE), 0), IFNULL(SUM(NPLEDGEBALANCE + NLOCKINBALANCE), 0) FROM Holding WHERE CCLIENTBOID = ?", v.CCLIENTBOID).Rows[0];
+            if (Convert.ToDouble(h[1]) > 0)
+                throw Refuse("Account " + v.CCLIENTBOID + " has pledged or locked-in securities");
+            if (Convert.ToDouble(h[0]) > 0 && string.IsNullOrWhiteSpace(v.CCOUNTERBOID))
+                throw Refuse("Account " + v.CCLIENTBOID + " holds securities: the account they move to is required");
+            v.NINSTRUCTIONTYPE = InstructionType.AccountClosure;
+            v.CSTATUS = "Entered";
+            v.CENTEREDBY = _CurrentUser.LoginName;
+            v.DEXECUTIONDATE = v.DCLOSUREDATE;
+            WriteRecord("Instruction", v);
+            return "Record saved successfully";
         }
     }
 }

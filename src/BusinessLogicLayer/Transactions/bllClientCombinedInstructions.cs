@@ -14,17 +14,17 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getAllSerialDetail(modClientCombinedInstructions vmodClientCombinedInstructions, out string vStatus)
         {
-            throw new NotImplementedException();
+            return SlipDetail(vmodClientCombinedInstructions, out vStatus);
         }
 
         public modZipClass getMarketType(bool vinterdepository)
         {
-            throw new NotImplementedException();
+            return MarketTypes();
         }
 
         public string saveClientCombinedInstruction(modClientCombinedInstructions vmodClientCombinedInstructions)
         {
-            throw new NotImplementedException();
+            return SaveSlip(vmodClientCombinedInstructions, vmodClientCombinedInstructions.Action, Model.InstructionType.OffMarket, Model.InstructionType.OnMarket, Model.InstructionType.InterDepository);
         }
     }
 }

@@ -14,27 +14,31 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getAllSerialDetail(modClientInstruction vmodClientInstruction, out string vStatus)
         {
-            throw new NotImplementedException();
+            return SlipDetail(vmodClientInstruction, out vStatus);
         }
 
         public string saveClientInstruction(modClientInstruction vclientInstruction)
         {
-            throw new NotImplementedException();
+            return SaveSlip(vclientInstruction, vclientInstruction.Action, Model.InstructionType.OffMarket, Model.InstructionType.OnMarket);
         }
 
         public string getSettlement(string vmarketcode, string vcccid, DateTime vexecutiondate, out string vSettlement)
         {
-            throw new NotImplementedException();
+            object vBPID = ExecuteScalar("SELECT CBPID FROM BP WHERE ? IN (CCMID, CBPID)", vcccid);
+            if (vBPID == null)
+                throw Refuse("There is no clearing member " + vcccid);
+            vSettlement = SettlementNo(vmarketcode, vexecutiondate);
+            return (string)vBPID;
         }
 
         public modZipClass getMarketType(modUsers vCurrentUser)
         {
-            throw new NotImplementedException();
+            return MarketTypes();
         }
 
         public modZipClass getModeOfPayment()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CCODE, CDESCRIPTION FROM Lookup WHERE CLOOKUPTYPE = 'PaymentMode'");
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
@@ -14,32 +15,33 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getSerialNoList(modInterDepositoryInstructions vListInterDeposit, bool vIsedit, out string vStatus)
         {
-            throw new NotImplementedException();
+            DataTable dt = Slip(vListInterDeposit.NSLIPNO, vListInterDeposit.CSLIPBOOKTAG, vListInterDeposit.CPREFIX, out vStatus);
+            return vIsedit ? SlipInstructions(vListInterDeposit.NSLIPNO, (string)dt.Rows[0]["CCLIENTBOID"], null, Model.InstructionType.InterDepository) : ZipWithSerialization(dt);
         }
 
         public modZipClass getSerailDetailEdit(modInterDepositoryInstructions vListInterDeposit, bool vIsedit, out string vStatus)
         {
-            throw new NotImplementedException();
+            return getSerialNoList(vListInterDeposit, vIsedit, out vStatus);
         }
 
         public string InterDepository(modInterDepositoryInstructions vmodInterDepositoryInstructionsD)
         {
-            throw new NotImplementedException();
+            return SaveSlip(vmodInterDepositoryInstructionsD, vmodInterDepositoryInstructionsD.Action, Model.InstructionType.InterDepository);
         }
 
         public string getSettlement(string vmarketcode, DateTime vexecutiondate)
         {
-            throw new NotImplementedException();
+            return SettlementNo(vmarketcode, vexecutiondate);
         }
 
         public modZipClass getMarketType(modUsers vCurrentUser)
         {
-            throw new NotImplementedException();
+            return MarketTypes();
         }
 
         public modZipClass getInstructionMode()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CCODE, CDESCRIPTION FROM Lookup WHERE CLOOKUPTYPE = 'InstructionMode'");
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
@@ -15,62 +16,131 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getAllPaymentEntryDetail(string vEntryType)
         {
-            throw new NotImplementedException();
+            return Entries("l.CVOUCHERTYPE LIKE ? || '%'", vEntryType);
         }
 
         public modZipClass getLedgerDetail(string vAccountCode)
         {
-            throw new NotImplementedException();
+            return Entries("? IN (l.CCLIENTBOID, l.CACCOUNTCODE)", vAccountCode);
         }
 
         public modZipClass getGeneralAccount()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM GeneralAccounts ORDER BY CACCOUNTCODE");
         }
 
         public modZipClass getParticularAccount(string vcaccountcode, bool visgst)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM GeneralAccounts WHERE CACCOUNTCODE LIKE ? || '%' AND (? = 0 OR IFNULL(CGSTNUMBER, '') <> '')", vcaccountcode, visgst ? 1 : 0);
         }
 
+        /// <summary>
+        /// Adds, modifies or deletes a cash or bank receipt (a credit of the client) or payment (a debit) through a cash or bank account, numbered in its voucher series.
+        /// </summary>
         public string SavePaymentDetail(modPaymentEntry vmodPaymentEntry)
         {
-            throw new NotImplementedException();
+            modPaymentEntry v = vmodPaymentEntry;
+            if (v.Action != Model.Settings.Action.Delete)
+            {
+                ClientStatus(v.CCLIENTBOID);
+                if (!Exists("GeneralAccounts", "CACCOUNTCODE", v.CACCOUNTCODE ?? ""))
+                    throw Refuse("There is no cash or bank account " + v.CACCOUNTCODE);
+                if (!(v.NAMOUNT > 0))
+                    throw Refuse("An amount is required");
+                v.NDEBIT = v.CENTRYTYPE == "Payment" ? v.NAMOUNT : 0;
+                v.NCREDIT = v.NAMOUNT - v.NDEBIT;
+                v.CVOUCHERNO = v.Action == Model.Settings.Action.Add ? NextVoucher(v.CVOUCHERTYPE) : null;
+            }
+            return SaveRecord("Ledger", "NENTRYID", v, v.Action, "DENTRYDATE");
         }
 
+        /// <summary>
+        /// The cash and bank accounts that the client's receipts were received in.
+        /// </summary>
         public modZipClass getReciptBankDetail(string vCnlId)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT DISTINCT g.* FROM Ledger l JOIN GeneralAccounts g ON g.CACCOUNTCODE = l.CACCOUNTCODE WHERE l.CCLIENTBOID = ? AND l.NCREDIT > 0", vCnlId);
         }
 
         public modZipClass getAllPaymentDetailEdit(modPaymentEntry vmodPaymentEntry)
         {
-            throw new NotImplementedException();
+            return Entries("(l.NENTRYID = ? OR l.CVOUCHERNO = ?)", vmodPaymentEntry.NENTRYID, vmodPaymentEntry.CVOUCHERNO);
         }
 
         public modZipClass getJournalVoucherPreview(string vCSeriesType, string vCSeriesCode)
         {
-            throw new NotImplementedException();
+            return Voucher(vCSeriesType, vCSeriesCode);
         }
 
         public modZipClass getCashBankReceiptPaymentPreview(string vCSeriesType)
         {
-            throw new NotImplementedException();
+            return Voucher(vCSeriesType, null);
         }
 
+        /// <summary>
+        /// Adds, modifies or deletes a journal voucher: lines of clients or general accounts whose debits and credits are equal, under one number of its series.
+        /// </summary>
         public string SaveJournalVoucher(modJournalVoucher vmodJournalVoucher)
         {
-            throw new NotImplementedException();
+            modJournalVoucher v = vmodJournalVoucher;
+            return Atomic(() =>
+            {
+                if (v.Action != Model.Settings.Action.Add && ExecuteNonQuery("DELETE FROM Ledger WHERE CVOUCHERTYPE = ? AND CVOUCHERNO = ?", v.CVOUCHERTYPE, v.CVOUCHERNO) == 0)
+                    throw Refuse("There is no voucher " + v.CVOUCHERNO + " in series " + v.CVOUCHERTYPE);
+                if (v.Action == Model.Settings.Action.Delete)
+                    return "Voucher " + v.CVOUCHERNO + " deleted";
+                List<modPaymentEntry> vLines = v.Lines ?? new List<modPaymentEntry>();
+                if (vLines.Sum(l => l.NDEBIT ?? 0) <= 0 || Math.Round(vLines.Sum(l => (l.NDEBIT ?? 0) - (l.NCREDIT ?? 0)), 2) != 0)
+                    throw Refuse("The debits and the credits of a voucher must be equal");
+                string vNo = v.Action == Model.Settings.Action.Add ? NextVoucher(v.CVOUCHERTYPE) : v.CVOUCHERNO;
+                foreach (modPaymentEntry l in vLines)
+                {
+                    if (!Exists("ClientMaster", "CCLIENTBOID", l.CCLIENTBOID ?? "") && !Exists("GeneralAccounts", "CACCOUNTCODE", l.CACCOUNTCODE ?? ""))
+                        throw Refuse("Each line needs a client's account or a general account");
+                    l.NENTRYID = null;
+                    l.CVOUCHERTYPE = v.CVOUCHERTYPE;
+                    l.CVOUCHERNO = vNo;
+                    l.DENTRYDATE = v.DENTRYDATE;
+                    WriteRecord("Ledger", l);
+                }
+                return "Voucher " + vNo + " saved";
+            });
         }
 
         public modZipClass getJournalVoucherDetail(modJournalVoucher vmodJournalVoucher)
         {
-            throw new NotImplementedException();
+            return Voucher(vmodJournalVoucher.CVOUCHERTYPE, vmodJournalVoucher.CVOUCHERNO);
         }
 
         public List<modPaymentVoucherSeries> getCBSeries(string vCENTRYTYPE)
         {
-            throw new NotImplementedException();
+            return GetList<modPaymentVoucherSeries>("SELECT * FROM VoucherSeries WHERE CVOUCHERTYPE LIKE ? || '%' ORDER BY CVOUCHERTYPE", vCENTRYTYPE);
+        }
+
+        private modZipClass Voucher(string vSeries, string vVoucherNo)
+        {
+            return Entries("l.CVOUCHERTYPE = ? AND IFNULL(?, '') IN ('', l.CVOUCHERNO)", vSeries, vVoucherNo);
+        }
+
+        /// <summary>
+        /// Ledger entries with the names of their client and account.
+        /// </summary>
+        private modZipClass Entries(string vWhere, params object[] vValues)
+        {
+            return ZipQuery("SELECT l.*, c.CCLIENTNAME, g.CACCOUNTNAME FROM Ledger l LEFT JOIN ClientMaster c ON c.CCLIENTBOID = l.CCLIENTBOID LEFT JOIN GeneralAccounts g ON g.CACCOUNTCODE = l.CACCOUNTCODE WHERE "
+                + vWhere + " ORDER BY l.DENTRYDATE, l.NENTRYID", vValues);
+        }
+
+        /// <summary>
+        /// The next number of a voucher series: its prefix and the number after the highest it has used (its start number at first).
+        /// </summary>
+        private string NextVoucher(string vSeries)
+        {
+            object vNo = ExecuteScalar("SELECT s.CPREFIX || MAX(IFNULL(s.NSTARTNO, 1), IFNULL(MAX(CAST(SUBSTR(l.CVOUCHERNO, LENGTH(s.CPREFIX) + 1) AS INTEGER)) + 1, 0)) "
+                + "FROM VoucherSeries s LEFT JOIN Ledger l ON l.CVOUCHERTYPE = s.CVOUCHERTYPE WHERE s.CVOUCHERTYPE = ?", vSeries);
+            if (vNo is DBNull)
+                throw Refuse("There is no voucher series " + vSeries);
+            return (string)vNo;
         }
     }
 }

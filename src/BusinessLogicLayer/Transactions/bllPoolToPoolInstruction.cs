@@ -14,12 +14,13 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getSerialNoDetail(modPoolToPoolInstruction vmodPoolToPoolInstructionD)
         {
-            throw new NotImplementedException();
+            string vStatus;
+            return SlipDetail(vmodPoolToPoolInstructionD, out vStatus);
         }
 
         public string SavePoolToPoolInstruction(modPoolToPoolInstruction vmodPoolToPoolInstructionD)
         {
-            throw new NotImplementedException();
+            return SaveSlip(vmodPoolToPoolInstructionD, vmodPoolToPoolInstructionD.Action, Model.InstructionType.PoolToPool);
         }
     }
 }

@@ -15,67 +15,71 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getPoolToPoolInst(long? vslipno, string vCnlId)
         {
-            throw new NotImplementedException();
+            return SlipInstructions(vslipno, vCnlId, null, InstructionType.PoolToPool);
         }
 
         public modZipClass getInterdepoInst(long? vslipno, string vCnlId)
         {
-            throw new NotImplementedException();
+            return SlipInstructions(vslipno, vCnlId, null, InstructionType.InterDepository);
         }
 
         public modZipClass getClientInst(long? vslipno, string vCnlId)
         {
-            throw new NotImplementedException();
+            return SlipInstructions(vslipno, vCnlId, null, InstructionType.OffMarket, InstructionType.OnMarket);
         }
 
         public modZipClass getClientInstRef(long? vslipno, string vCnlId)
         {
-            throw new NotImplementedException();
+            return SlipInstructions(vslipno, vCnlId, "i.NINSTRUCTIONID, i.CISINCODE, i.CREASONCODE, i.CPAYMENTMODE, i.NCONSIDERATION, i.CREFERENCENO", InstructionType.OffMarket, InstructionType.OnMarket);
         }
 
         public string showInstructionDetail()
         {
-            throw new NotImplementedException();
+            object vDetail = ExecuteScalar("SELECT group_concat(n || ' ' || CSTATUS, ', ') FROM (SELECT CSTATUS, COUNT(*) AS n FROM Instruction WHERE DENTRYDATE >= ? GROUP BY CSTATUS)", DateTime.Today);
+            if (vDetail is DBNull)
+                throw Refuse("No instruction is entered today");
+            return "Instructions entered today: " + vDetail;
         }
 
         public modZipClass getAllIsinId()
         {
-            throw new NotImplementedException();
+            return getParticularIsinId("", false);
         }
 
         public modZipClass getParticularIsinId(string visinname, bool vISPOA)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CISINCODE, CISINNAME, CSTATUS FROM ISIN WHERE (CISINNAME LIKE ? || '%' OR CISINCODE = ?) AND (? = 0 OR CISINCODE NOT IN (SELECT CISINCODE FROM BannedPoor)) ORDER BY CISINNAME",
+                visinname, visinname, vISPOA ? 1 : 0);
         }
 
         public modZipClass getAllBPID(modUsers vCurrentUser, bool vIsCMId)
         {
-            throw new NotImplementedException();
+            return getParticularBPID("", vIsCMId);
         }
 
         public modZipClass getParticularBPID(string vcompanyname, bool vIsCMId)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM BP WHERE CBPNAME LIKE ? || '%' AND (? = 0 OR IFNULL(CCMID, '') <> '') ORDER BY CBPNAME", vcompanyname, vIsCMId ? 1 : 0);
         }
 
         public modZipClass getRejctionCode(string vcompanyname)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Rejection WHERE IFNULL(?, '') IN ('', CREJECTIONCODE)", vcompanyname);
         }
 
         public modZipClass getTranferReason(InstructionType vInstructionType)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CCODE, CDESCRIPTION FROM Lookup WHERE CLOOKUPTYPE = ? ORDER BY CCODE", vInstructionType == InstructionType.AccountClosure ? "ClosureReason" : "TransferReason");
         }
 
         public modZipClass getClientCombinedInst(long? vslipno, string vCnlId)
         {
-            throw new NotImplementedException();
+            return SlipInstructions(vslipno, vCnlId, null, InstructionType.OffMarket, InstructionType.OnMarket, InstructionType.InterDepository);
         }
 
         public modZipClass getPledgeRefrence(long? vslipno, string vCnlId)
         {
-            throw new NotImplementedException();
+            return SlipInstructions(vslipno, vCnlId, null, InstructionType.Pledge, InstructionType.Unpledge, InstructionType.Invocation);
         }
 
         public modZipClass getCourierMasterCode(string vCourierCode)
@@ -90,12 +94,12 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getInterSettlement(long? vSlipno, string vCnlId)
         {
-            throw new NotImplementedException();
+            return SlipInstructions(vSlipno, vCnlId, null, InstructionType.InterSettlement);
         }
 
         public modZipClass getPayInInst(long? vslipno, string vCnlId)
         {
-            throw new NotImplementedException();
+            return SlipInstructions(vslipno, vCnlId, null, InstructionType.PayIn, InstructionType.PayOut);
         }
 
         public modZipClass getRecords(Package vpackage)

@@ -14,6 +14,10 @@ namespace Model.Settings
         KartaChangeReason,
         DispatchMode,
         Document,
-        CourierStatus
+        CourierStatus,
+        TransferReason,
+        PaymentMode,
+        InstructionMode,
+        ExchangeSegment
     }
 }

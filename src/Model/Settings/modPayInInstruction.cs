@@ -3,8 +3,7 @@ using System;
 namespace Model.Settings
 {
     [Serializable]
-    public class modPayInInstruction
+    public class modPayInInstruction : Model.Transactions.modSlipInstructions
     {
-
     }
 }

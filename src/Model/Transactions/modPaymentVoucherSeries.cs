@@ -5,6 +5,8 @@ namespace Model.Transactions
     [Serializable]
     public class modPaymentVoucherSeries
     {
-
+        public string CVOUCHERTYPE { get; set; }
+        public string CPREFIX { get; set; }
+        public long? NSTARTNO { get; set; }
     }
 }
