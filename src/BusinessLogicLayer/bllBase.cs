@@ -447,13 +447,10 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// The values that an instruction of each type entered on a slip screen needs besides those every instruction needs.
+        /// The values that a slip screen's instruction needs besides those every instruction needs, by the value of its InstructionType.
         /// </summary>
-        private static readonly Dictionary<InstructionType, string> _Needs = new Dictionary<InstructionType, string> { { InstructionType.OffMarket, "CCOUNTERBOID" },
-            { InstructionType.OnMarket, "CCMBPID CSETTLEMENTNO" }, { InstructionType.InterDepository, "CCOUNTERDPID CCOUNTERBOID" }, { InstructionType.CMPoolTransfer, "CCOUNTERBOID" },
-            { InstructionType.PoolToPool, "CCOUNTERBOID CSETTLEMENTNO" }, { InstructionType.PayIn, "CSETTLEMENTNO" }, { InstructionType.PayOut, "CSETTLEMENTNO" },
-            { InstructionType.InterSettlement, "CSETTLEMENTNO CTARGETSETTLEMENTNO" }, { InstructionType.Pledge, "CCOUNTERBOID" }, { InstructionType.Unpledge, "NREFINSTRUCTIONID" },
-            { InstructionType.Invocation, "NREFINSTRUCTIONID" }, { InstructionType.RePledge, "NREFINSTRUCTIONID CCOUNTERBOID" } };
+        private static readonly string[] _Needs = { "", "CCOUNTERBOID", "CCMBPID CSETTLEMENTNO", "CCOUNTERDPID CCOUNTERBOID", "CCOUNTERBOID", "CCOUNTERBOID CSETTLEMENTNO", "CSETTLEMENTNO",
+            "CSETTLEMENTNO", "CSETTLEMENTNO CTARGETSETTLEMENTNO", "CCOUNTERBOID", "NREFINSTRUCTIONID", "NREFINSTRUCTIONID", "", "", "", "", "", "NREFINSTRUCTIONID CCOUNTERBOID" };
 
         /// <summary>
         /// The slip that an instruction screen reads: its book and account, and its status.
@@ -471,16 +468,15 @@ namespace BusinessLogicLayer
         {
             vSlip.NINSTRUCTIONTYPE = vSlip.NINSTRUCTIONTYPE ?? vTypes[0];
             List<modInstruction> vRows = vSlip.Rows ?? new List<modInstruction> { vSlip };
-            string vNeeds;
             foreach (modInstruction r in vRows)
             {
                 foreach (PropertyInfo p in typeof(modInstruction).GetProperties().Where(p => p.GetValue(r, null) == null))
                     p.SetValue(r, p.GetValue(vSlip, null), null);
                 if (!vTypes.Contains(r.NINSTRUCTIONTYPE.Value))
                     throw Refuse(r.NINSTRUCTIONTYPE + " instructions are not entered here");
-                foreach (string vName in vAction == Model.Settings.Action.Delete || !_Needs.TryGetValue(r.NINSTRUCTIONTYPE.Value, out vNeeds) ? new string[0] : vNeeds.Split(' '))
-                    if (string.IsNullOrWhiteSpace(Convert.ToString(typeof(modInstruction).GetProperty(vName).GetValue(r, null))))
-                        throw Refuse(r.NINSTRUCTIONTYPE + " instructions need " + vName);
+                string[] vNeeds = (vAction == Model.Settings.Action.Delete || (int)r.NINSTRUCTIONTYPE >= _Needs.Length ? "" : _Needs[(int)r.NINSTRUCTIONTYPE]).Split(' ');
+                foreach (PropertyInfo p in typeof(modInstruction).GetProperties().Where(p => vNeeds.Contains(p.Name) && string.IsNullOrWhiteSpace(Convert.ToString(p.GetValue(r, null)))))
+                    throw Refuse(r.NINSTRUCTIONTYPE + " instructions need " + p.Name);
                 Require("BP", "CBPID", r.CCMBPID);
                 Require("Settlement", "CSETTLEMENTNO", r.CSETTLEMENTNO);
                 Require("Settlement", "CSETTLEMENTNO", r.CTARGETSETTLEMENTNO);

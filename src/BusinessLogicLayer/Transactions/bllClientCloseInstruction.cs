@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using Model;
 using Model.Settings;
 using Model.Transactions;
@@ -22,7 +21,7 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// Enters the closure of an active account for a closure reason; its free holdings need the account they move to, and nothing may stay pledged or locked in.
+        /// Enters the closure of an active account for a closure reason; an account that holds securities needs the account they move to.
         /// </summary>
         public string saveClientCloseInstruction(modClientCloseInstruction vmmodClientCloseInstruction)
         {
@@ -33,10 +32,7 @@ namespace BusinessLogicLayer.Transactions
                 throw Refuse("A closure reason is required");
             if (Convert.ToInt64(ExecuteScalar("SELECT COUNT(*) FROM Instruction WHERE CCLIENTBOID = ? AND NINSTRUCTIONTYPE = ? AND CSTATUS <> 'Rejected'", v.CCLIENTBOID, (int)InstructionType.AccountClosure)) > 0)
                 throw Refuse("Account " + v.CCLIENTBOID + " already has a closure instruction");
-            DataRow h = GetDataTable("SELECT IFNULL(SUM(NFREEBALANCE), 0), IFNULL(SUM(NPLEDGEBALANCE + NLOCKINBALANCE), 0) FROM Holding WHERE CCLIENTBOID = ?", v.CCLIENTBOID).Rows[0];
-            if (Convert.ToDouble(h[1]) > 0)
-                throw Refuse("Account " + v.CCLIENTBOID + " has pledged or locked-in securities");
-            if (Convert.ToDouble(h[0]) > 0 && string.IsNullOrWhiteSpace(v.CCOUNTERBOID))
+            if (string.IsNullOrWhiteSpace(v.CCOUNTERBOID) && Convert.ToInt64(ExecuteScalar("SELECT COUNT(*) FROM Holding WHERE CCLIENTBOID = ? AND NFREEBALANCE + NPLEDGEBALANCE + NLOCKINBALANCE > 0", v.CCLIENTBOID)) > 0)
                 throw Refuse("Account " + v.CCLIENTBOID + " holds securities: the account they move to is required");
             v.NINSTRUCTIONTYPE = InstructionType.AccountClosure;
             v.CSTATUS = "Entered";

@@ -90,8 +90,8 @@ namespace BusinessLogicLayer.Transactions
                 if (v.Action == Model.Settings.Action.Delete)
                     return "Voucher " + v.CVOUCHERNO + " deleted";
                 List<modPaymentEntry> vLines = v.Lines ?? new List<modPaymentEntry>();
-                if (vLines.Sum(l => l.NDEBIT ?? 0) <= 0 || Math.Round(vLines.Sum(l => (l.NDEBIT ?? 0) - (l.NCREDIT ?? 0)), 2) != 0)
-                    throw Refuse("The debits and the credits of a voucher must be equal");
+                if (v.DENTRYDATE == null || vLines.Sum(l => l.NDEBIT ?? 0) <= 0 || Math.Round(vLines.Sum(l => (l.NDEBIT ?? 0) - (l.NCREDIT ?? 0)), 2) != 0)
+                    throw Refuse("A voucher needs a date, and debits and credits that are equal");
                 string vNo = v.Action == Model.Settings.Action.Add ? NextVoucher(v.CVOUCHERTYPE) : v.CVOUCHERNO;
                 foreach (modPaymentEntry l in vLines)
                 {
@@ -122,9 +122,6 @@ namespace BusinessLogicLayer.Transactions
             return Entries("l.CVOUCHERTYPE = ? AND IFNULL(?, '') IN ('', l.CVOUCHERNO)", vSeries, vVoucherNo);
         }
 
-        /// <summary>
-        /// Ledger entries with the names of their client and account.
-        /// </summary>
         private modZipClass Entries(string vWhere, params object[] vValues)
         {
             return ZipQuery("SELECT l.*, c.CCLIENTNAME, g.CACCOUNTNAME FROM Ledger l LEFT JOIN ClientMaster c ON c.CCLIENTBOID = l.CCLIENTBOID LEFT JOIN GeneralAccounts g ON g.CACCOUNTCODE = l.CACCOUNTCODE WHERE "
@@ -132,13 +129,12 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// The next number of a voucher series: its prefix and the number after the highest it has used (its start number at first).
+        /// A new voucher number of the series, numbered as the ledger's postings are (bllBase.PostLedgerFile).
         /// </summary>
         private string NextVoucher(string vSeries)
         {
-            object vNo = ExecuteScalar("SELECT s.CPREFIX || MAX(IFNULL(s.NSTARTNO, 1), IFNULL(MAX(CAST(SUBSTR(l.CVOUCHERNO, LENGTH(s.CPREFIX) + 1) AS INTEGER)) + 1, 0)) "
-                + "FROM VoucherSeries s LEFT JOIN Ledger l ON l.CVOUCHERTYPE = s.CVOUCHERTYPE WHERE s.CVOUCHERTYPE = ?", vSeries);
-            if (vNo is DBNull)
+            object vNo = ExecuteScalar("SELECT IFNULL(CPREFIX, '') || (SELECT IFNULL(MAX(NENTRYID), 0) + 1 FROM Ledger) FROM VoucherSeries WHERE CVOUCHERTYPE = ?", vSeries);
+            if (vNo == null)
                 throw Refuse("There is no voucher series " + vSeries);
             return (string)vNo;
         }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Transactions
         protected const string PledgeTypes = "NINSTRUCTIONTYPE IN (9, 10, 11, 17)";
 
         /// <summary>
-        /// The steps the pledge screens take pledge instructions: from a status to the next.
+        /// The steps of pledge instructions on the pledge screens, each from a status to the next.
         /// </summary>
         private static readonly Dictionary<string, string[]> _Steps = new Dictionary<string, string[]> { { "Verify", new[] { "Entered", "Verified" } },
             { "Reject", new[] { "Entered", "Rejected" } }, { "Unverify", new[] { "Verified", "Entered" } }, { "Return", new[] { "Verified", "Rejected" } } };
@@ -71,16 +71,17 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// Re-pledges (a part of) a verified pledge to a new pledgee: the pledgor's holding stays pledged.
+        /// Re-pledges (a part of) a verified pledge to a new pledgee; the holding stays pledged.
         /// </summary>
         public string saveRePledgeRequest(modPledgeConfirmation vmodPledgeConfirmation)
         {
             modPledgeConfirmation v = vmodPledgeConfirmation;
-            modInstruction p = GetRecord<modInstruction>("Pledge " + v.NREFINSTRUCTIONID + " is not verified", "SELECT * FROM Instruction WHERE NINSTRUCTIONID = ? AND NINSTRUCTIONTYPE = 9 AND CSTATUS = 'Verified'", v.NREFINSTRUCTIONID);
-            v.CCLIENTBOID = p.CCLIENTBOID;
-            v.CISINCODE = p.CISINCODE;
-            v.NQUANTITY = v.NQUANTITY ?? p.NQUANTITY;
-            v.NINSTRUCTIONTYPE = InstructionType.RePledge;
+            DataTable dt = Pledges("p.NINSTRUCTIONID = ?", v.NREFINSTRUCTIONID);
+            if (dt.Rows.Count == 0)
+                throw Refuse("Pledge " + v.NREFINSTRUCTIONID + " is not verified");
+            v.CCLIENTBOID = (string)dt.Rows[0]["CCLIENTBOID"];
+            v.CISINCODE = (string)dt.Rows[0]["CISINCODE"];
+            v.NQUANTITY = v.NQUANTITY ?? (double)dt.Rows[0]["NBALANCE"];
             return Atomic(() => Closing(v, SaveSlip(v, Model.Settings.Action.Add, InstructionType.RePledge)));
         }
 
@@ -114,9 +115,6 @@ namespace BusinessLogicLayer.Transactions
             return vSaved;
         }
 
-        /// <summary>
-        /// The status from which the pledge step named takes instructions, and the status it takes them to.
-        /// </summary>
         protected static string[] Step(string vAction)
         {
             string[] vStep;
