@@ -422,11 +422,18 @@ namespace BusinessLogicLayer
 
         /// <summary>
         /// Applies an instruction to the holdings (a sign of -1 takes it back); a balance that would fall below zero is refused.
+        /// An account closure closes the account, refused while it holds securities.
         /// </summary>
         protected void MoveHolding(long vInstructionID, int vSign)
         {
             modInstruction r = GetList<modInstruction>("SELECT * FROM Instruction WHERE NINSTRUCTIONID = ?", vInstructionID).Single();
             string[] vMove;
+            if (r.NINSTRUCTIONTYPE == InstructionType.AccountClosure)
+            {
+                if (vSign > 0 && Convert.ToDouble(ExecuteScalar("SELECT TOTAL(NFREEBALANCE) + TOTAL(NPLEDGEBALANCE) + TOTAL(NLOCKINBALANCE) FROM Holding WHERE CCLIENTBOID = ?", r.CCLIENTBOID)) > 0)
+                    throw Refuse("Account " + r.CCLIENTBOID + " still holds securities");
+                WriteRecord("ClientMaster", new { CACCOUNTSTATUS = vSign > 0 ? "Closed" : "Active" }, "CCLIENTBOID = ?", r.CCLIENTBOID);
+            }
             if (r.NINSTRUCTIONTYPE == null || !_Moves.TryGetValue(r.NINSTRUCTIONTYPE.Value, out vMove))
                 return;
             double vQuantity = (r.NQUANTITY ?? 0) * vSign;
@@ -444,6 +451,30 @@ namespace BusinessLogicLayer
             ExecuteNonQuery("UPDATE Holding SET " + vBalance + " = IFNULL(" + vBalance + ", 0) + ?, DHOLDINGDATE = ? WHERE CCLIENTBOID = ? AND CISINCODE = ?", vQuantity, DateTime.Today, vBOID, vISIN);
             if (Convert.ToDouble(ExecuteScalar("SELECT " + vBalance + " FROM Holding WHERE CCLIENTBOID = ? AND CISINCODE = ?", vBOID, vISIN)) < 0)
                 throw Refuse("Account " + vBOID + " holds less than " + (-vQuantity) + " of ISIN " + vISIN + (vBalance == "NFREEBALANCE" ? " free" : " pledged"));
+        }
+
+        /// <summary>
+        /// The demat or remat request with a form number (DRF, RRN), of a form type where given; for a Modify or Delete only one still entered.
+        /// </summary>
+        protected DataTable Request(InstructionType vType, string vNumber, string vAction, int? vForm = null)
+        {
+            return Match("InstructionDetail", null, "NINSTRUCTIONTYPE = ? AND CREFERENCENO = ? AND (IFNULL(?, '') NOT IN ('Modify', 'Delete') OR CSTATUS = 'Entered') AND IFNULL(?, CISINCODE LIKE 'INF%') = (CISINCODE LIKE 'INF%')",
+                (int)vType, vNumber, vAction, vForm);
+        }
+
+        /// <summary>
+        /// Confirms (verifies) the chosen instructions of a type that are entered, or with a rejection code rejects them; others stay as they are.
+        /// </summary>
+        protected string Confirm(modVerifyInstruction vChosen, InstructionType vType)
+        {
+            bool vReject = !string.IsNullOrWhiteSpace(vChosen.CREJECTIONCODE);
+            if (vReject && !Exists("Rejection", "CREJECTIONCODE", vChosen.CREJECTIONCODE))
+                throw Refuse("Rejection code " + vChosen.CREJECTIONCODE + " does not exist");
+            int vCount = Atomic(() => GetDataTable("SELECT NINSTRUCTIONID FROM Instruction WHERE NINSTRUCTIONTYPE = ? AND NINSTRUCTIONID IN (" + string.Join(", ", (vChosen.INSTRUCTIONIDS ?? new List<long>()).Concat(new long[] { 0 })) + ")", (int)vType)
+                .Rows.Cast<DataRow>().Sum(dr => SetInstructionStatus((long)dr[0], "Entered", vReject ? "Rejected" : "Verified", vChosen.CREJECTIONCODE)));
+            if (vCount == 0)
+                throw Refuse("None of the instructions chosen is an entered " + vType.ToString().ToLower());
+            return vCount + " " + vType.ToString().ToLower() + (vReject ? " rejected" : " confirmed");
         }
 
         private SqliteCommand Command(string vQuery, object[] vValues)

@@ -1,4 +1,5 @@
 using System;
+using Model;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
@@ -12,9 +13,13 @@ namespace BusinessLogicLayer.Transactions
         {
         }
 
+        /// <summary>
+        /// The account closures entered in the period for the account and reason given, with the account their holdings went to.
+        /// </summary>
         public modZipClass getAccTransClosureDetails(modAccTransmissionClosure vmodParam)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Match("InstructionDetail", vmodParam, "NINSTRUCTIONTYPE = ? AND date(DEXECUTIONDATE) BETWEEN date(?) AND date(?)",
+                (int)InstructionType.AccountClosure, vmodParam.DFROMDATE, vmodParam.DTODATE));
         }
     }
 }

@@ -13,19 +13,24 @@ namespace BusinessLogicLayer.Transactions
         {
         }
 
+        /// <summary>
+        /// The instructions of a type executed in the period that match the account, status, maker, branch and region given.
+        /// </summary>
         public modZipClass getInstructionStatus(modInstructionStatus vmodInstructionStatus, InstructionType vInstructionType)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Match("InstructionDetail", vmodInstructionStatus, "NINSTRUCTIONTYPE = ? AND date(DEXECUTIONDATE) BETWEEN date(?) AND date(?)",
+                (int)vInstructionType, vmodInstructionStatus.DFROMDATE, vmodInstructionStatus.DTODATE));
         }
 
         public modZipClass getBranchandRegion(Package vPackage)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT b.CBRANCHCODE, b.CBRANCHNAME, b.CREGIONCODE, r.CREGIONNAME FROM Branch b LEFT JOIN Region r ON r.CREGIONCODE = b.CREGIONCODE ORDER BY b.CBRANCHCODE LIMIT ? OFFSET ?",
+                vPackage.NPACKAGESIZE, vPackage.NPACKAGENO * vPackage.NPACKAGESIZE);
         }
 
         public modZipClass getMakerDetails()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CLOGINNAME, CUSERNAME FROM Users WHERE CLOGINNAME IN (SELECT CENTEREDBY FROM Instruction) ORDER BY CLOGINNAME");
         }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Linq;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
@@ -19,17 +21,37 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getRejectionDetail(long? vSLIPNO, string vtag)
         {
-            throw new NotImplementedException();
+            string vStatus;
+            return ZipWithSerialization(Slip(vSLIPNO, vtag, null, out vStatus));
         }
 
+        /// <summary>
+        /// Rejects a slip with a rejection code of the master, and the instructions entered on it; refused once one of them is verified or exported.
+        /// </summary>
         public string SaveInternalRejection(modInternalRejection vmodInternalRejection)
         {
-            throw new NotImplementedException();
+            string vStatus;
+            DataRow d = Slip(vmodInternalRejection.NSLIPNO, vmodInternalRejection.CSLIPBOOKTAG, vmodInternalRejection.CPREFIX, out vStatus).Rows[0];
+            string vSlip = "Slip " + d["CPREFIX"] + d["NSLIPNO"];
+            if (vStatus != "Unused" && vStatus != "Used")
+                throw Refuse(vSlip + " is " + vStatus.ToLower());
+            if (!Exists("Rejection", "CREJECTIONCODE", vmodInternalRejection.CREJECTIONCODE ?? ""))
+                throw Refuse("A rejection code of the rejection master is required");
+            DataTable dt = GetDataTable("SELECT NINSTRUCTIONID, CSTATUS, NBATCHNO FROM Instruction WHERE CCLIENTBOID = ? AND NSLIPNO = ? AND IFNULL(CPREFIX, '') = IFNULL(?, '')", d["CCLIENTBOID"], d["NSLIPNO"], d["CPREFIX"]);
+            if (dt.Rows.Cast<DataRow>().Any(r => (string)r["CSTATUS"] == "Verified" || !(r["NBATCHNO"] is DBNull)))
+                throw Refuse(vSlip + " has instructions verified or exported");
+            return Atomic(() =>
+            {
+                foreach (DataRow r in dt.Rows)
+                    SetInstructionStatus((long)r["NINSTRUCTIONID"], "Entered", "Rejected", vmodInternalRejection.CREJECTIONCODE);
+                ExecuteNonQuery("UPDATE Slip SET CSTATUS = 'Rejected', CREASON = ?, DSTATUSDATE = ? WHERE NBOOKNO = ? AND NSLIPNO = ?", vmodInternalRejection.CREJECTIONCODE, DateTime.Now, d["NBOOKNO"], d["NSLIPNO"]);
+                return vSlip + " rejected";
+            });
         }
 
         public modZipClass getSearchDetails(DateTime vStartDate, DateTime vEndDate, string vBooktype)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM SlipRecord WHERE CSTATUS = 'Rejected' AND date(DSTATUSDATE) BETWEEN date(?) AND date(?) AND IFNULL(?, '') IN ('', CSLIPBOOKTAG)", vStartDate, vEndDate, vBooktype);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Model;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
@@ -12,14 +13,17 @@ namespace BusinessLogicLayer.Transactions
         {
         }
 
+        /// <summary>
+        /// The entered invocations where the account is the pledgor or the pledgee (all of them for no account).
+        /// </summary>
         public modZipClass getInvokConfirm(string vClientID)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM InstructionDetail WHERE NINSTRUCTIONTYPE = ? AND CSTATUS = 'Entered' AND IFNULL(?, '') IN ('', CCLIENTBOID, CCOUNTERBOID)", (int)InstructionType.Invocation, vClientID);
         }
 
         public string SaveInvokConfirm(modInvocationConfirmation vobjInvokConfirm)
         {
-            throw new NotImplementedException();
+            return Confirm(vobjInvokConfirm, InstructionType.Invocation);
         }
     }
 }

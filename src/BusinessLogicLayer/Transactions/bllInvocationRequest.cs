@@ -4,7 +4,7 @@ using Model.User;
 
 namespace BusinessLogicLayer.Transactions
 {
-    public class bllInvocationRequest : bllBase
+    public class bllInvocationRequest : bllUnPledgeClosure
     {
         public bllInvocationRequest(modUsers vUser)
             : base(vUser)
@@ -13,7 +13,7 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getInvocationPledgeOrderInfo(long vPledgeOrderNo)
         {
-            throw new NotImplementedException();
+            return getPledgeOrderInfo(null, vPledgeOrderNo.ToString());
         }
     }
 }

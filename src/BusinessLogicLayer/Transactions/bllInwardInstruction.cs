@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
@@ -12,19 +13,41 @@ namespace BusinessLogicLayer.Transactions
         {
         }
 
+        /// <summary>
+        /// The slip with its receipt: for an Add one not yet inwarded nor used, for a Modify or Delete one inwarded and not reconciled.
+        /// </summary>
         public modZipClass getSerialDetail(long? vSLIPNO, string vSlipbookTag, Model.Settings.Action vAction, string vPerfix)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Receipt(vSLIPNO, vSlipbookTag, vPerfix, vAction));
         }
 
         public modZipClass getSearchDetails(DateTime vStartDate, DateTime vEndDate)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM SlipRecord WHERE date(DINWARDDATE) BETWEEN date(?) AND date(?) ORDER BY DINWARDDATE", vStartDate, vEndDate);
         }
 
         public string SaveInwardInstruction(modInwardInstruction vmodInwardInstruction)
         {
-            throw new NotImplementedException();
+            DataTable dt = Receipt(vmodInwardInstruction.NSLIPNO, vmodInwardInstruction.CSLIPBOOKTAG, vmodInwardInstruction.CPREFIX, vmodInwardInstruction.Action);
+            if (!(vmodInwardInstruction.NINSTRUCTIONS > 0) && vmodInwardInstruction.Action != Model.Settings.Action.Delete)
+                throw Refuse("The number of instructions on the slip is required");
+            vmodInwardInstruction.NBOOKNO = (long)dt.Rows[0]["NBOOKNO"];
+            vmodInwardInstruction.DINWARDDATE = vmodInwardInstruction.DINWARDDATE ?? DateTime.Now;
+            vmodInwardInstruction.CENTEREDBY = _CurrentUser.LoginName;
+            return SaveRecord("SlipReceipt", "NBOOKNO, NSLIPNO", vmodInwardInstruction, vmodInwardInstruction.Action);
+        }
+
+        private DataTable Receipt(long? vSlipNo, string vTag, string vPrefix, Model.Settings.Action vAction)
+        {
+            string vStatus;
+            DataRow d = Slip(vSlipNo, vTag, vPrefix, out vStatus).Rows[0];
+            DataTable dt = GetDataTable("SELECT * FROM SlipRecord WHERE NBOOKNO = ? AND NSLIPNO = ?", d["NBOOKNO"], vSlipNo);
+            DataRow r = dt.Rows[0];
+            if (vAction == Model.Settings.Action.Add && (vStatus != "Unused" || !(r["DINWARDDATE"] is DBNull)))
+                throw Refuse("Slip " + vPrefix + vSlipNo + " is " + (vStatus != "Unused" ? vStatus.ToLower() : "already inwarded"));
+            if (vAction != Model.Settings.Action.Add && (r["DINWARDDATE"] is DBNull || (string)r["CRECONCILED"] == "Y"))
+                throw Refuse("Slip " + vPrefix + vSlipNo + " is not inwarded or is reconciled");
+            return dt;
         }
     }
 }

@@ -1,11 +1,12 @@
 using System;
+using Model;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
 
 namespace BusinessLogicLayer.Transactions
 {
-    public class bllPledgeInvocation : bllBase
+    public class bllPledgeInvocation : bllUnPledgeClosure
     {
         public bllPledgeInvocation(modUsers vUser)
             : base(vUser)
@@ -14,12 +15,12 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass savePledgeInvocation(modUnPledgeClosure vobjClosure, out string vMSg)
         {
-            throw new NotImplementedException();
+            return SaveAgainstPledge(vobjClosure, InstructionType.Invocation, out vMSg);
         }
 
         public modZipClass getInvocationOrderInfo(modUnPledgeClosure vobjClosure, string vPledgeOrderNo)
         {
-            throw new NotImplementedException();
+            return getPledgeOrderInfo(vobjClosure, vPledgeOrderNo);
         }
     }
 }

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using Model;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
@@ -14,22 +17,69 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getPledgeOrderInfo(modUnPledgeClosure vobjClosure, string vPledgeOrderNo)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Pledges("p.CREFERENCENO = ? AND IFNULL(?, '') IN ('', p.CCLIENTBOID)", vPledgeOrderNo, vobjClosure == null ? null : vobjClosure.CCLIENTBOID));
         }
 
         public modZipClass getPledgeDetailAccSlip(modUnPledgeClosure vobjUnpledge)
         {
-            throw new NotImplementedException();
+            if (vobjUnpledge.NSLIPNO != null)
+                getSlipNumber(vobjUnpledge.NSLIPNO.Value, vobjUnpledge.CPREFIX);
+            return ZipWithSerialization(Pledges("p.CCLIENTBOID = ? AND NOPENQUANTITY > 0", vobjUnpledge.CCLIENTBOID));
         }
 
         public void getSlipNumber(long vSlipNumber)
         {
-            throw new NotImplementedException();
+            getSlipNumber(vSlipNumber, null);
         }
 
         public modZipClass saveUnPledgeClosure(modUnPledgeClosure vobjClosure, out string vMSg)
         {
-            throw new NotImplementedException();
+            return SaveAgainstPledge(vobjClosure, InstructionType.Unpledge, out vMSg);
+        }
+
+        /// <summary>
+        /// Refuses a slip that is not an unused slip of an assigned book.
+        /// </summary>
+        private void getSlipNumber(long vSlipNumber, string vPrefix)
+        {
+            string vStatus;
+            Slip(vSlipNumber, null, vPrefix, out vStatus);
+            if (vStatus != "Unused")
+                throw Refuse("Slip " + vPrefix + vSlipNumber + " is " + vStatus.ToLower());
+        }
+
+        /// <summary>
+        /// Verified pledges (type 9) with the quantity still pledged: less their unpledges and invocations (types 10, 11) not rejected.
+        /// </summary>
+        protected DataTable Pledges(string vWhere, params object[] vValues)
+        {
+            return GetDataTable("SELECT * FROM (SELECT p.*, p.NQUANTITY - (SELECT TOTAL(x.NQUANTITY) FROM Instruction x WHERE x.NREFINSTRUCTIONID = p.NINSTRUCTIONID AND x.NINSTRUCTIONTYPE IN (10, 11) "
+                + "AND x.CSTATUS <> 'Rejected') AS NOPENQUANTITY FROM InstructionDetail p WHERE p.NINSTRUCTIONTYPE = 9 AND p.CSTATUS = 'Verified') p WHERE " + vWhere, vValues);
+        }
+
+        /// <summary>
+        /// Enters an unpledge or invocation of a pledge (named by its id or sequence number) for its open quantity or less; an invocation goes to the pledgee.
+        /// Answers the pledge as it now stands.
+        /// </summary>
+        protected modZipClass SaveAgainstPledge(modUnPledgeClosure vRow, InstructionType vType, out string vMessage)
+        {
+            DataTable dt = Pledges("(p.NINSTRUCTIONID = ? OR p.CREFERENCENO = ?)", vRow.NREFINSTRUCTIONID, vRow.CREFERENCENO);
+            if (dt.Rows.Count != 1)
+                throw Refuse("There is no verified pledge " + (vRow.CREFERENCENO ?? Convert.ToString(vRow.NREFINSTRUCTIONID)));
+            DataRow p = dt.Rows[0];
+            double vOpen = Convert.ToDouble(p["NOPENQUANTITY"]);
+            vRow.NQUANTITY = vRow.NQUANTITY ?? vOpen;
+            if (vRow.NQUANTITY > vOpen)
+                throw Refuse("Pledge " + p["CREFERENCENO"] + " has only " + vOpen + " pledged");
+            vRow.NINSTRUCTIONTYPE = vType;
+            vRow.NREFINSTRUCTIONID = (long)p["NINSTRUCTIONID"];
+            vRow.CREFERENCENO = p["CREFERENCENO"] as string;
+            vRow.CCLIENTBOID = (string)p["CCLIENTBOID"];
+            vRow.CISINCODE = (string)p["CISINCODE"];
+            vRow.CCOUNTERBOID = vRow.CCOUNTERBOID ?? p["CCOUNTERBOID"] as string;
+            vRow.DEXECUTIONDATE = vRow.DEXECUTIONDATE ?? DateTime.Today;
+            vMessage = SaveInstructions(new List<modInstruction> { vRow }, Model.Settings.Action.Add);
+            return ZipWithSerialization(Pledges("p.NINSTRUCTIONID = ?", vRow.NREFINSTRUCTIONID));
         }
     }
 }

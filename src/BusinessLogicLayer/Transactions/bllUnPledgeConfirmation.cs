@@ -1,4 +1,5 @@
 using System;
+using Model;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
@@ -14,12 +15,12 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getPledgeConfirmationDetail(modPledgeConfirmation vmodPledgeConfirmation)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Match("InstructionDetail", vmodPledgeConfirmation, "NINSTRUCTIONTYPE = ? AND CSTATUS = 'Entered'", (int)InstructionType.Unpledge));
         }
 
         public string SavePledgeConfirmationDetail(modPledgeConfirmation vmodPledgeConfirmation)
         {
-            throw new NotImplementedException();
+            return Confirm(vmodPledgeConfirmation, InstructionType.Unpledge);
         }
     }
 }

@@ -3,8 +3,7 @@ using System;
 namespace Model.Transactions
 {
     [Serializable]
-    public class mod941window
+    public class mod941window : modInstruction
     {
-
     }
 }

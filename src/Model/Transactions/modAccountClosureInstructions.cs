@@ -3,8 +3,8 @@ using System;
 namespace Model.Transactions
 {
     [Serializable]
-    public class modAccountClosureInstructions
+    public class modAccountClosureInstructions : modInstruction
     {
-
+        public Settings.Action Action { get; set; }
     }
 }

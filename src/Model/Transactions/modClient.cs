@@ -5,6 +5,6 @@ namespace Model.Transactions
     [Serializable]
     public class modClient
     {
-
+        public string CCLIENTBOID { get; set; }
     }
 }

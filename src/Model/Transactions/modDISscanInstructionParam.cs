@@ -5,6 +5,7 @@ namespace Model.Transactions
     [Serializable]
     public class modDISscanInstructionParam
     {
-
+        public DateTime DFROMDATE { get; set; }
+        public DateTime DTODATE { get; set; }
     }
 }

@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 
 namespace Model.Transactions
 {
     [Serializable]
-    public class modPOAInstructionParam
+    public class modPOAInstructionParam : modInstruction
     {
-
+        public string CSLIPBOOKTAG { get; set; }
+        public List<modInstruction> INSTRUCTIONS { get; set; }
+        public Settings.Action Action { get; set; }
     }
 }

@@ -3,7 +3,7 @@ using System;
 namespace Model.Transactions
 {
     [Serializable]
-    public class modPledgeConfirmation
+    public class modPledgeConfirmation : modVerifyInstruction
     {
         public string Metadata { get; set; }
     }

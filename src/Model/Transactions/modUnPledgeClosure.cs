@@ -3,8 +3,7 @@ using System;
 namespace Model.Transactions
 {
     [Serializable]
-    public class modUnPledgeClosure
+    public class modUnPledgeClosure : modInstruction
     {
-
     }
 }

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using Model;
 using Model.Settings;
+using Model.Transactions;
 using Model.Transactions.Demat;
 using Model.User;
 
@@ -14,32 +18,57 @@ namespace BusinessLogicLayer.Transactions.Demat
 
         public bool getCheckDRFNumber(string vDRF, string vAct)
         {
-            throw new NotImplementedException();
+            return Request(InstructionType.Demat, vDRF, vAct).Rows.Count > 0;
         }
 
         public modZipClass getClientHolderDetails(string vClientDetails)
         {
-            throw new NotImplementedException();
+            ClientStatus(vClientDetails);
+            return ZipQuery("SELECT CCLIENTBOID, CCLIENTNAME, CSECONDHOLDERNAME, CTHIRDHOLDERNAME, CPAN, CSECONDHOLDERPAN, CTHIRDHOLDERPAN, CACCOUNTSTATUS FROM ClientMaster WHERE CCLIENTBOID = ?", vClientDetails);
         }
 
+        /// <summary>
+        /// The ISIN where it is of the form type given as a number (FormType: mutual fund units are the ISINs beginning INF).
+        /// </summary>
         public modZipClass getISINDetails(string vISINDeatail, int vSecurityType)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM ISIN WHERE CISINCODE = ? AND (CISINCODE LIKE 'INF%') = ?", vISINDeatail, vSecurityType);
         }
 
         public string SetDematEntry(modDematEntry vEntry)
         {
-            throw new NotImplementedException();
+            return SaveRequest(vEntry, InstructionType.Demat);
         }
 
         public modZipClass getDematDetails(string vDRF, string vActn)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Request(InstructionType.Demat, vDRF, vActn));
         }
 
+        /// <summary>
+        /// The fund houses: the issuers of mutual fund units with their code, the ISIN's fourth to seventh characters.
+        /// </summary>
         public modZipClass getAMCmutualFund()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT DISTINCT substr(CISINCODE, 4, 4) AS CAMCCODE, CISSUERNAME FROM ISIN WHERE CISINCODE LIKE 'INF%' ORDER BY CISSUERNAME");
+        }
+
+        /// <summary>
+        /// Adds, modifies or deletes a demat or remat request found by its form number, which an Add needs unused.
+        /// </summary>
+        protected string SaveRequest(modDematEntry vEntry, InstructionType vType)
+        {
+            if (string.IsNullOrWhiteSpace(vEntry.CREFERENCENO))
+                throw Refuse("A request number is required");
+            DataTable dt = Request(vType, vEntry.CREFERENCENO, vEntry.Action.ToString());
+            if (vEntry.Action == Model.Settings.Action.Add && dt.Rows.Count > 0)
+                throw Refuse(vType + " request " + vEntry.CREFERENCENO + " already exists");
+            if (vEntry.Action != Model.Settings.Action.Add && dt.Rows.Count == 0)
+                throw Refuse("There is no entered " + vType.ToString().ToLower() + " request " + vEntry.CREFERENCENO);
+            if (dt.Rows.Count > 0)
+                vEntry.NINSTRUCTIONID = (long)dt.Rows[0]["NINSTRUCTIONID"];
+            vEntry.NINSTRUCTIONTYPE = vType;
+            return SaveInstructions(new List<modInstruction> { vEntry }, vEntry.Action);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Model;
 using Model.Settings;
 using Model.Transactions.Demat;
 using Model.Transactions.Remat;
@@ -6,7 +7,7 @@ using Model.User;
 
 namespace BusinessLogicLayer.Transactions.Remat
 {
-    public class bllRematEntry : bllBase
+    public class bllRematEntry : Demat.bllDematEntry
     {
         public bllRematEntry(modUsers vUser)
             : base(vUser)
@@ -15,12 +16,12 @@ namespace BusinessLogicLayer.Transactions.Remat
 
         public modZipClass getRematDetails(string vDRF, FormType vFormType, string vActn)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Request(InstructionType.Remat, vDRF, vActn, (int)vFormType));
         }
 
         public string SetRematEntry(modRematEntry vEntry)
         {
-            throw new NotImplementedException();
+            return SaveRequest(vEntry, InstructionType.Remat);
         }
     }
 }

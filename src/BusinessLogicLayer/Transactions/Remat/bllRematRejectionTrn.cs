@@ -1,31 +1,36 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Model;
 using Model.Settings;
 using Model.Transactions.Remat;
 using Model.User;
 
 namespace BusinessLogicLayer.Transactions.Remat
 {
-    public class bllRematRejectionTrn : bllBase
+    public class bllRematRejectionTrn : Demat.bllDematRejection
     {
         public bllRematRejectionTrn(modUsers vUser)
             : base(vUser)
         {
         }
 
+        /// <summary>
+        /// The approved remat requests that the criteria name, which the registrar may reject.
+        /// </summary>
         public modZipClass getRematRejectionDetails(modRematRejectionTrn vRemat)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Match("InstructionDetail", vRemat, "NINSTRUCTIONTYPE = ? AND CSTATUS = 'Verified'", (int)InstructionType.Remat));
         }
 
         public string SetRematRejection(List<modRematRejectionTrn> vRematRejectionTrnD, object vuserState)
         {
-            throw new NotImplementedException();
+            return Reject(InstructionType.Remat, vRematRejectionTrnD.Select(r => new[] { r.CREFERENCENO, r.CREJECTIONCODE }), false);
         }
 
         public modZipClass getRematSavedDetails()
         {
-            throw new NotImplementedException();
+            return Rejected(InstructionType.Remat, null, null, null);
         }
     }
 }

@@ -1,30 +1,35 @@
 using System;
+using Model;
 using Model.Settings;
 using Model.Transactions.Demat;
 using Model.User;
 
 namespace BusinessLogicLayer.Transactions.Remat
 {
-    public class bllRematVerifyUnverifyReject : bllBase
+    public class bllRematVerifyUnverifyReject : Demat.bllDematVerifyUnverifyReject
     {
         public bllRematVerifyUnverifyReject(modUsers vUser)
             : base(vUser)
         {
         }
 
+        /// <summary>
+        /// The days on which remat requests of the form now in the status were entered.
+        /// </summary>
         public modZipClass getRematDates(string vRematStatus, FormType vReport)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT DENTRYDATE FROM Instruction WHERE NINSTRUCTIONTYPE = ? AND CSTATUS = ? AND (CISINCODE LIKE 'INF%') = ? GROUP BY date(DENTRYDATE) ORDER BY 1",
+                (int)InstructionType.Remat, vRematStatus, (int)vReport);
         }
 
         public modZipClass getRematApprovalDetails(string vDpStatus, DateTime vEntryDate, FormType vReport)
         {
-            throw new NotImplementedException();
+            return Requests(InstructionType.Remat, vDpStatus, vEntryDate, vReport);
         }
 
         public string SetRematApproval(string vFileName, FormType vReport)
         {
-            throw new NotImplementedException();
+            return Approve(InstructionType.Remat, vFileName, vReport, null);
         }
     }
 }

@@ -3,8 +3,8 @@ using System;
 namespace Model.Transactions.Demat
 {
     [Serializable]
-    public class modDematEntry
+    public class modDematEntry : modInstruction
     {
-
+        public Settings.Action Action { get; set; }
     }
 }

@@ -3,8 +3,7 @@ using System;
 namespace Model.Transactions.Remat
 {
     [Serializable]
-    public class modRematEntry
+    public class modRematEntry : Demat.modDematEntry
     {
-
     }
 }
