@@ -23,7 +23,7 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getSearchDetails(DateTime vStartDate, DateTime vEndDate)
         {
-            return ZipQuery("SELECT * FROM SlipRecord WHERE date(DINWARDDATE) BETWEEN date(?) AND date(?) ORDER BY DINWARDDATE", vStartDate, vEndDate);
+            return ZipQuery("SELECT * FROM SlipRecord WHERE date(DRECEIVEDDATE) BETWEEN date(?) AND date(?) ORDER BY DRECEIVEDDATE", vStartDate, vEndDate);
         }
 
         public string SaveInwardInstruction(modInwardInstruction vmodInwardInstruction)
@@ -32,7 +32,7 @@ namespace BusinessLogicLayer.Transactions
             if (!(vmodInwardInstruction.NINSTRUCTIONS > 0) && vmodInwardInstruction.Action != Model.Settings.Action.Delete)
                 throw Refuse("The number of instructions on the slip is required");
             vmodInwardInstruction.NBOOKNO = (long)dt.Rows[0]["NBOOKNO"];
-            vmodInwardInstruction.DINWARDDATE = vmodInwardInstruction.DINWARDDATE ?? DateTime.Now;
+            vmodInwardInstruction.DRECEIVEDDATE = vmodInwardInstruction.DRECEIVEDDATE ?? DateTime.Now;
             vmodInwardInstruction.CENTEREDBY = _CurrentUser.LoginName;
             return SaveRecord("SlipReceipt", "NBOOKNO, NSLIPNO", vmodInwardInstruction, vmodInwardInstruction.Action);
         }
@@ -43,9 +43,9 @@ namespace BusinessLogicLayer.Transactions
             DataRow d = Slip(vSlipNo, vTag, vPrefix, out vStatus).Rows[0];
             DataTable dt = GetDataTable("SELECT * FROM SlipRecord WHERE NBOOKNO = ? AND NSLIPNO = ?", d["NBOOKNO"], vSlipNo);
             DataRow r = dt.Rows[0];
-            if (vAction == Model.Settings.Action.Add && (vStatus != "Unused" || !(r["DINWARDDATE"] is DBNull)))
+            if (vAction == Model.Settings.Action.Add && (vStatus != "Unused" || !(r["DRECEIVEDDATE"] is DBNull)))
                 throw Refuse("Slip " + vPrefix + vSlipNo + " is " + (vStatus != "Unused" ? vStatus.ToLower() : "already inwarded"));
-            if (vAction != Model.Settings.Action.Add && (r["DINWARDDATE"] is DBNull || (string)r["CRECONCILED"] == "Y"))
+            if (vAction != Model.Settings.Action.Add && (r["DRECEIVEDDATE"] is DBNull || (string)r["CRECONCILED"] == "Y"))
                 throw Refuse("Slip " + vPrefix + vSlipNo + " is not inwarded or is reconciled");
             return dt;
         }

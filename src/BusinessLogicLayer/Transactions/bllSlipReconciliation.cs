@@ -8,7 +8,7 @@ namespace BusinessLogicLayer.Transactions
 {
     public class bllSlipReconciliation : bllBase
     {
-        private const string _Slips = "FROM SlipRecord WHERE date(DINWARDDATE) BETWEEN date(?) AND date(?) AND IFNULL(?, '') IN ('', CBRANCHCODE)";
+        private const string _Slips = "FROM SlipRecord WHERE date(DRECEIVEDDATE) BETWEEN date(?) AND date(?) AND IFNULL(?, '') IN ('', CBRANCHCODE)";
 
         public bllSlipReconciliation(modUsers vUser)
             : base(vUser)
@@ -34,7 +34,7 @@ namespace BusinessLogicLayer.Transactions
         /// </summary>
         public string SetSlipReconciliation(SlipReconciliationParam vmodParam)
         {
-            DataTable dt = GetDataTable("SELECT * FROM SlipRecord WHERE NBOOKNO = ? AND NSLIPNO = ? AND DINWARDDATE IS NOT NULL", vmodParam.NBOOKNO, vmodParam.NSLIPNO);
+            DataTable dt = GetDataTable("SELECT * FROM SlipRecord WHERE NBOOKNO = ? AND NSLIPNO = ? AND DRECEIVEDDATE IS NOT NULL", vmodParam.NBOOKNO, vmodParam.NSLIPNO);
             if (dt.Rows.Count == 0)
                 throw Refuse("Slip " + vmodParam.NSLIPNO + " of book " + vmodParam.NBOOKNO + " is not inwarded");
             if (Convert.ToInt64(dt.Rows[0]["NINSTRUCTIONS"]) != Convert.ToInt64(dt.Rows[0]["NENTERED"]))

@@ -9,7 +9,7 @@ namespace Model.Transactions
         public long? NSLIPNO { get; set; }
         public string CSLIPBOOKTAG { get; set; }
         public string CPREFIX { get; set; }
-        public DateTime? DINWARDDATE { get; set; }
+        public DateTime? DRECEIVEDDATE { get; set; }
         public int? NINSTRUCTIONS { get; set; }
         public string CREMARKS { get; set; }
         public string CENTEREDBY { get; set; }
