@@ -13,7 +13,7 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getInvocationPledgeOrderInfo(long vPledgeOrderNo)
         {
-            return getPledgeOrderInfo(null, vPledgeOrderNo.ToString());
+            return getPledgeOrderInfo(new Model.Transactions.modUnPledgeClosure(), vPledgeOrderNo.ToString());
         }
     }
 }

@@ -38,8 +38,7 @@ namespace BusinessLogicLayer.Transactions
 
         public void verifyclient(string vBoid)
         {
-            if (ClientStatus(vBoid) != "Active")
-                throw Refuse("Account " + vBoid + " is not active");
+            ClientStatus(vBoid);
             Mapped(vBoid, null);
         }
 

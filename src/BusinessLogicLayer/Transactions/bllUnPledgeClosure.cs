@@ -17,7 +17,7 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getPledgeOrderInfo(modUnPledgeClosure vobjClosure, string vPledgeOrderNo)
         {
-            return ZipWithSerialization(Pledges("p.CREFERENCENO = ? AND IFNULL(?, '') IN ('', p.CCLIENTBOID)", vPledgeOrderNo, vobjClosure == null ? null : vobjClosure.CCLIENTBOID));
+            return ZipWithSerialization(Pledges("p.CREFERENCENO = ? AND IFNULL(?, '') IN ('', p.CCLIENTBOID)", vPledgeOrderNo, vobjClosure.CCLIENTBOID));
         }
 
         public modZipClass getPledgeDetailAccSlip(modUnPledgeClosure vobjUnpledge)
@@ -37,9 +37,6 @@ namespace BusinessLogicLayer.Transactions
             return SaveAgainstPledge(vobjClosure, InstructionType.Unpledge, out vMSg);
         }
 
-        /// <summary>
-        /// Refuses a slip that is not an unused slip of an assigned book.
-        /// </summary>
         private void getSlipNumber(long vSlipNumber, string vPrefix)
         {
             string vStatus;
@@ -49,7 +46,7 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// Verified pledges (type 9) with the quantity still pledged: less their unpledges and invocations (types 10, 11) not rejected.
+        /// Verified pledges (type 9) with their open quantity: less their unpledges and invocations (types 10, 11) not rejected.
         /// </summary>
         protected DataTable Pledges(string vWhere, params object[] vValues)
         {
@@ -58,14 +55,13 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// Enters an unpledge or invocation of a pledge (named by its id or sequence number) for its open quantity or less; an invocation goes to the pledgee.
-        /// Answers the pledge as it now stands.
+        /// Enters an unpledge or invocation of a pledge (by id or sequence number) for its open quantity or less, to the pledgee; answers the pledge.
         /// </summary>
         protected modZipClass SaveAgainstPledge(modUnPledgeClosure vRow, InstructionType vType, out string vMessage)
         {
             DataTable dt = Pledges("(p.NINSTRUCTIONID = ? OR p.CREFERENCENO = ?)", vRow.NREFINSTRUCTIONID, vRow.CREFERENCENO);
             if (dt.Rows.Count != 1)
-                throw Refuse("There is no verified pledge " + (vRow.CREFERENCENO ?? Convert.ToString(vRow.NREFINSTRUCTIONID)));
+                throw Refuse("There is no verified pledge " + vRow.CREFERENCENO + vRow.NREFINSTRUCTIONID);
             DataRow p = dt.Rows[0];
             double vOpen = Convert.ToDouble(p["NOPENQUANTITY"]);
             vRow.NQUANTITY = vRow.NQUANTITY ?? vOpen;
@@ -74,9 +70,9 @@ namespace BusinessLogicLayer.Transactions
             vRow.NINSTRUCTIONTYPE = vType;
             vRow.NREFINSTRUCTIONID = (long)p["NINSTRUCTIONID"];
             vRow.CREFERENCENO = p["CREFERENCENO"] as string;
-            vRow.CCLIENTBOID = (string)p["CCLIENTBOID"];
-            vRow.CISINCODE = (string)p["CISINCODE"];
-            vRow.CCOUNTERBOID = vRow.CCOUNTERBOID ?? p["CCOUNTERBOID"] as string;
+            vRow.CCLIENTBOID = p["CCLIENTBOID"] as string;
+            vRow.CISINCODE = p["CISINCODE"] as string;
+            vRow.CCOUNTERBOID = p["CCOUNTERBOID"] as string;
             vRow.DEXECUTIONDATE = vRow.DEXECUTIONDATE ?? DateTime.Today;
             vMessage = SaveInstructions(new List<modInstruction> { vRow }, Model.Settings.Action.Add);
             return ZipWithSerialization(Pledges("p.NINSTRUCTIONID = ?", vRow.NREFINSTRUCTIONID));

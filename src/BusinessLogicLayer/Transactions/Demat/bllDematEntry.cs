@@ -24,11 +24,11 @@ namespace BusinessLogicLayer.Transactions.Demat
         public modZipClass getClientHolderDetails(string vClientDetails)
         {
             ClientStatus(vClientDetails);
-            return ZipQuery("SELECT CCLIENTBOID, CCLIENTNAME, CSECONDHOLDERNAME, CTHIRDHOLDERNAME, CPAN, CSECONDHOLDERPAN, CTHIRDHOLDERPAN, CACCOUNTSTATUS FROM ClientMaster WHERE CCLIENTBOID = ?", vClientDetails);
+            return ZipQuery("SELECT CCLIENTNAME, CSECONDHOLDERNAME, CTHIRDHOLDERNAME, CPAN, CSECONDHOLDERPAN, CTHIRDHOLDERPAN FROM ClientMaster WHERE CCLIENTBOID = ?", vClientDetails);
         }
 
         /// <summary>
-        /// The ISIN where it is of the form type given as a number (FormType: mutual fund units are the ISINs beginning INF).
+        /// The ISIN where it is of the FormType given as a number.
         /// </summary>
         public modZipClass getISINDetails(string vISINDeatail, int vSecurityType)
         {
@@ -46,7 +46,7 @@ namespace BusinessLogicLayer.Transactions.Demat
         }
 
         /// <summary>
-        /// The fund houses: the issuers of mutual fund units with their code, the ISIN's fourth to seventh characters.
+        /// The fund houses: the issuers of mutual fund units, with their code (the ISIN's characters 4 to 7).
         /// </summary>
         public modZipClass getAMCmutualFund()
         {
@@ -61,10 +61,8 @@ namespace BusinessLogicLayer.Transactions.Demat
             if (string.IsNullOrWhiteSpace(vEntry.CREFERENCENO))
                 throw Refuse("A request number is required");
             DataTable dt = Request(vType, vEntry.CREFERENCENO, vEntry.Action.ToString());
-            if (vEntry.Action == Model.Settings.Action.Add && dt.Rows.Count > 0)
-                throw Refuse(vType + " request " + vEntry.CREFERENCENO + " already exists");
-            if (vEntry.Action != Model.Settings.Action.Add && dt.Rows.Count == 0)
-                throw Refuse("There is no entered " + vType.ToString().ToLower() + " request " + vEntry.CREFERENCENO);
+            if (vEntry.Action == Model.Settings.Action.Add ? dt.Rows.Count > 0 : dt.Rows.Count == 0)
+                throw Refuse(vType + " request " + vEntry.CREFERENCENO + (dt.Rows.Count > 0 ? " already exists" : " is not entered"));
             if (dt.Rows.Count > 0)
                 vEntry.NINSTRUCTIONID = (long)dt.Rows[0]["NINSTRUCTIONID"];
             vEntry.NINSTRUCTIONTYPE = vType;

@@ -22,46 +22,37 @@ namespace BusinessLogicLayer.Transactions.Demat
         }
 
         /// <summary>
-        /// The registrar's rejections from an uploaded file, each line a DRF number and a rejection code; the action Delete takes the rejections back.
+        /// The registrar's rejections in an uploaded file, each line a DRF number and a rejection code.
         /// </summary>
         public string SetDematRejection(string vFileName, string vAct)
         {
-            return Reject(InstructionType.Demat, ReadUpload(vFileName).Select(f => f.Concat(new[] { "" }).ToArray()), vAct == "Delete");
+            return Reject(InstructionType.Demat, ReadUpload(vFileName));
         }
 
         public modZipClass getDematSavedDetails(string vboId, string vDRNNo, string vISINNo)
         {
-            return Rejected(InstructionType.Demat, vboId, vDRNNo, vISINNo);
+            return Rejected(InstructionType.Demat, new { CCLIENTBOID = vboId, CREFERENCENO = vDRNNo, CISINCODE = vISINNo });
         }
 
-        /// <summary>
-        /// The rejected requests of a type for an account, number and ISIN, each where given.
-        /// </summary>
-        protected modZipClass Rejected(InstructionType vType, string vBOID, string vNumber, string vISIN)
+        protected modZipClass Rejected(InstructionType vType, object vCriteria)
         {
-            return ZipQuery("SELECT * FROM InstructionDetail WHERE NINSTRUCTIONTYPE = ? AND CSTATUS = 'Rejected' AND IFNULL(?, '') IN ('', CCLIENTBOID) AND IFNULL(?, '') IN ('', CREFERENCENO) AND IFNULL(?, '') IN ('', CISINCODE)",
-                (int)vType, vBOID, vNumber, vISIN);
+            return ZipWithSerialization(Match("InstructionDetail", vCriteria, "NINSTRUCTIONTYPE = ? AND CSTATUS = 'Rejected'", (int)vType));
         }
 
         /// <summary>
-        /// Rejects the requests of a type, each named by its number with a rejection code of the master, whether entered or approved (which takes back
-        /// what the approval moved); or takes rejections back, to approved.
+        /// Rejects requests, each a number and a rejection code of the master, entered or approved (taking back what the approval moved).
         /// </summary>
-        protected string Reject(InstructionType vType, IEnumerable<string[]> vRows, bool vTakeBack)
+        protected string Reject(InstructionType vType, IEnumerable<string[]> vRows)
         {
             int vCount = Atomic(() => vRows.Sum(f =>
             {
                 var dt = Request(vType, f[0], null);
-                if (dt.Rows.Count == 0)
-                    throw Refuse("There is no " + vType.ToString().ToLower() + " request " + f[0]);
+                if (dt.Rows.Count == 0 || !Exists("Rejection", "CREJECTIONCODE", f.Length > 1 ? f[1] : ""))
+                    throw Refuse("Request " + f[0] + " or its rejection code does not exist");
                 long vID = (long)dt.Rows[0]["NINSTRUCTIONID"];
-                if (vTakeBack)
-                    return SetInstructionStatus(vID, "Rejected", "Verified");
-                if (!Exists("Rejection", "CREJECTIONCODE", f[1]))
-                    throw Refuse("Request " + f[0] + ": rejection code " + f[1] + " does not exist");
                 return SetInstructionStatus(vID, "Entered", "Rejected", f[1]) + SetInstructionStatus(vID, "Verified", "Rejected", f[1]);
             }));
-            return vCount + " " + vType.ToString().ToLower() + " requests " + (vTakeBack ? "restored" : "rejected");
+            return vCount + " " + vType.ToString().ToLower() + " requests rejected";
         }
     }
 }

@@ -25,12 +25,12 @@ namespace BusinessLogicLayer.Transactions.Remat
 
         public string SetRematRejection(List<modRematRejectionTrn> vRematRejectionTrnD, object vuserState)
         {
-            return Reject(InstructionType.Remat, vRematRejectionTrnD.Select(r => new[] { r.CREFERENCENO, r.CREJECTIONCODE }), false);
+            return Reject(InstructionType.Remat, vRematRejectionTrnD.Select(r => new[] { r.CREFERENCENO, r.CREJECTIONCODE }));
         }
 
         public modZipClass getRematSavedDetails()
         {
-            return Rejected(InstructionType.Remat, null, null, null);
+            return Rejected(InstructionType.Remat, null);
         }
     }
 }
