@@ -135,13 +135,13 @@ INSERT OR IGNORE INTO ApiSetting (NID) VALUES (1);
 -- Instructions with their account's name, branch and region and their ISIN's name
 CREATE VIEW IF NOT EXISTS InstructionDetail AS SELECT i.*, c.CCLIENTNAME, c.CBRANCHCODE, b.CREGIONCODE, s.CISINNAME FROM Instruction i LEFT JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID
   LEFT JOIN Branch b ON b.CBRANCHCODE = c.CBRANCHCODE LEFT JOIN ISIN s ON s.CISINCODE = i.CISINCODE;
--- DIS slips received from clients: when inwarded and how many instructions they carry, whether reconciled with the instructions entered, their scanned image
+-- DIS slips received: when, the instructions they carry, their reconciliation with those entered, their scanned image
 CREATE TABLE IF NOT EXISTS SlipReceipt (NBOOKNO INTEGER, NSLIPNO INTEGER, DRECEIVEDDATE DATETIME, NINSTRUCTIONS INTEGER, CREMARKS TEXT, CENTEREDBY TEXT, CRECONCILED TEXT DEFAULT 'N', CRECONCILEDBY TEXT,
   PSCAN BLOB, DSCANDATE DATETIME, PRIMARY KEY (NBOOKNO, NSLIPNO));
--- Each slip of an assigned book with its account, its receipt and the number of instructions entered on it
+-- Each slip of an assigned book with its account, its receipt and the instructions entered on it
 CREATE VIEW IF NOT EXISTS SlipRecord AS SELECT d.*, c.CCLIENTNAME, c.CBRANCHCODE, r.DRECEIVEDDATE, r.NINSTRUCTIONS, r.CREMARKS, r.CRECONCILED, r.CRECONCILEDBY, r.DSCANDATE,
   (SELECT COUNT(*) FROM Instruction i WHERE i.CCLIENTBOID = d.CCLIENTBOID AND i.NSLIPNO = d.NSLIPNO AND IFNULL(i.CPREFIX, '') = IFNULL(d.CPREFIX, '')) AS NENTERED
   FROM SlipDetail d JOIN ClientMaster c ON c.CCLIENTBOID = d.CCLIENTBOID LEFT JOIN SlipReceipt r ON r.NBOOKNO = d.NBOOKNO AND r.NSLIPNO = d.NSLIPNO;
--- The register of documents received (Inward) and sent (Outward); an outward entry may answer an inward one (NINWARDNO) and go by courier, with its proof of delivery
+-- Documents received (Inward) and sent (Outward); an outward entry may answer an inward one and go by courier
 CREATE TABLE IF NOT EXISTS DocumentRegister (NENTRYNO INTEGER PRIMARY KEY, CDIRECTION TEXT, DENTRYDATE DATETIME, CCLIENTBOID TEXT, CDOCUMENTCODE TEXT, CREFERENCENO TEXT, NINWARDNO INTEGER,
   CCOURIERCODE TEXT, CPODNO TEXT, CPODSTATUS TEXT, DPODDATE DATETIME, CREMARKS TEXT, CENTEREDBY TEXT);

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// The account closures entered in the period for the account and reason given, with the account their holdings went to.
+        /// The account closures of the period, with the account their holdings went to.
         /// </summary>
         public modZipClass getAccTransClosureDetails(modAccTransmissionClosure vmodParam)
         {

@@ -22,9 +22,6 @@ namespace BusinessLogicLayer.Transactions
             return ZipQuery("SELECT r.*, c.CCOURIERNAME " + _Sent + _Period, vmodCourierDetailsParam.DFROMDATE, vmodCourierDetailsParam.DTODATE, vmodCourierDetailsParam.CCOURIERCODE);
         }
 
-        /// <summary>
-        /// For each courier, the documents it took in the period by their delivery status.
-        /// </summary>
         public modZipClass getCourierDetailsReport(modCourierReportDetails vmodCourierDetailsParam)
         {
             return ZipQuery("SELECT r.CCOURIERCODE, c.CCOURIERNAME, r.CPODSTATUS, COUNT(*) AS NDOCUMENTS " + _Sent + _Period + "GROUP BY r.CCOURIERCODE, r.CPODSTATUS",

@@ -13,9 +13,6 @@ namespace BusinessLogicLayer.Transactions
         {
         }
 
-        /// <summary>
-        /// The instructions of a type executed in the period that match the account, status, maker, branch and region given.
-        /// </summary>
         public modZipClass getInstructionStatus(modInstructionStatus vmodInstructionStatus, InstructionType vInstructionType)
         {
             return ZipWithSerialization(Match("InstructionDetail", vmodInstructionStatus, "NINSTRUCTIONTYPE = ? AND date(DEXECUTIONDATE) BETWEEN date(?) AND date(?)",

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Linq;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
@@ -26,7 +25,7 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// Rejects a slip with a rejection code of the master, and the instructions entered on it; refused once one of them is verified or exported.
+        /// Rejects a slip with a rejection code of the master, and the instructions entered on it; refused once one is verified.
         /// </summary>
         public string SaveInternalRejection(modInternalRejection vmodInternalRejection)
         {
@@ -37,13 +36,11 @@ namespace BusinessLogicLayer.Transactions
                 throw Refuse(vSlip + " is " + vStatus.ToLower());
             if (!Exists("Rejection", "CREJECTIONCODE", vmodInternalRejection.CREJECTIONCODE ?? ""))
                 throw Refuse("A rejection code of the rejection master is required");
-            DataTable dt = GetDataTable("SELECT NINSTRUCTIONID, CSTATUS, NBATCHNO FROM Instruction WHERE CCLIENTBOID = ? AND NSLIPNO = ? AND IFNULL(CPREFIX, '') = IFNULL(?, '')", d["CCLIENTBOID"], d["NSLIPNO"], d["CPREFIX"]);
-            if (dt.Rows.Cast<DataRow>().Any(r => (string)r["CSTATUS"] == "Verified" || !(r["NBATCHNO"] is DBNull)))
-                throw Refuse(vSlip + " has instructions verified or exported");
             return Atomic(() =>
             {
-                foreach (DataRow r in dt.Rows)
-                    SetInstructionStatus((long)r["NINSTRUCTIONID"], "Entered", "Rejected", vmodInternalRejection.CREJECTIONCODE);
+                foreach (DataRow r in GetDataTable("SELECT NINSTRUCTIONID FROM Instruction WHERE CCLIENTBOID = ? AND NSLIPNO = ? AND IFNULL(CPREFIX, '') = IFNULL(?, '') AND CSTATUS <> 'Rejected'", d["CCLIENTBOID"], d["NSLIPNO"], d["CPREFIX"]).Rows)
+                    if (SetInstructionStatus((long)r[0], "Entered", "Rejected", vmodInternalRejection.CREJECTIONCODE) == 0)
+                        throw Refuse(vSlip + " has instructions verified");
                 ExecuteNonQuery("UPDATE Slip SET CSTATUS = 'Rejected', CREASON = ?, DSTATUSDATE = ? WHERE NBOOKNO = ? AND NSLIPNO = ?", vmodInternalRejection.CREJECTIONCODE, DateTime.Now, d["NBOOKNO"], d["NSLIPNO"]);
                 return vSlip + " rejected";
             });

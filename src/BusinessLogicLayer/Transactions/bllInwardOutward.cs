@@ -32,15 +32,13 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// Adds, modifies or deletes a register entry of the direction it carries: its date, a document code of the lookup, an account where given.
+        /// Adds, modifies or deletes a register entry: a document code of the lookup, an account where given.
         /// </summary>
         protected string SaveEntry(modInwardOutward vEntry)
         {
             if (Convert.ToInt64(ExecuteScalar("SELECT COUNT(*) FROM Lookup WHERE CLOOKUPTYPE = 'Document' AND CCODE = ?", vEntry.CDOCUMENTCODE)) == 0 && vEntry.Action != Model.Settings.Action.Delete)
                 throw Refuse("A document code is required");
             Require("ClientMaster", "CCLIENTBOID", vEntry.CCLIENTBOID);
-            if (vEntry.NENTRYNO != null && !Equals(ExecuteScalar("SELECT CDIRECTION FROM DocumentRegister WHERE NENTRYNO = ?", vEntry.NENTRYNO), vEntry.CDIRECTION))
-                throw Refuse("There is no " + vEntry.CDIRECTION.ToLower() + " entry " + vEntry.NENTRYNO);
             vEntry.DENTRYDATE = vEntry.DENTRYDATE ?? DateTime.Now;
             return SaveRecord("DocumentRegister", "NENTRYNO", vEntry, vEntry.Action, "DENTRYDATE");
         }

@@ -20,9 +20,6 @@ namespace BusinessLogicLayer.Transactions
             return ZipWithSerialization(Match("DocumentRegister", vmodInwardOutward, "(? OR date(DENTRYDATE) BETWEEN date(?) AND date(?))", vIsAll, vmodInwardOutward.DFROMDATE, vmodInwardOutward.DTODATE));
         }
 
-        /// <summary>
-        /// Saves an outward entry, which may answer an inward one and name its courier.
-        /// </summary>
         public string SaveInwardOutwardRegister(modInwardOutwardRegister vmodInwardOutward)
         {
             if (vmodInwardOutward.NINWARDNO != null && !Equals(ExecuteScalar("SELECT CDIRECTION FROM DocumentRegister WHERE NENTRYNO = ?", vmodInwardOutward.NINWARDNO), "Inward"))

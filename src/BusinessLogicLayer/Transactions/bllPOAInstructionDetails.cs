@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Linq;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
@@ -25,9 +24,6 @@ namespace BusinessLogicLayer.Transactions
             return ZipWithSerialization(dt);
         }
 
-        /// <summary>
-        /// The slip's status; the message says why a slip that is not unused cannot be written.
-        /// </summary>
         public string getSerialIsStop(modPOAInstructionParam vmodPOA, out string vmsg)
         {
             string vStatus;

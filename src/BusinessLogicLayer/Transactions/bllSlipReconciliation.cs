@@ -16,7 +16,7 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// For each branch, the slips inwarded in the period: the instructions they carry, those entered on them, the slips that differ and those reconciled.
+        /// For each branch, the slips inwarded in the period, the instructions they carry and those entered, the slips that differ and those reconciled.
         /// </summary>
         public modZipClass getSlipReconciliationDetails(SlipReconciliationParam vmodParam)
         {

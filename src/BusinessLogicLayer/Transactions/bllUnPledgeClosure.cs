@@ -22,27 +22,20 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getPledgeDetailAccSlip(modUnPledgeClosure vobjUnpledge)
         {
-            if (vobjUnpledge.NSLIPNO != null)
-                getSlipNumber(vobjUnpledge.NSLIPNO.Value, vobjUnpledge.CPREFIX);
             return ZipWithSerialization(Pledges("p.CCLIENTBOID = ? AND NOPENQUANTITY > 0", vobjUnpledge.CCLIENTBOID));
         }
 
         public void getSlipNumber(long vSlipNumber)
         {
-            getSlipNumber(vSlipNumber, null);
+            string vStatus;
+            Slip(vSlipNumber, null, null, out vStatus);
+            if (vStatus != "Unused")
+                throw Refuse("Slip " + vSlipNumber + " is " + vStatus.ToLower());
         }
 
         public modZipClass saveUnPledgeClosure(modUnPledgeClosure vobjClosure, out string vMSg)
         {
             return SaveAgainstPledge(vobjClosure, InstructionType.Unpledge, out vMSg);
-        }
-
-        private void getSlipNumber(long vSlipNumber, string vPrefix)
-        {
-            string vStatus;
-            Slip(vSlipNumber, null, vPrefix, out vStatus);
-            if (vStatus != "Unused")
-                throw Refuse("Slip " + vPrefix + vSlipNumber + " is " + vStatus.ToLower());
         }
 
         /// <summary>
@@ -55,7 +48,7 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// Enters an unpledge or invocation of a pledge (by id or sequence number) for its open quantity or less, to the pledgee; answers the pledge.
+        /// Enters an unpledge or invocation (to the pledgee) of a pledge's open quantity or less; answers the pledge.
         /// </summary>
         protected modZipClass SaveAgainstPledge(modUnPledgeClosure vRow, InstructionType vType, out string vMessage)
         {

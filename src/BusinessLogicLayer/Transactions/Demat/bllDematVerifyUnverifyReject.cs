@@ -24,9 +24,6 @@ namespace BusinessLogicLayer.Transactions.Demat
             return Approve(InstructionType.Demat, vFileName, vReport, vDispatchDate);
         }
 
-        /// <summary>
-        /// The requests of a type and form in a status, entered on a day.
-        /// </summary>
         protected modZipClass Requests(InstructionType vType, string vStatus, DateTime vEntryDate, FormType vForm)
         {
             return ZipWithSerialization(Match("InstructionDetail", null, "NINSTRUCTIONTYPE = ? AND CSTATUS = ? AND date(DENTRYDATE) = date(?) AND (CISINCODE LIKE 'INF%') = ?", (int)vType, vStatus, vEntryDate, (int)vForm));

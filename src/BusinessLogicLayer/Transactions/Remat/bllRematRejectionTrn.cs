@@ -15,9 +15,6 @@ namespace BusinessLogicLayer.Transactions.Remat
         {
         }
 
-        /// <summary>
-        /// The approved remat requests that the criteria name, which the registrar may reject.
-        /// </summary>
         public modZipClass getRematRejectionDetails(modRematRejectionTrn vRemat)
         {
             return ZipWithSerialization(Match("InstructionDetail", vRemat, "NINSTRUCTIONTYPE = ? AND CSTATUS = 'Verified'", (int)InstructionType.Remat));

@@ -13,9 +13,6 @@ namespace BusinessLogicLayer.Transactions.Remat
         {
         }
 
-        /// <summary>
-        /// The days on which remat requests of the form now in the status were entered.
-        /// </summary>
         public modZipClass getRematDates(string vRematStatus, FormType vReport)
         {
             return ZipQuery("SELECT DENTRYDATE FROM Instruction WHERE NINSTRUCTIONTYPE = ? AND CSTATUS = ? AND (CISINCODE LIKE 'INF%') = ? GROUP BY date(DENTRYDATE) ORDER BY 1",
