@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Model.Transactions
 {
@@ -6,5 +7,6 @@ namespace Model.Transactions
     public class modPledgeConfirmation : modSlipInstructions
     {
         public string Metadata { get; set; }
+        public List<long> INSTRUCTIONIDS { get; set; }
     }
 }

@@ -1,11 +1,12 @@
 using System;
+using Model;
 using Model.Settings;
 using Model.Transactions.Demat;
 using Model.User;
 
 namespace BusinessLogicLayer.Transactions.Remat
 {
-    public class bllRematVerifyUnverifyReject : bllBase
+    public class bllRematVerifyUnverifyReject : Demat.bllDematVerifyUnverifyReject
     {
         public bllRematVerifyUnverifyReject(modUsers vUser)
             : base(vUser)
@@ -14,17 +15,18 @@ namespace BusinessLogicLayer.Transactions.Remat
 
         public modZipClass getRematDates(string vRematStatus, FormType vReport)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT DENTRYDATE FROM Instruction WHERE NINSTRUCTIONTYPE = ? AND CSTATUS = ? AND (CISINCODE LIKE 'INF%') = ? GROUP BY date(DENTRYDATE) ORDER BY 1",
+                (int)InstructionType.Remat, vRematStatus, (int)vReport);
         }
 
         public modZipClass getRematApprovalDetails(string vDpStatus, DateTime vEntryDate, FormType vReport)
         {
-            throw new NotImplementedException();
+            return Requests(InstructionType.Remat, vDpStatus, vEntryDate, vReport);
         }
 
         public string SetRematApproval(string vFileName, FormType vReport)
         {
-            throw new NotImplementedException();
+            return Approve(InstructionType.Remat, vFileName, vReport, null);
         }
     }
 }
