@@ -75,8 +75,16 @@ namespace BusinessLogicLayer
         /// </summary>
         protected List<T> GetList<T>(string vQuery, params object[] vValues) where T : new()
         {
+            return Records<T>(GetDataTable(vQuery, vValues));
+        }
+
+        /// <summary>
+        /// Rows as records whose property names are their columns.
+        /// </summary>
+        protected static List<T> Records<T>(DataTable dt) where T : new()
+        {
             List<T> vList = new List<T>();
-            foreach (DataRow dr in GetDataTable(vQuery, vValues).Rows)
+            foreach (DataRow dr in dt.Rows)
             {
                 T vRecord = new T();
                 foreach (PropertyInfo p in typeof(T).GetProperties().Where(p => dr.Table.Columns.Contains(p.Name) && !(dr[p.Name] is DBNull)))
@@ -283,9 +291,9 @@ namespace BusinessLogicLayer
         /// <summary>
         /// Writes rows as a comma-separated file in the Downloads folder, which the client fetches; answers its name.
         /// </summary>
-        public static string WriteCsv(DataTable dt)
+        public static string WriteCsv(DataTable dt, string vFileName = null)
         {
-            string vFileName = Guid.NewGuid() + ".csv";
+            vFileName = string.IsNullOrWhiteSpace(vFileName) ? getFileName() + ".csv" : Path.GetFileName(vFileName);
             var vLines = new List<string> { string.Join(",", dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName)) };
             vLines.AddRange(dt.Rows.Cast<DataRow>().Select(dr => string.Join(",", dr.ItemArray.Select(v => "\"" + Convert.ToString(v).Replace("\"", "\"\"") + "\""))));
             File.WriteAllLines(getDownloadPath(vFileName), vLines);
@@ -446,6 +454,151 @@ namespace BusinessLogicLayer
                 throw Refuse("Account " + vBOID + " holds less than " + (-vQuantity) + " of ISIN " + vISIN + (vBalance == "NFREEBALANCE" ? " free" : " pledged"));
         }
 
+        /// <summary>
+        /// The rows of an uploaded file for a table: a first line of the table's column names names the fields, or else they follow its columns in order.
+        /// Values lose their quotes; an empty value is none.
+        /// </summary>
+        protected DataTable ReadTable(string vFileName, string vTable)
+        {
+            List<string[]> vLines = ReadUpload(vFileName).Select(l => l.Select(f => f.Trim('"')).ToArray()).ToList();
+            Dictionary<string, string> vTypes = GetDataTable("SELECT name, type FROM pragma_table_info(?) ORDER BY cid", vTable).Rows.Cast<DataRow>().ToDictionary(dr => (string)dr[0], dr => (string)dr[1], StringComparer.OrdinalIgnoreCase);
+            bool vHeader = vLines.Count > 0 && vLines[0].All(vTypes.ContainsKey);
+            string[] vNames = vHeader ? vLines[0] : vTypes.Keys.ToArray();
+            DataTable dt = new DataTable(vTable);
+            foreach (string vName in vNames)
+                dt.Columns.Add(vName, vTypes[vName] == "INTEGER" ? typeof(long) : vTypes[vName] == "DOUBLE" ? typeof(double) : vTypes[vName] == "DATETIME" ? typeof(DateTime) : typeof(string));
+            for (int i = vHeader ? 1 : 0; i < vLines.Count; i++)
+                try { dt.Rows.Add(vNames.Select((n, f) => f < vLines[i].Length && vLines[i][f] != "" ? (object)vLines[i][f] : DBNull.Value).ToArray()); }
+                catch (ArgumentException e) { throw Refuse("Line " + (i + 1) + ": " + e.Message); }
+            return dt;
+        }
+
+        /// <summary>
+        /// Records (property = column) as rows of the table, for StoreRows.
+        /// </summary>
+        protected static DataTable Rows<T>(string vTable, IEnumerable<T> vRecords)
+        {
+            DataTable dt = new DataTable(vTable);
+            PropertyInfo[] vProperties = typeof(T).GetProperties();
+            foreach (PropertyInfo p in vProperties)
+                dt.Columns.Add(p.Name, typeof(object));
+            foreach (T r in vRecords)
+                dt.Rows.Add(vProperties.Select(p => p.GetValue(r, null) ?? DBNull.Value).ToArray());
+            return dt;
+        }
+
+        /// <summary>
+        /// Stores rows in the table their DataTable is named after: a row with a stored key updates the columns it gives, another is added.
+        /// Each row needs its key; an account, ISIN, POA, bill, state or general account it names must be in its master. The rows are logged as a file imported; answers them.
+        /// </summary>
+        protected DataTable StoreRows(DataTable dt, string vFileName = null)
+        {
+            HashSet<string> vColumns = Columns(dt.TableName);
+            string[] vKeys = GetDataTable("SELECT name FROM pragma_table_info(?) WHERE pk > 0", dt.TableName).Rows.Cast<DataRow>().Select(dr => (string)dr[0]).ToArray();
+            var vMasters = new Dictionary<string, string> { { "CCLIENTBOID", "ClientMaster" }, { "CISINCODE", "ISIN" }, { "CPOAID", "POA" }, { "CBILLNO", "Bill" }, { "CSTATECODE", "State" }, { "CACCOUNTCODE", "GeneralAccounts" } };
+            return Atomic(() =>
+            {
+                foreach (DataRow dr in dt.Rows)
+                {
+                    DataColumn[] vGiven = dt.Columns.Cast<DataColumn>().Where(c => vColumns.Contains(c.ColumnName) && !(dr[c] is DBNull) && !"".Equals(dr[c])).ToArray();
+                    foreach (string vKey in vKeys.Where(k => !vGiven.Any(c => c.ColumnName.Equals(k, StringComparison.OrdinalIgnoreCase))))
+                        throw Refuse(vKey + " is required");
+                    foreach (DataColumn c in vGiven.Where(c => vMasters.ContainsKey(c.ColumnName) && vMasters[c.ColumnName] != dt.TableName))
+                        Require(vMasters[c.ColumnName], c.ColumnName, dr[c]);
+                    ExecuteNonQuery("INSERT INTO " + dt.TableName + " (" + string.Join(", ", vGiven.Select(c => c.ColumnName)) + ") VALUES (" + string.Join(", ", vGiven.Select(c => "?"))
+                        + ") ON CONFLICT DO UPDATE SET " + string.Join(", ", vGiven.Select(c => c.ColumnName + " = excluded." + c.ColumnName)), vGiven.Select(c => dr[c]).ToArray());
+                    if (dt.TableName == "ClientMaster")
+                        Audit("ClientMaster", "CCLIENTBOID = ?", dr["CCLIENTBOID"]);
+                }
+                LogFile(dt.TableName, "Import", vFileName, dt.Rows.Count);
+                return dt;
+            });
+        }
+
+        /// <summary>
+        /// Notes a file imported or exported: its kind, name, number of records, who and when. Answers its number, which numbers an import's instructions and an export's batch.
+        /// </summary>
+        protected long LogFile(string vKind, string vDirection, string vFileName, int vRecords)
+        {
+            ExecuteNonQuery("INSERT INTO FileLog (CFILETYPE, CIMPORTTYPE, CFILENAME, NRECORDS, DFILEDATE, CUSERNAME) VALUES (?, ?, ?, ?, ?, ?)", vKind, vDirection, vFileName, vRecords, DateTime.Now, _CurrentUser.LoginName);
+            return (long)ExecuteScalar("SELECT last_insert_rowid()");
+        }
+
+        /// <summary>
+        /// Writes rows as a file in Downloads and logs it as exported. Exported instructions (the first column their id) get its number as their batch;
+        /// other rows, where marked, are noted as exported in it by the key in their first column. Answers the file name.
+        /// </summary>
+        protected string ExportRows(string vKind, DataTable dt, bool vMark, string vFileName = null)
+        {
+            if (dt.Rows.Count == 0)
+                throw Refuse("There is nothing to export");
+            return Atomic(() =>
+            {
+                string vFile = WriteCsv(dt, vFileName);
+                long vNo = LogFile(vKind, "Export", vFile, dt.Rows.Count);
+                foreach (DataRow dr in dt.Rows)
+                    if (vKind == "Instruction")
+                        ExecuteNonQuery("UPDATE Instruction SET NBATCHNO = ? WHERE NINSTRUCTIONID = ?", vNo, dr[0]);
+                    else if (vMark)
+                        ExecuteNonQuery("INSERT OR REPLACE INTO Exported (CKIND, CKEY, NFILENO) VALUES (?, ?, ?)", vKind, Convert.ToString(dr[0]), vNo);
+                return vFile;
+            });
+        }
+
+        /// <summary>
+        /// Notes the depository's response (key, status, remarks) to records exported to it; a record never exported is refused.
+        /// </summary>
+        protected string Respond(string vKind, IEnumerable<string[]> vResponses)
+        {
+            return Atomic(() => vResponses.Sum(r =>
+            {
+                if (string.IsNullOrWhiteSpace(r[1]))
+                    throw Refuse("The response of " + vKind + " " + r[0] + " has no status");
+                if (ExecuteNonQuery("UPDATE Exported SET CSTATUS = ?, CREMARKS = ? WHERE CKIND = ? AND CKEY = ?", r[1], r[2], vKind, r[0]) == 0)
+                    throw Refuse(vKind + " " + r[0] + " was not exported");
+                return 1;
+            })) + " responses saved";
+        }
+
+        /// <summary>
+        /// Saves instructions read from a file as one import: entered, imported (NENTRYMETHOD 1) and numbered by the import; each must be of a type given. Answers them as saved.
+        /// </summary>
+        protected DataTable ImportInstructions(List<modInstruction> vRows, string vKind, string vFileName, params InstructionType[] vTypes)
+        {
+            modInstruction vOther = vRows.FirstOrDefault(r => r.NINSTRUCTIONTYPE != null && !vTypes.Contains(r.NINSTRUCTIONTYPE.Value));
+            if (vOther != null)
+                throw Refuse("A " + vOther.NINSTRUCTIONTYPE + " instruction cannot be imported from a " + vKind + " file");
+            return Atomic(() =>
+            {
+                long vNo = LogFile(vKind, "Import", vFileName, vRows.Count);
+                vRows.ForEach(r => { r.NENTRYMETHOD = 1; r.NIMPORTNO = vNo; });
+                SaveInstructions(vRows, Model.Settings.Action.Add);
+                return GetDataTable("SELECT * FROM Instruction WHERE NENTRYMETHOD = 1 AND NIMPORTNO = ? ORDER BY NINSTRUCTIONID", vNo);
+            });
+        }
+
+        /// <summary>
+        /// Values as the JSON array that json_each(?) lists in a query.
+        /// </summary>
+        protected static string JsonList<T>(IEnumerable<T> vValues)
+        {
+            return "[" + string.Join(",", vValues.Select(v => v is string ? "\"" + (v as string).Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"" : Convert.ToString(v))) + "]";
+        }
+
+        /// <summary>
+        /// Debits each account in the ledger with its amount on the date, under the narration; answers the number of entries.
+        /// </summary>
+        protected int Debit(DateTime vDate, string vNarration, IEnumerable<KeyValuePair<string, double?>> vAmounts)
+        {
+            return Atomic(() => vAmounts.Sum(a =>
+            {
+                ClientStatus(a.Key);
+                if (!(a.Value > 0))
+                    throw Refuse("An amount is required for account " + a.Key);
+                return ExecuteNonQuery("INSERT INTO Ledger (CCLIENTBOID, DENTRYDATE, NDEBIT, CNARRATION) VALUES (?, ?, ?, ?)", a.Key, vDate, a.Value, vNarration);
+            }));
+        }
+
         private SqliteCommand Command(string vQuery, object[] vValues)
         {
             if (_Connection == null)
@@ -490,9 +643,12 @@ namespace BusinessLogicLayer
             return Path.Combine(vFolder, string.IsNullOrWhiteSpace(vExtension) ? vFileName : vFileName + "." + vExtension);
         }
 
+        /// <summary>
+        /// A new name, unique, for a file or folder that the server makes.
+        /// </summary>
         public static string getFileName()
         {
-            throw new NotImplementedException();
+            return Guid.NewGuid().ToString("N");
         }
 
         public static modZipClass ZipWithSerialization(object vObject)

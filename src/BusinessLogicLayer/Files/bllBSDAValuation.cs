@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getValuation(modBSDAValuationParam vmmod)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(StoreRows(ReadTable(vmmod.CFILENAME, "BSDAValuation"), vmmod.CFILENAME));
         }
     }
 }

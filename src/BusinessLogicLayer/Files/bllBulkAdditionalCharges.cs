@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Model.Files;
 using Model.Settings;
 using Model.User;
@@ -15,12 +16,16 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getChargesDetails()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT DISTINCT CCHARGECODE, CCHARGEDESCRIPTION FROM Charges ORDER BY CCHARGECODE");
         }
 
         public string saveAdditionalChargesDetails(int vNFeescode, DateTime vDTransactionDate, List<modAdditionalCharges> vList)
         {
-            throw new NotImplementedException();
+            // The charge code (vNFeescode) names the charge each account's amount is debited for.
+            object vCharge = ExecuteScalar("SELECT IFNULL(CCHARGEDESCRIPTION, CCHARGECODE) FROM Charges WHERE CCHARGECODE = ?", vNFeescode.ToString());
+            if (vCharge == null)
+                throw Refuse("There is no charge " + vNFeescode);
+            return Debit(vDTransactionDate, (string)vCharge, vList.Select(c => new KeyValuePair<string, double?>(c.CCLIENTBOID, c.NAMOUNT))) + " additional charges posted";
         }
     }
 }

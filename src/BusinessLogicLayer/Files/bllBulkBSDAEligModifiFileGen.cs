@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using Model.Settings;
 using Model.User;
 
@@ -13,12 +16,24 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass uploadBulkBSDA(string vFileName)
         {
-            throw new NotImplementedException();
+            // The uploaded file: a line an account's BOID.
+            return ZipWithSerialization(Accounts(ReadUpload(vFileName).Select(l => l[0]), null, null));
         }
 
         public string getBulkBSDAExport(string vOption, string vBoid, string vuserRemark)
         {
-            throw new NotImplementedException();
+            // The accounts (BOIDs with commas between) to flag eligible for BSDA (Y) or not (N), in a file for the depository.
+            if (vOption != "Y" && vOption != "N")
+                throw Refuse("BSDA eligibility is Y or N");
+            return ExportRows("BSDA", Accounts(vBoid.Split(',').Select(b => b.Trim()), vOption, vuserRemark), false);
+        }
+
+        private DataTable Accounts(IEnumerable<string> vBoids, string vOption, string vRemark)
+        {
+            List<string> vList = vBoids.ToList();
+            vList.ForEach(b => ClientStatus(b));
+            return GetDataTable("SELECT c.CCLIENTBOID, c.CCLIENTNAME, c.CFEESCODE, f.CBSDA, ? AS CBSDAFLAG, ? AS CREMARKS FROM ClientMaster c LEFT JOIN FeesCode f ON f.CFEESCODE = c.CFEESCODE "
+                + "WHERE c.CCLIENTBOID IN (SELECT value FROM json_each(?)) ORDER BY c.CCLIENTBOID", vOption, vRemark, JsonList(vList));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Model.Files;
 using Model.Settings;
 using Model.User;
@@ -15,12 +16,20 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass uploadCASCharge(modCASChargeImportParam vmmod)
         {
-            throw new NotImplementedException();
+            // The uploaded file, as SaveCAS takes it: a line an account's BOID and CAS charge (CCLIENTBOID,NAMOUNT), read for the user to check.
+            return ZipWithSerialization(ReadTable(vmmod.CFILENAME, "CASCharge"));
         }
 
         public string SaveCAS(List<modCASChargeImport> vList, DateTime vDate, string vnarration)
         {
-            throw new NotImplementedException();
+            DateTime vMonth = new DateTime(vDate.Year, vDate.Month, 1);
+            return Atomic(() =>
+            {
+                foreach (modCASChargeImport c in vList)
+                    if (ExecuteNonQuery("INSERT OR IGNORE INTO CASCharge (CCLIENTBOID, DMONTH, NAMOUNT) VALUES (?, ?, ?)", c.CCLIENTBOID, vMonth, c.NAMOUNT) == 0)
+                        throw Refuse("Account " + c.CCLIENTBOID + " is already charged for its CAS of " + vMonth.ToString("MMM-yyyy"));
+                return Debit(vDate, vnarration, vList.Select(c => new KeyValuePair<string, double?>(c.CCLIENTBOID, c.NAMOUNT))) + " CAS charges posted";
+            });
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Files
 
         public string ImportCDSLISINMaster(List<modCDSLISINMaster> vlistmodCDSLISINMaster1)
         {
-            throw new NotImplementedException();
+            return StoreRows(Rows("ISIN", vlistmodCDSLISINMaster1)).Rows.Count + " ISINs imported";
         }
     }
 }

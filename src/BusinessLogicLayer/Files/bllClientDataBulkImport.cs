@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using Model.Files;
 using Model.User;
 
@@ -14,7 +16,15 @@ namespace BusinessLogicLayer.Files
 
         public string ImportClientData(List<modBulkImportFlag> vlistmodBulkImportFlag1, string vOption1)
         {
-            throw new NotImplementedException();
+            // vOption1 names the uploaded file of accounts (its first line the ClientMaster columns it holds); only the fields flagged are taken from it.
+            DataTable dt = ReadTable(vOption1, "ClientMaster");
+            foreach (DataColumn c in dt.Columns.Cast<DataColumn>().Where(c => c.ColumnName != "CCLIENTBOID" && !vlistmodBulkImportFlag1.Any(f => f.CFIELDNAME == c.ColumnName)).ToList())
+                dt.Columns.Remove(c);
+            if (dt.Columns.Count < 2)
+                throw Refuse("Flag the fields of the file to import");
+            foreach (DataRow dr in dt.Rows)
+                ClientStatus(Convert.ToString(dr["CCLIENTBOID"]));
+            return StoreRows(dt, vOption1).Rows.Count + " accounts updated";
         }
     }
 }

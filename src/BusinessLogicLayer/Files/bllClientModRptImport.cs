@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Model.Files;
 using Model.User;
 
@@ -14,7 +15,7 @@ namespace BusinessLogicLayer.Files
 
         public string UpdateClientModRpt(List<modClientModRptImpt> vlistmod)
         {
-            throw new NotImplementedException();
+            return Respond("ClientModification", vlistmod.Select(r => new[] { r.NREQUESTNO.ToString(), r.CSTATUS, r.CREMARKS }));
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Files
 
         public string CoparcenerClientMapping(List<modCoparcenerClientMapping> vmodCoparcenerClientMapping1)
         {
-            throw new NotImplementedException();
+            return StoreRows(Rows("Coparcener", vmodCoparcenerClientMapping1)).Rows.Count + " coparceners mapped";
         }
     }
 }

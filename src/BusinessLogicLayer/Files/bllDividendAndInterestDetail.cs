@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Files
 
         public string insertValuation(List<modDividendAndInterestDetails> vFileName1)
         {
-            throw new NotImplementedException();
+            return StoreRows(Rows("DividendInterest", vFileName1)).Rows.Count + " dividend and interest records imported";
         }
     }
 }

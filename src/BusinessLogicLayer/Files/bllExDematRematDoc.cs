@@ -2,6 +2,7 @@ using System;
 using Model.MISReports.Register;
 using Model.Settings;
 using Model.User;
+using Model;
 
 namespace BusinessLogicLayer.Files
 {
@@ -19,7 +20,10 @@ namespace BusinessLogicLayer.Files
 
         public string getExDematRemat()
         {
-            throw new NotImplementedException();
+            // The verified demat and remat requests whose documents were not yet exported.
+            return ExportRows("DematRematDoc", GetDataTable("SELECT i.NINSTRUCTIONID, i.NINSTRUCTIONTYPE, i.CCLIENTBOID, c.CCLIENTNAME, i.CISINCODE, i.NQUANTITY, i.NCERTIFICATES, i.CREFERENCENO, i.DEXECUTIONDATE "
+                + "FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE i.NINSTRUCTIONTYPE IN (?, ?) AND i.CSTATUS IN ('Verified', 'Executed') "
+                + "AND NOT EXISTS (SELECT 1 FROM Exported e WHERE e.CKIND = 'DematRematDoc' AND e.CKEY = CAST(i.NINSTRUCTIONID AS TEXT)) ORDER BY i.NINSTRUCTIONID", (int)InstructionType.Demat, (int)InstructionType.Remat), true);
         }
     }
 }

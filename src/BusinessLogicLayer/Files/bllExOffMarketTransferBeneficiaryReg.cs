@@ -2,6 +2,7 @@ using System;
 using Model.MISReports.Register;
 using Model.Settings;
 using Model.User;
+using Model;
 
 namespace BusinessLogicLayer.Files
 {
@@ -19,7 +20,10 @@ namespace BusinessLogicLayer.Files
 
         public string getExOffMarketTransferBeneficiaryReg()
         {
-            throw new NotImplementedException();
+            // The counter accounts that the verified off-market transfers of each account delivered to.
+            return ExportRows("OffMarketBeneficiary", GetDataTable("SELECT i.CCLIENTBOID, c.CCLIENTNAME, i.CCOUNTERDPID, i.CCOUNTERBOID, COUNT(*) AS NTRANSFERS, SUM(i.NQUANTITY) AS NQUANTITY, MAX(i.DEXECUTIONDATE) AS DLASTDATE "
+                + "FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE i.NINSTRUCTIONTYPE = ? AND i.CSTATUS IN ('Verified', 'Executed') GROUP BY i.CCLIENTBOID, i.CCOUNTERDPID, i.CCOUNTERBOID",
+                (int)InstructionType.OffMarket), false);
         }
     }
 }

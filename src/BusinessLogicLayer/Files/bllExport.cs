@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
 using CYLEDOR.Common.Controls;
+using Ionic.Zip;
 using Model;
 using Model.Core;
 using Model.Files;
@@ -17,107 +22,166 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getExportInstructionList(ParametersExportInstruction vexportInstruction)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT i.*, c.CCLIENTNAME FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE " + Ready + " AND IFNULL(?, i.NINSTRUCTIONTYPE) = i.NINSTRUCTIONTYPE "
+                + "AND (? IS NULL OR date(i.DEXECUTIONDATE) = date(?)) AND IFNULL(?, '') IN ('', i.CENTEREDBY) ORDER BY i.NINSTRUCTIONID",
+                (int?)vexportInstruction.NINSTRUCTIONTYPE, vexportInstruction.DEXECUTIONDATE, vexportInstruction.DEXECUTIONDATE, vexportInstruction.CENTEREDBY);
         }
 
         public string chkSpeedEFormat(modUsers vCurrentUser)
         {
-            throw new NotImplementedException();
+            // The Speed-e format is NSDL's, whose DP IDs begin with IN.
+            return Convert.ToString(vCurrentUser.DPID).StartsWith("IN") ? "Y" : "N";
         }
 
         public string ExportInstruction(TempExportInstruction vexportInstruction)
         {
-            throw new NotImplementedException();
+            DataTable dt = GetDataTable("SELECT i.* FROM Instruction i WHERE i.NINSTRUCTIONID IN (SELECT value FROM json_each(?)) AND " + Ready + " ORDER BY i.NINSTRUCTIONID", JsonList(vexportInstruction.NINSTRUCTIONIDS));
+            if (dt.Rows.Count < vexportInstruction.NINSTRUCTIONIDS.Count)
+                throw Refuse(vexportInstruction.NINSTRUCTIONIDS.Count - dt.Rows.Count + " of the instructions are not verified or are already exported");
+            return ExportRows("Instruction", dt, true);
         }
 
         public modZipClass getMaker(InstructionType vinstructionType)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT DISTINCT i.CENTEREDBY, u.CUSERNAME FROM Instruction i LEFT JOIN Users u ON u.CLOGINNAME = i.CENTEREDBY WHERE i.NINSTRUCTIONTYPE = ? AND " + Ready, (int)vinstructionType);
         }
 
         public modZipClass getExportRecords(TempExportDematRemat vExportParameters)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(DematRemat(vExportParameters));
         }
 
         public string ExportDematRemat(TempExportDematRemat vexportParameter)
         {
-            throw new NotImplementedException();
+            return ExportRows("Instruction", DematRemat(vexportParameter), true);
         }
 
         public modZipClass getRematEntryDate(modUsers vCurrentUser)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT DISTINCT date(i.DENTRYDATE) AS DENTRYDATE FROM Instruction i WHERE i.NINSTRUCTIONTYPE = ? AND " + Ready + " ORDER BY 1", (int)InstructionType.Remat);
         }
 
         public string ExportDIS(modDisExport vDisExport)
         {
-            throw new NotImplementedException();
+            // The slip books assigned to accounts in the period and not yet exported, for the depository's record of DIS issued.
+            return ExportRows("DIS", GetDataTable("SELECT b.NBOOKNO, b.CCLIENTBOID, b.CPREFIX, b.NSTARTSLIPNO, b.NENDSLIPNO, b.DASSIGNDATE FROM SlipBook b WHERE b.CCLIENTBOID IS NOT NULL AND b.DASSIGNDATE >= ? AND b.DASSIGNDATE < ? "
+                + "AND NOT EXISTS (SELECT 1 FROM Exported e WHERE e.CKIND = 'DIS' AND e.CKEY = CAST(b.NBOOKNO AS TEXT)) ORDER BY b.NBOOKNO", vDisExport.DFROMDATE.Date, vDisExport.DTODATE.Date.AddDays(1)), true);
         }
 
         public string ExportHolding(DateTime vHoldingDate, string vSegmentAc, bool vIsPOAClient)
         {
-            throw new NotImplementedException();
+            // The holdings known by the date, of the branch vSegmentAc names (all where none), of accounts with a POA only where asked.
+            return Holdings("Holding", null, "h.DHOLDINGDATE < ? AND IFNULL(?, '') IN ('', c.CBRANCHCODE) AND (? = 0 OR EXISTS (SELECT 1 FROM ClientPOA p WHERE p.CCLIENTBOID = h.CCLIENTBOID))",
+                vHoldingDate.Date.AddDays(1), vSegmentAc, vIsPOAClient ? 1 : 0);
         }
 
         public modZipClass GetHoldingDates(DateTime vStartDate, DateTime vEndDate)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT DISTINCT date(DHOLDINGDATE) AS DHOLDINGDATE FROM Holding WHERE DHOLDINGDATE >= ? AND DHOLDINGDATE < ? ORDER BY 1 DESC", vStartDate.Date, vEndDate.Date.AddDays(1));
         }
 
         public string ExportTranMiles(string vGroupcode, DateTime vStartDate, DateTime vEndDate, string vTranType, string vOutputFileName)
         {
-            throw new NotImplementedException();
+            // The verified and executed instructions of the family group's accounts in the period, of the type named (all where none).
+            InstructionType vType = 0;
+            if (!string.IsNullOrWhiteSpace(vTranType) && !Enum.TryParse(vTranType, true, out vType))
+                throw Refuse("There is no transaction type " + vTranType);
+            return ExportRows("Miles", GetDataTable("SELECT i.NINSTRUCTIONID, i.NINSTRUCTIONTYPE, i.CCLIENTBOID, c.CCLIENTNAME, i.CISINCODE, s.CISINNAME, i.NQUANTITY, i.DEXECUTIONDATE, i.CCOUNTERBOID, i.CSTATUS FROM Instruction i "
+                + "JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID LEFT JOIN ISIN s ON s.CISINCODE = i.CISINCODE WHERE i.CSTATUS IN ('Verified', 'Executed') AND IFNULL(?, '') IN ('', c.CFAMILYCODE) "
+                + "AND i.DEXECUTIONDATE >= ? AND i.DEXECUTIONDATE < ? AND ? IN (0, i.NINSTRUCTIONTYPE) ORDER BY i.DEXECUTIONDATE, i.NINSTRUCTIONID",
+                vGroupcode, vStartDate.Date, vEndDate.Date.AddDays(1), (int)vType), false, vOutputFileName);
         }
 
         public string ExportHoldingMiles(string vGroupcode, DateTime vHolding, string vOutputFileName)
         {
-            throw new NotImplementedException();
+            return Holdings("Miles", vOutputFileName, "IFNULL(?, '') IN ('', c.CFAMILYCODE) AND h.DHOLDINGDATE < ?", vGroupcode, vHolding.Date.AddDays(1));
         }
 
         public modZipClass getBulkExportInstruction(string vBranchCode, bool vIsExportAll)
         {
-            throw new NotImplementedException();
+            return Bulk(Ready, vBranchCode, vIsExportAll);
         }
 
         public modZipClass getBulkPendingInstruction(string vBranchCode, bool vIsExportAll)
         {
-            throw new NotImplementedException();
+            return Bulk("i.CSTATUS = 'Entered'", vBranchCode, vIsExportAll);
         }
 
         public modZipClass getBulkExportedFiles()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM FileLog WHERE CFILETYPE = 'Instruction' AND CIMPORTTYPE = 'Export' ORDER BY NFILENO DESC LIMIT 100");
         }
 
         public string setBulkExportInstruction(string vDpId, string vFileName)
         {
-            throw new NotImplementedException();
+            // Every instruction ready for export of the DP's accounts (their BOIDs begin with its DP ID), in a file of the name given.
+            return ExportRows("Instruction", GetDataTable("SELECT i.* FROM Instruction i WHERE " + Ready + " AND i.CCLIENTBOID LIKE ? || '%' ORDER BY i.NINSTRUCTIONID", vDpId), true, vFileName);
         }
 
         public string ExportDISScannedImages(modDisExport vDisExport)
         {
-            throw new NotImplementedException();
+            // The scanned images (kept by the DIS scan import) of the slips of the batch's instructions, in one zip.
+            string vFolder = _CurrentUser.DBFileDirectory + "DISScan/";
+            List<string> vSlips = GetDataTable("SELECT DISTINCT IFNULL(CPREFIX, '') || NSLIPNO FROM Instruction WHERE NBATCHNO = ? AND NSLIPNO IS NOT NULL", vDisExport.NBATCHNO).Rows.Cast<DataRow>().Select(dr => Convert.ToString(dr[0])).ToList();
+            string[] vImages = Directory.Exists(vFolder) ? Directory.GetFiles(vFolder).Where(f => vSlips.Contains(Path.GetFileNameWithoutExtension(f))).ToArray() : new string[0];
+            if (vImages.Length == 0)
+                throw Refuse("There is no scanned DIS of batch " + vDisExport.NBATCHNO);
+            string vZip = getFileName() + ".zip";
+            using (ZipFile oZip = new ZipFile())
+            {
+                oZip.AddFiles(vImages, false, "");
+                oZip.Save(getDownloadPath(vZip));
+            }
+            LogFile("DISScan", "Export", vZip, vImages.Length);
+            return vZip;
         }
 
         public string ExportHoldingODIN(modDisExport vDisExport)
         {
-            throw new NotImplementedException();
+            return Holdings("ODIN", null, "IFNULL(?, '') IN ('', c.CBRANCHCODE)", vDisExport.CBRANCHCODE);
         }
 
         public modZipClass getClientModification()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT m.* FROM ClientModification m WHERE m.CSTATUS = 'Verified' AND NOT EXISTS (SELECT 1 FROM Exported e WHERE e.CKIND = 'ClientModification' AND e.CKEY = CAST(m.NREQUESTNO AS TEXT)) ORDER BY m.NREQUESTNO");
         }
 
         public modZipClass getClientModificationDetails(string vClientBoid, long vTransactionNo)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT m.*, e.NFILENO, e.CSTATUS AS CEXPORTSTATUS, e.CREMARKS FROM ClientModification m LEFT JOIN Exported e ON e.CKIND = 'ClientModification' AND e.CKEY = CAST(m.NREQUESTNO AS TEXT) "
+                + "WHERE m.CCLIENTBOID = ? AND m.NREQUESTNO = ?", vClientBoid, vTransactionNo);
         }
 
         public string setClientModification(modExportClientModificationDetails vmod, string vValue)
         {
-            throw new NotImplementedException();
+            DataTable dt = GetDataTable("SELECT * FROM ClientModification WHERE CSTATUS = 'Verified' AND NREQUESTNO IN (SELECT value FROM json_each(?)) ORDER BY NREQUESTNO", JsonList(vmod.NREQUESTNOS));
+            if (dt.Rows.Count < vmod.NREQUESTNOS.Count)
+                throw Refuse("Only verified modifications are exported");
+            return ExportRows("ClientModification", dt, true);
+        }
+
+        /// <summary>
+        /// Verified instructions not yet exported in a batch.
+        /// </summary>
+        private const string Ready = "i.CSTATUS = 'Verified' AND i.NBATCHNO IS NULL";
+
+        private DataTable DematRemat(TempExportDematRemat vParameters)
+        {
+            if (vParameters.NINSTRUCTIONTYPE != InstructionType.Demat && vParameters.NINSTRUCTIONTYPE != InstructionType.Remat)
+                throw Refuse("Demat or remat instructions are exported here");
+            return GetDataTable("SELECT i.*, c.CCLIENTNAME FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE " + Ready + " AND i.NINSTRUCTIONTYPE = ? AND i.DENTRYDATE >= ? AND i.DENTRYDATE < ? ORDER BY i.NINSTRUCTIONID",
+                (int)vParameters.NINSTRUCTIONTYPE, vParameters.DFROMDATE.Date, vParameters.DTODATE.Date.AddDays(1));
+        }
+
+        private string Holdings(string vKind, string vFileName, string vWhere, params object[] vValues)
+        {
+            return ExportRows(vKind, GetDataTable("SELECT h.CCLIENTBOID, c.CCLIENTNAME, h.CISINCODE, s.CISINNAME, h.NFREEBALANCE, h.NPLEDGEBALANCE, h.NLOCKINBALANCE, s.NRATE, h.NFREEBALANCE * IFNULL(s.NRATE, 0) AS NVALUE, h.DHOLDINGDATE "
+                + "FROM Holding h JOIN ClientMaster c ON c.CCLIENTBOID = h.CCLIENTBOID LEFT JOIN ISIN s ON s.CISINCODE = h.CISINCODE WHERE " + vWhere + " ORDER BY h.CCLIENTBOID, h.CISINCODE", vValues), false, vFileName);
+        }
+
+        private modZipClass Bulk(string vCondition, string vBranchCode, bool vIsExportAll)
+        {
+            return ZipQuery("SELECT i.*, c.CCLIENTNAME, c.CBRANCHCODE FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE " + vCondition + " AND (? = 1 OR c.CBRANCHCODE = ?) ORDER BY i.NINSTRUCTIONID", vIsExportAll ? 1 : 0, vBranchCode);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Model.Files;
 using Model.Settings;
 using Model.User;
@@ -14,17 +15,28 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getExportBODetails(modExportBODetails vomodExportBODetails)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Accounts(vomodExportBODetails));
         }
 
         public modZipClass getBoClientDetail(string vboID)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT c.*, (SELECT GROUP_CONCAT(p.CPOAID) FROM ClientPOA p WHERE p.CCLIENTBOID = c.CCLIENTBOID) AS CPOAIDS, "
+                + "(SELECT GROUP_CONCAT(u.CEXCHANGEID || ':' || u.CUCC) FROM ClientUCC u WHERE u.CCLIENTBOID = c.CCLIENTBOID) AS CUCCS FROM ClientMaster c WHERE c.CCLIENTBOID = ?", vboID);
         }
 
         public string ExportBODetailList(modExportBODetails voExpInfo)
         {
-            throw new NotImplementedException();
+            return ExportRows("BODetails", Accounts(voExpInfo), false);
+        }
+
+        /// <summary>
+        /// The accounts that match the BOID, branch and status given, without their signatures.
+        /// </summary>
+        private DataTable Accounts(modExportBODetails vCriteria)
+        {
+            DataTable dt = Match("ClientMaster", vCriteria);
+            dt.Columns.Remove("PSIGNATURE");
+            return dt;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Model.Files;
 using Model.Settings;
 using Model.User;
@@ -14,17 +15,23 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getExportPOAClientMappingDetails(modExportPOAClientMapping vomodExportPOAClientMapping)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Mappings(vomodExportPOAClientMapping));
         }
 
         public modZipClass getSignature(string vpoaIDchk, string vboIDchk)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT 'POA' AS CSIGNATORY, CSIGNATORYNAME AS CNAME, PSIGNATURE FROM POASignature WHERE CPOAID = ? UNION ALL SELECT 'Account', CCLIENTNAME, PSIGNATURE FROM ClientMaster WHERE CCLIENTBOID = ?", vpoaIDchk, vboIDchk);
         }
 
         public string getExportPOAClientMappingList(modExportPOAClientMapping vomodExportPOAClientMapping)
         {
-            throw new NotImplementedException();
+            return ExportRows("POAMapping", Mappings(vomodExportPOAClientMapping), false);
+        }
+
+        private DataTable Mappings(modExportPOAClientMapping vCriteria)
+        {
+            return GetDataTable("SELECT m.*, c.CCLIENTNAME, a.CPOANAME, a.CPOATYPE FROM ClientPOA m JOIN ClientMaster c ON c.CCLIENTBOID = m.CCLIENTBOID LEFT JOIN POA a ON a.CPOAID = m.CPOAID "
+                + "WHERE IFNULL(?, '') IN ('', m.CPOAID) AND IFNULL(?, '') IN ('', m.CCLIENTBOID) ORDER BY m.CPOAID, m.CCLIENTBOID", vCriteria.CPOAID, vCriteria.CCLIENTBOID);
         }
     }
 }

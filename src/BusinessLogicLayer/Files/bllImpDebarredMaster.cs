@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Model.Settings;
 using Model.User;
 
@@ -13,7 +14,10 @@ namespace BusinessLogicLayer.Files
 
         public string ImportDebarredMaster(modZipClass vmodLIST)
         {
-            throw new NotImplementedException();
+            // The list of debarred entities as a DataTable whose columns are Debarred's.
+            DataTable dt = (DataTable)Serialization.Server.Deserialize(vmodLIST.ZipFileBytes);
+            dt.TableName = "Debarred";
+            return StoreRows(dt).Rows.Count + " debarred entities imported";
         }
     }
 }

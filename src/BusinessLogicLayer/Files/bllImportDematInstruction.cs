@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Model;
 using Model.Files;
+using Model.Transactions;
 using Model.User;
 
 namespace BusinessLogicLayer.Files
@@ -14,7 +17,9 @@ namespace BusinessLogicLayer.Files
 
         public bool savedemat(List<modImportDematInstruction> vmodImportDematInstruction1)
         {
-            throw new NotImplementedException();
+            vmodImportDematInstruction1.ForEach(r => r.NINSTRUCTIONTYPE = r.NINSTRUCTIONTYPE ?? InstructionType.Demat);
+            ImportInstructions(vmodImportDematInstruction1.Cast<modInstruction>().ToList(), "Demat", null, InstructionType.Demat);
+            return true;
         }
     }
 }

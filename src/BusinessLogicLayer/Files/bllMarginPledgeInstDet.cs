@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using Model;
 using Model.Files;
 using Model.Settings;
+using Model.Transactions;
 using Model.User;
 
 namespace BusinessLogicLayer.Files
@@ -14,7 +18,12 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass InsertMarginPledge(modImportFiles voImportFile)
         {
-            throw new NotImplementedException();
+            // Margin pledges, in the layout of a pledge file, each naming the clearing member (CCMBPID) it is pledged to.
+            List<modInstruction> vRows = Records<modInstruction>(ReadTable(voImportFile.CFILENAME, "Instruction"));
+            modInstruction vOther = vRows.FirstOrDefault(r => !Exists("BP", "CBPID", r.CCMBPID ?? ""));
+            if (vOther != null)
+                throw Refuse("The clearing member " + vOther.CCMBPID + " of a margin pledge is not in the BP master");
+            return ZipWithSerialization(ImportInstructions(vRows, "MarginPledge", voImportFile.CFILENAME, InstructionType.Pledge, InstructionType.Unpledge, InstructionType.Invocation));
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Files
 
         public string ImpoerExcel(List<modSELVOTECStampdutyUtilisation> vmodLIST)
         {
-            throw new NotImplementedException();
+            return StoreRows(Rows("StampDutyUtilisation", vmodLIST)).Rows.Count + " stamp duty utilisation records imported";
         }
     }
 }

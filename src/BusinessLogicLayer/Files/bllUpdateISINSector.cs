@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Files
 
         public string UpdateISINSector(List<modISINSector> vlistmod)
         {
-            throw new NotImplementedException();
+            return StoreRows(Rows("ISINSector", vlistmod)).Rows.Count + " ISIN sectors updated";
         }
     }
 }

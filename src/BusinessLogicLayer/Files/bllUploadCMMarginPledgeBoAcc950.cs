@@ -12,7 +12,7 @@ namespace BusinessLogicLayer.Files
 
         public string getBatchNumber()
         {
-            throw new NotImplementedException();
+            return Convert.ToString(ExecuteScalar("SELECT IFNULL(MAX(NFILENO), 0) + 1 FROM FileLog"));
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Files
 
         public string UpdateEInvoiceDet(List<modeInvoiceDetails> vlistmod)
         {
-            throw new NotImplementedException();
+            return StoreRows(Rows("EInvoice", vlistmod)).Rows.Count + " e-invoices updated";
         }
     }
 }

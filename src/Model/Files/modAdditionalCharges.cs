@@ -5,6 +5,7 @@ namespace Model.Files
     [Serializable]
     public class modAdditionalCharges
     {
-
+        public string CCLIENTBOID { get; set; }
+        public double? NAMOUNT { get; set; }
     }
 }

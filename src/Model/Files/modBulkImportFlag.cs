@@ -5,6 +5,6 @@ namespace Model.Files
     [Serializable]
     public class modBulkImportFlag
     {
-
+        public string CFIELDNAME { get; set; }
     }
 }

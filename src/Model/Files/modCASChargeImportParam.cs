@@ -5,6 +5,6 @@ namespace Model.Files
     [Serializable]
     public class modCASChargeImportParam
     {
-
+        public string CFILENAME { get; set; }
     }
 }

@@ -7,5 +7,8 @@ namespace Model.Files
     {
         public string LocalOutputPath { get; set; }
         public string ServerOutputPath { get; set; }
+        public string CCLIENTBOID { get; set; }
+        public string CBRANCHCODE { get; set; }
+        public string CACCOUNTSTATUS { get; set; }
     }
 }

@@ -7,5 +7,6 @@ namespace Model.Files
     {
         public string LocalFolderLocation { get; set; }
         public string OutputFolderLocation { get; set; }
+        public System.Collections.Generic.List<long> NREQUESTNOS { get; set; }
     }
 }

@@ -5,6 +5,7 @@ namespace Model.Files
     [Serializable]
     public class modExportPOAClientMapping
     {
-
+        public string CPOAID { get; set; }
+        public string CCLIENTBOID { get; set; }
     }
 }

@@ -3,8 +3,7 @@ using System;
 namespace Model.Files
 {
     [Serializable]
-    public class modImportDematInstruction
+    public class modImportDematInstruction : Model.Transactions.modInstruction
     {
-
     }
 }

@@ -7,5 +7,7 @@ namespace Model.Files
     {
         public string iServerDownloadLocation { get; set; }
         public string iServerOutPutLocation { get; set; }
+        public string CFILENAME { get; set; }
+        public string CIMPORTTYPE { get; set; }
     }
 }

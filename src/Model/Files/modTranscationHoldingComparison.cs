@@ -7,5 +7,6 @@ namespace Model.Files
     {
         public string LocalOutputPath { get; set; }
         public string ServerOutputPath { get; set; }
+        public string CCLIENTBOID { get; set; }
     }
 }

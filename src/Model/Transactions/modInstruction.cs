@@ -38,5 +38,6 @@ namespace Model.Transactions
         public string CPOAID { get; set; }
         public string CREMARKS { get; set; }
         public string CENTEREDBY { get; set; }
+        public long? NIMPORTNO { get; set; }
     }
 }

@@ -5,6 +5,8 @@ namespace CYLEDOR.Common.Controls
     [Serializable]
     public class TempExportDematRemat
     {
-
+        public Model.InstructionType NINSTRUCTIONTYPE { get; set; }
+        public DateTime DFROMDATE { get; set; }
+        public DateTime DTODATE { get; set; }
     }
 }
