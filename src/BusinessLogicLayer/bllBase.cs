@@ -455,8 +455,7 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// The rows of an uploaded file for a table: a first line of the table's column names names the fields, or else they follow its columns in order.
-        /// Values lose their quotes; an empty value is none.
+        /// An uploaded file's rows for a table: a first line of column names names the fields, or else they follow the table's columns.
         /// </summary>
         protected DataTable ReadTable(string vFileName, string vTable)
         {
@@ -474,7 +473,7 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Records (property = column) as rows of the table, for StoreRows.
+        /// Records (property = column) as rows of the table.
         /// </summary>
         protected static DataTable Rows<T>(string vTable, IEnumerable<T> vRecords)
         {
@@ -488,8 +487,8 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Stores rows in the table their DataTable is named after: a row with a stored key updates the columns it gives, another is added.
-        /// Each row needs its key; an account, ISIN, POA, bill, state or general account it names must be in its master. The rows are logged as a file imported; answers them.
+        /// Stores rows in the table named by their DataTable (a stored key updates the columns given), each with its key and the codes it names
+        /// in their masters; logged as imported.
         /// </summary>
         protected DataTable StoreRows(DataTable dt, string vFileName = null)
         {
@@ -501,7 +500,7 @@ namespace BusinessLogicLayer
                 foreach (DataRow dr in dt.Rows)
                 {
                     DataColumn[] vGiven = dt.Columns.Cast<DataColumn>().Where(c => vColumns.Contains(c.ColumnName) && !(dr[c] is DBNull) && !"".Equals(dr[c])).ToArray();
-                    foreach (string vKey in vKeys.Where(k => !vGiven.Any(c => c.ColumnName.Equals(k, StringComparison.OrdinalIgnoreCase))))
+                    foreach (string vKey in vKeys.Where(k => !vGiven.Any(c => c.ColumnName == k)))
                         throw Refuse(vKey + " is required");
                     foreach (DataColumn c in vGiven.Where(c => vMasters.ContainsKey(c.ColumnName) && vMasters[c.ColumnName] != dt.TableName))
                         Require(vMasters[c.ColumnName], c.ColumnName, dr[c]);
@@ -516,7 +515,7 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Notes a file imported or exported: its kind, name, number of records, who and when. Answers its number, which numbers an import's instructions and an export's batch.
+        /// Logs a file; answers its number, which numbers an import's instructions and an export's batch.
         /// </summary>
         protected long LogFile(string vKind, string vDirection, string vFileName, int vRecords)
         {
@@ -525,8 +524,7 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Writes rows as a file in Downloads and logs it as exported. Exported instructions (the first column their id) get its number as their batch;
-        /// other rows, where marked, are noted as exported in it by the key in their first column. Answers the file name.
+        /// Writes rows in Downloads, logged; instructions get its number as their batch, other rows where marked go to Exported by their first column.
         /// </summary>
         protected string ExportRows(string vKind, DataTable dt, bool vMark, string vFileName = null)
         {
@@ -546,14 +544,12 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Notes the depository's response (key, status, remarks) to records exported to it; a record never exported is refused.
+        /// The depository's responses (key, status, remarks) to records exported.
         /// </summary>
         protected string Respond(string vKind, IEnumerable<string[]> vResponses)
         {
             return Atomic(() => vResponses.Sum(r =>
             {
-                if (string.IsNullOrWhiteSpace(r[1]))
-                    throw Refuse("The response of " + vKind + " " + r[0] + " has no status");
                 if (ExecuteNonQuery("UPDATE Exported SET CSTATUS = ?, CREMARKS = ? WHERE CKIND = ? AND CKEY = ?", r[1], r[2], vKind, r[0]) == 0)
                     throw Refuse(vKind + " " + r[0] + " was not exported");
                 return 1;
@@ -561,7 +557,7 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Saves instructions read from a file as one import: entered, imported (NENTRYMETHOD 1) and numbered by the import; each must be of a type given. Answers them as saved.
+        /// Saves instructions of the types given as one import (NENTRYMETHOD 1, NIMPORTNO).
         /// </summary>
         protected DataTable ImportInstructions(List<modInstruction> vRows, string vKind, string vFileName, params InstructionType[] vTypes)
         {
@@ -578,7 +574,7 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Values as the JSON array that json_each(?) lists in a query.
+        /// Values as a JSON array, for json_each(?).
         /// </summary>
         protected static string JsonList<T>(IEnumerable<T> vValues)
         {
@@ -586,7 +582,7 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Debits each account in the ledger with its amount on the date, under the narration; answers the number of entries.
+        /// Debits each account in the ledger with its amount.
         /// </summary>
         protected int Debit(DateTime vDate, string vNarration, IEnumerable<KeyValuePair<string, double?>> vAmounts)
         {
@@ -644,7 +640,7 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// A new name, unique, for a file or folder that the server makes.
+        /// A new unique name for a file or folder.
         /// </summary>
         public static string getFileName()
         {

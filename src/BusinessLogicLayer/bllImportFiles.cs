@@ -25,9 +25,7 @@ namespace BusinessLogicLayer
             return ImportTable(voImportFile, out vResultMsg, "ISIN", "BP", "Settlement", "Bank", "RTA", "BannedPoor");
         }
 
-        /// <summary>
-        /// The uploaded file of the table its import type names, one of those given, stored as StoreRows does.
-        /// </summary>
+        // The uploaded file of the table its import type names, one of those given.
         private modZipClass ImportTable(modImportFiles voImportFile, out string vMessage, params string[] vTables)
         {
             if (!vTables.Contains(voImportFile.CIMPORTTYPE ?? ""))
@@ -49,8 +47,7 @@ namespace BusinessLogicLayer
 
         public modZipClass InsertImportTransaction(modImportFiles voImportFile, string vLDConnection, out string vresultMessage)
         {
-            return Instructions(voImportFile, "Transaction", out vresultMessage, InstructionType.OffMarket, InstructionType.OnMarket, InstructionType.InterDepository,
-                InstructionType.CMPoolTransfer, InstructionType.PoolToPool, InstructionType.PayIn, InstructionType.PayOut, InstructionType.InterSettlement);
+            return Instructions(voImportFile, "Transaction", out vresultMessage, Array.ConvertAll(new[] { 1, 2, 3, 4, 5, 6, 7, 8 }, t => (InstructionType)t));
         }
 
         public modZipClass InsertImportPledge(modImportFiles voImportFile, string vLDConnection, out string vresultMessage)
@@ -67,7 +64,7 @@ namespace BusinessLogicLayer
 
         public modZipClass InsertImportResponse(modImportFiles voImportFile)
         {
-            // The depository's response to exported instructions: a line an instruction, headed NINSTRUCTIONID,CSTATUS,CREFERENCENO,CREJECTIONCODE, its status Executed or Rejected.
+            // Headed NINSTRUCTIONID,CSTATUS,CREFERENCENO,CREJECTIONCODE; a status Executed or Rejected.
             List<modInstruction> vRows = Records<modInstruction>(ReadTable(voImportFile.CFILENAME, "Instruction"));
             Atomic(() =>
             {
@@ -94,7 +91,7 @@ namespace BusinessLogicLayer
 
         public modZipClass getBankName(modUsers vCurrentUser)
         {
-            return ZipQuery("SELECT CBANKCODE, CBANKNAME, CBRANCHNAME, CIFSCCODE FROM Bank ORDER BY CBANKNAME");
+            return ZipQuery("SELECT * FROM Bank ORDER BY CBANKNAME");
         }
 
         public modZipClass getRecentUpload(string voFileType, string vImportType, DateTime vstartDate)
@@ -116,7 +113,7 @@ namespace BusinessLogicLayer
 
         public modZipClass getImportDISScanImage(modImportFiles voImportFile)
         {
-            // A zip of scanned DIS slips, each image named by its slip's prefix and number (A1001.jpg), kept in the folder DISScan; answers each image with the number of instructions on its slip.
+            // A zip of DIS images named by slip (A1001.jpg), kept in DISScan; answers each with its slip's instructions.
             DataTable dt = new DataTable();
             dt.Columns.Add("CFILENAME");
             dt.Columns.Add("NINSTRUCTIONS", typeof(long));
@@ -137,7 +134,7 @@ namespace BusinessLogicLayer
 
         public modZipClass SetCorporateSignature(string vFileName, string vImportType, string vData)
         {
-            // A zip of signature images, each named by its account's BOID (or, for the import type POA, its POA ID), extracted into the new folder vData; answers what became of each.
+            // A zip of signatures named by BOID (by POA ID for the type POA), extracted into the folder vData.
             DataTable dt = new DataTable();
             dt.Columns.Add("CFILENAME");
             dt.Columns.Add("CSTATUS");

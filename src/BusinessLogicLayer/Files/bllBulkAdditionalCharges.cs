@@ -21,7 +21,7 @@ namespace BusinessLogicLayer.Files
 
         public string saveAdditionalChargesDetails(int vNFeescode, DateTime vDTransactionDate, List<modAdditionalCharges> vList)
         {
-            // The charge code (vNFeescode) names the charge each account's amount is debited for.
+            // vNFeescode: the charge code debited.
             object vCharge = ExecuteScalar("SELECT IFNULL(CCHARGEDESCRIPTION, CCHARGECODE) FROM Charges WHERE CCHARGECODE = ?", vNFeescode.ToString());
             if (vCharge == null)
                 throw Refuse("There is no charge " + vNFeescode);

@@ -22,7 +22,7 @@ namespace BusinessLogicLayer.Files
 
         public string getBulkBSDAExport(string vOption, string vBoid, string vuserRemark)
         {
-            // The accounts (BOIDs with commas between) to flag eligible for BSDA (Y) or not (N), in a file for the depository.
+            // The accounts (BOIDs, commas between) flagged eligible for BSDA (Y) or not (N).
             if (vOption != "Y" && vOption != "N")
                 throw Refuse("BSDA eligibility is Y or N");
             return ExportRows("BSDA", Accounts(vBoid.Split(',').Select(b => b.Trim()), vOption, vuserRemark), false);
@@ -30,10 +30,8 @@ namespace BusinessLogicLayer.Files
 
         private DataTable Accounts(IEnumerable<string> vBoids, string vOption, string vRemark)
         {
-            List<string> vList = vBoids.ToList();
-            vList.ForEach(b => ClientStatus(b));
             return GetDataTable("SELECT c.CCLIENTBOID, c.CCLIENTNAME, c.CFEESCODE, f.CBSDA, ? AS CBSDAFLAG, ? AS CREMARKS FROM ClientMaster c LEFT JOIN FeesCode f ON f.CFEESCODE = c.CFEESCODE "
-                + "WHERE c.CCLIENTBOID IN (SELECT value FROM json_each(?)) ORDER BY c.CCLIENTBOID", vOption, vRemark, JsonList(vList));
+                + "WHERE c.CCLIENTBOID IN (SELECT value FROM json_each(?)) ORDER BY c.CCLIENTBOID", vOption, vRemark, JsonList(vBoids));
         }
     }
 }

@@ -16,7 +16,7 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass uploadCASCharge(modCASChargeImportParam vmmod)
         {
-            // The uploaded file, as SaveCAS takes it: a line an account's BOID and CAS charge (CCLIENTBOID,NAMOUNT), read for the user to check.
+            // The uploaded file of CAS charges, read for the user to check before SaveCAS.
             return ZipWithSerialization(ReadTable(vmmod.CFILENAME, "CASCharge"));
         }
 

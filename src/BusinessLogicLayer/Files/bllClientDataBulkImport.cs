@@ -16,7 +16,7 @@ namespace BusinessLogicLayer.Files
 
         public string ImportClientData(List<modBulkImportFlag> vlistmodBulkImportFlag1, string vOption1)
         {
-            // vOption1 names the uploaded file of accounts (its first line the ClientMaster columns it holds); only the fields flagged are taken from it.
+            // vOption1: the uploaded file of accounts headed by its ClientMaster columns; only the fields flagged are taken.
             DataTable dt = ReadTable(vOption1, "ClientMaster");
             foreach (DataColumn c in dt.Columns.Cast<DataColumn>().Where(c => c.ColumnName != "CCLIENTBOID" && !vlistmodBulkImportFlag1.Any(f => f.CFIELDNAME == c.ColumnName)).ToList())
                 dt.Columns.Remove(c);

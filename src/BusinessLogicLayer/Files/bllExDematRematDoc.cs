@@ -20,10 +20,9 @@ namespace BusinessLogicLayer.Files
 
         public string getExDematRemat()
         {
-            // The verified demat and remat requests whose documents were not yet exported.
-            return ExportRows("DematRematDoc", GetDataTable("SELECT i.NINSTRUCTIONID, i.NINSTRUCTIONTYPE, i.CCLIENTBOID, c.CCLIENTNAME, i.CISINCODE, i.NQUANTITY, i.NCERTIFICATES, i.CREFERENCENO, i.DEXECUTIONDATE "
-                + "FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE i.NINSTRUCTIONTYPE IN (?, ?) AND i.CSTATUS IN ('Verified', 'Executed') "
-                + "AND NOT EXISTS (SELECT 1 FROM Exported e WHERE e.CKIND = 'DematRematDoc' AND e.CKEY = CAST(i.NINSTRUCTIONID AS TEXT)) ORDER BY i.NINSTRUCTIONID", (int)InstructionType.Demat, (int)InstructionType.Remat), true);
+            // Verified demat and remat requests whose documents are not yet exported.
+            return ExportRows("DematRematDoc", GetDataTable("SELECT * FROM Instruction i WHERE NINSTRUCTIONTYPE IN (?, ?) AND CSTATUS IN ('Verified', 'Executed') "
+                + "AND NOT EXISTS (SELECT 1 FROM Exported WHERE CKIND = 'DematRematDoc' AND CKEY = CAST(i.NINSTRUCTIONID AS TEXT))", (int)InstructionType.Demat, (int)InstructionType.Remat), true);
         }
     }
 }

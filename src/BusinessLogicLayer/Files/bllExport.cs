@@ -22,20 +22,19 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getExportInstructionList(ParametersExportInstruction vexportInstruction)
         {
-            return ZipQuery("SELECT i.*, c.CCLIENTNAME FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE " + Ready + " AND IFNULL(?, i.NINSTRUCTIONTYPE) = i.NINSTRUCTIONTYPE "
-                + "AND (? IS NULL OR date(i.DEXECUTIONDATE) = date(?)) AND IFNULL(?, '') IN ('', i.CENTEREDBY) ORDER BY i.NINSTRUCTIONID",
+            return ZipQuery("SELECT * FROM Instruction i WHERE " + Ready + " AND IFNULL(?, NINSTRUCTIONTYPE) = NINSTRUCTIONTYPE AND (? IS NULL OR date(DEXECUTIONDATE) = date(?)) AND IFNULL(?, '') IN ('', CENTEREDBY)",
                 (int?)vexportInstruction.NINSTRUCTIONTYPE, vexportInstruction.DEXECUTIONDATE, vexportInstruction.DEXECUTIONDATE, vexportInstruction.CENTEREDBY);
         }
 
         public string chkSpeedEFormat(modUsers vCurrentUser)
         {
-            // The Speed-e format is NSDL's, whose DP IDs begin with IN.
+            // Speed-e is NSDL's, whose DP IDs begin with IN.
             return Convert.ToString(vCurrentUser.DPID).StartsWith("IN") ? "Y" : "N";
         }
 
         public string ExportInstruction(TempExportInstruction vexportInstruction)
         {
-            DataTable dt = GetDataTable("SELECT i.* FROM Instruction i WHERE i.NINSTRUCTIONID IN (SELECT value FROM json_each(?)) AND " + Ready + " ORDER BY i.NINSTRUCTIONID", JsonList(vexportInstruction.NINSTRUCTIONIDS));
+            DataTable dt = GetDataTable("SELECT * FROM Instruction i WHERE NINSTRUCTIONID IN (SELECT value FROM json_each(?)) AND " + Ready, JsonList(vexportInstruction.NINSTRUCTIONIDS));
             if (dt.Rows.Count < vexportInstruction.NINSTRUCTIONIDS.Count)
                 throw Refuse(vexportInstruction.NINSTRUCTIONIDS.Count - dt.Rows.Count + " of the instructions are not verified or are already exported");
             return ExportRows("Instruction", dt, true);
@@ -43,7 +42,7 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getMaker(InstructionType vinstructionType)
         {
-            return ZipQuery("SELECT DISTINCT i.CENTEREDBY, u.CUSERNAME FROM Instruction i LEFT JOIN Users u ON u.CLOGINNAME = i.CENTEREDBY WHERE i.NINSTRUCTIONTYPE = ? AND " + Ready, (int)vinstructionType);
+            return ZipQuery("SELECT DISTINCT CENTEREDBY, u.CUSERNAME FROM Instruction i LEFT JOIN Users u ON u.CLOGINNAME = i.CENTEREDBY WHERE NINSTRUCTIONTYPE = ? AND " + Ready, (int)vinstructionType);
         }
 
         public modZipClass getExportRecords(TempExportDematRemat vExportParameters)
@@ -58,19 +57,19 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getRematEntryDate(modUsers vCurrentUser)
         {
-            return ZipQuery("SELECT DISTINCT date(i.DENTRYDATE) AS DENTRYDATE FROM Instruction i WHERE i.NINSTRUCTIONTYPE = ? AND " + Ready + " ORDER BY 1", (int)InstructionType.Remat);
+            return ZipQuery("SELECT DISTINCT date(DENTRYDATE) AS DENTRYDATE FROM Instruction i WHERE NINSTRUCTIONTYPE = ? AND " + Ready, (int)InstructionType.Remat);
         }
 
         public string ExportDIS(modDisExport vDisExport)
         {
-            // The slip books assigned to accounts in the period and not yet exported, for the depository's record of DIS issued.
-            return ExportRows("DIS", GetDataTable("SELECT b.NBOOKNO, b.CCLIENTBOID, b.CPREFIX, b.NSTARTSLIPNO, b.NENDSLIPNO, b.DASSIGNDATE FROM SlipBook b WHERE b.CCLIENTBOID IS NOT NULL AND b.DASSIGNDATE >= ? AND b.DASSIGNDATE < ? "
-                + "AND NOT EXISTS (SELECT 1 FROM Exported e WHERE e.CKIND = 'DIS' AND e.CKEY = CAST(b.NBOOKNO AS TEXT)) ORDER BY b.NBOOKNO", vDisExport.DFROMDATE.Date, vDisExport.DTODATE.Date.AddDays(1)), true);
+            // The slip books assigned in the period and not yet exported.
+            return ExportRows("DIS", GetDataTable("SELECT * FROM SlipBook b WHERE DASSIGNDATE >= ? AND DASSIGNDATE < ? AND NOT EXISTS (SELECT 1 FROM Exported WHERE CKIND = 'DIS' AND CKEY = CAST(b.NBOOKNO AS TEXT))",
+                vDisExport.DFROMDATE.Date, vDisExport.DTODATE.Date.AddDays(1)), true);
         }
 
         public string ExportHolding(DateTime vHoldingDate, string vSegmentAc, bool vIsPOAClient)
         {
-            // The holdings known by the date, of the branch vSegmentAc names (all where none), of accounts with a POA only where asked.
+            // Holdings by the date, of the branch vSegmentAc (all where none), of POA accounts where asked.
             return Holdings("Holding", null, "h.DHOLDINGDATE < ? AND IFNULL(?, '') IN ('', c.CBRANCHCODE) AND (? = 0 OR EXISTS (SELECT 1 FROM ClientPOA p WHERE p.CCLIENTBOID = h.CCLIENTBOID))",
                 vHoldingDate.Date.AddDays(1), vSegmentAc, vIsPOAClient ? 1 : 0);
         }
@@ -82,13 +81,12 @@ namespace BusinessLogicLayer.Files
 
         public string ExportTranMiles(string vGroupcode, DateTime vStartDate, DateTime vEndDate, string vTranType, string vOutputFileName)
         {
-            // The verified and executed instructions of the family group's accounts in the period, of the type named (all where none).
+            // The family group's instructions of the period and type (all where none).
             InstructionType vType = 0;
             if (!string.IsNullOrWhiteSpace(vTranType) && !Enum.TryParse(vTranType, true, out vType))
                 throw Refuse("There is no transaction type " + vTranType);
-            return ExportRows("Miles", GetDataTable("SELECT i.NINSTRUCTIONID, i.NINSTRUCTIONTYPE, i.CCLIENTBOID, c.CCLIENTNAME, i.CISINCODE, s.CISINNAME, i.NQUANTITY, i.DEXECUTIONDATE, i.CCOUNTERBOID, i.CSTATUS FROM Instruction i "
-                + "JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID LEFT JOIN ISIN s ON s.CISINCODE = i.CISINCODE WHERE i.CSTATUS IN ('Verified', 'Executed') AND IFNULL(?, '') IN ('', c.CFAMILYCODE) "
-                + "AND i.DEXECUTIONDATE >= ? AND i.DEXECUTIONDATE < ? AND ? IN (0, i.NINSTRUCTIONTYPE) ORDER BY i.DEXECUTIONDATE, i.NINSTRUCTIONID",
+            return ExportRows("Miles", GetDataTable("SELECT i.*, c.CCLIENTNAME FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE i.CSTATUS IN ('Verified', 'Executed') "
+                + "AND IFNULL(?, '') IN ('', c.CFAMILYCODE) AND i.DEXECUTIONDATE >= ? AND i.DEXECUTIONDATE < ? AND ? IN (0, i.NINSTRUCTIONTYPE) ORDER BY i.NINSTRUCTIONID",
                 vGroupcode, vStartDate.Date, vEndDate.Date.AddDays(1), (int)vType), false, vOutputFileName);
         }
 
@@ -114,16 +112,16 @@ namespace BusinessLogicLayer.Files
 
         public string setBulkExportInstruction(string vDpId, string vFileName)
         {
-            // Every instruction ready for export of the DP's accounts (their BOIDs begin with its DP ID), in a file of the name given.
-            return ExportRows("Instruction", GetDataTable("SELECT i.* FROM Instruction i WHERE " + Ready + " AND i.CCLIENTBOID LIKE ? || '%' ORDER BY i.NINSTRUCTIONID", vDpId), true, vFileName);
+            // The instructions ready of the DP's accounts, whose BOIDs begin with its DP ID.
+            return ExportRows("Instruction", GetDataTable("SELECT * FROM Instruction i WHERE " + Ready + " AND CCLIENTBOID LIKE ? || '%'", vDpId), true, vFileName);
         }
 
         public string ExportDISScannedImages(modDisExport vDisExport)
         {
-            // The scanned images (kept by the DIS scan import) of the slips of the batch's instructions, in one zip.
+            // The scanned slips (getImportDISScanImage) of the batch, in one zip.
             string vFolder = _CurrentUser.DBFileDirectory + "DISScan/";
             List<string> vSlips = GetDataTable("SELECT DISTINCT IFNULL(CPREFIX, '') || NSLIPNO FROM Instruction WHERE NBATCHNO = ? AND NSLIPNO IS NOT NULL", vDisExport.NBATCHNO).Rows.Cast<DataRow>().Select(dr => Convert.ToString(dr[0])).ToList();
-            string[] vImages = Directory.Exists(vFolder) ? Directory.GetFiles(vFolder).Where(f => vSlips.Contains(Path.GetFileNameWithoutExtension(f))).ToArray() : new string[0];
+            string[] vImages = Directory.CreateDirectory(vFolder).GetFiles().Select(f => f.FullName).Where(f => vSlips.Contains(Path.GetFileNameWithoutExtension(f))).ToArray();
             if (vImages.Length == 0)
                 throw Refuse("There is no scanned DIS of batch " + vDisExport.NBATCHNO);
             string vZip = getFileName() + ".zip";
@@ -143,45 +141,43 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getClientModification()
         {
-            return ZipQuery("SELECT m.* FROM ClientModification m WHERE m.CSTATUS = 'Verified' AND NOT EXISTS (SELECT 1 FROM Exported e WHERE e.CKIND = 'ClientModification' AND e.CKEY = CAST(m.NREQUESTNO AS TEXT)) ORDER BY m.NREQUESTNO");
+            return ZipQuery("SELECT * FROM ClientModification m WHERE CSTATUS = 'Verified' AND NOT EXISTS (SELECT 1 FROM Exported WHERE CKIND = 'ClientModification' AND CKEY = CAST(m.NREQUESTNO AS TEXT))");
         }
 
         public modZipClass getClientModificationDetails(string vClientBoid, long vTransactionNo)
         {
-            return ZipQuery("SELECT m.*, e.NFILENO, e.CSTATUS AS CEXPORTSTATUS, e.CREMARKS FROM ClientModification m LEFT JOIN Exported e ON e.CKIND = 'ClientModification' AND e.CKEY = CAST(m.NREQUESTNO AS TEXT) "
-                + "WHERE m.CCLIENTBOID = ? AND m.NREQUESTNO = ?", vClientBoid, vTransactionNo);
+            return ZipQuery("SELECT m.*, e.NFILENO, e.CSTATUS AS CEXPORTSTATUS, e.CREMARKS FROM ClientModification m LEFT JOIN Exported e ON CKIND = 'ClientModification' AND CKEY = CAST(NREQUESTNO AS TEXT) "
+                + "WHERE CCLIENTBOID = ? AND NREQUESTNO = ?", vClientBoid, vTransactionNo);
         }
 
         public string setClientModification(modExportClientModificationDetails vmod, string vValue)
         {
-            DataTable dt = GetDataTable("SELECT * FROM ClientModification WHERE CSTATUS = 'Verified' AND NREQUESTNO IN (SELECT value FROM json_each(?)) ORDER BY NREQUESTNO", JsonList(vmod.NREQUESTNOS));
+            DataTable dt = GetDataTable("SELECT * FROM ClientModification WHERE CSTATUS = 'Verified' AND NREQUESTNO IN (SELECT value FROM json_each(?))", JsonList(vmod.NREQUESTNOS));
             if (dt.Rows.Count < vmod.NREQUESTNOS.Count)
                 throw Refuse("Only verified modifications are exported");
             return ExportRows("ClientModification", dt, true);
         }
 
-        /// <summary>
-        /// Verified instructions not yet exported in a batch.
-        /// </summary>
+        // Verified instructions not yet exported in a batch.
         private const string Ready = "i.CSTATUS = 'Verified' AND i.NBATCHNO IS NULL";
 
         private DataTable DematRemat(TempExportDematRemat vParameters)
         {
             if (vParameters.NINSTRUCTIONTYPE != InstructionType.Demat && vParameters.NINSTRUCTIONTYPE != InstructionType.Remat)
                 throw Refuse("Demat or remat instructions are exported here");
-            return GetDataTable("SELECT i.*, c.CCLIENTNAME FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE " + Ready + " AND i.NINSTRUCTIONTYPE = ? AND i.DENTRYDATE >= ? AND i.DENTRYDATE < ? ORDER BY i.NINSTRUCTIONID",
+            return GetDataTable("SELECT * FROM Instruction i WHERE " + Ready + " AND NINSTRUCTIONTYPE = ? AND DENTRYDATE >= ? AND DENTRYDATE < ?",
                 (int)vParameters.NINSTRUCTIONTYPE, vParameters.DFROMDATE.Date, vParameters.DTODATE.Date.AddDays(1));
         }
 
         private string Holdings(string vKind, string vFileName, string vWhere, params object[] vValues)
         {
-            return ExportRows(vKind, GetDataTable("SELECT h.CCLIENTBOID, c.CCLIENTNAME, h.CISINCODE, s.CISINNAME, h.NFREEBALANCE, h.NPLEDGEBALANCE, h.NLOCKINBALANCE, s.NRATE, h.NFREEBALANCE * IFNULL(s.NRATE, 0) AS NVALUE, h.DHOLDINGDATE "
-                + "FROM Holding h JOIN ClientMaster c ON c.CCLIENTBOID = h.CCLIENTBOID LEFT JOIN ISIN s ON s.CISINCODE = h.CISINCODE WHERE " + vWhere + " ORDER BY h.CCLIENTBOID, h.CISINCODE", vValues), false, vFileName);
+            return ExportRows(vKind, GetDataTable("SELECT h.*, c.CCLIENTNAME, s.CISINNAME, s.NRATE FROM Holding h JOIN ClientMaster c ON c.CCLIENTBOID = h.CCLIENTBOID LEFT JOIN ISIN s ON s.CISINCODE = h.CISINCODE WHERE "
+                + vWhere + " ORDER BY h.CCLIENTBOID", vValues), false, vFileName);
         }
 
         private modZipClass Bulk(string vCondition, string vBranchCode, bool vIsExportAll)
         {
-            return ZipQuery("SELECT i.*, c.CCLIENTNAME, c.CBRANCHCODE FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE " + vCondition + " AND (? = 1 OR c.CBRANCHCODE = ?) ORDER BY i.NINSTRUCTIONID", vIsExportAll ? 1 : 0, vBranchCode);
+            return ZipQuery("SELECT i.*, c.CCLIENTNAME FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE " + vCondition + " AND (? OR c.CBRANCHCODE = ?)", vIsExportAll, vBranchCode);
         }
     }
 }

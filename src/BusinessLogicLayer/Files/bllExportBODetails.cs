@@ -20,8 +20,7 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getBoClientDetail(string vboID)
         {
-            return ZipQuery("SELECT c.*, (SELECT GROUP_CONCAT(p.CPOAID) FROM ClientPOA p WHERE p.CCLIENTBOID = c.CCLIENTBOID) AS CPOAIDS, "
-                + "(SELECT GROUP_CONCAT(u.CEXCHANGEID || ':' || u.CUCC) FROM ClientUCC u WHERE u.CCLIENTBOID = c.CCLIENTBOID) AS CUCCS FROM ClientMaster c WHERE c.CCLIENTBOID = ?", vboID);
+            return ZipQuery("SELECT c.*, (SELECT GROUP_CONCAT(CPOAID) FROM ClientPOA p WHERE p.CCLIENTBOID = c.CCLIENTBOID) AS CPOAIDS FROM ClientMaster c WHERE CCLIENTBOID = ?", vboID);
         }
 
         public string ExportBODetailList(modExportBODetails voExpInfo)
@@ -29,9 +28,7 @@ namespace BusinessLogicLayer.Files
             return ExportRows("BODetails", Accounts(voExpInfo), false);
         }
 
-        /// <summary>
-        /// The accounts that match the BOID, branch and status given, without their signatures.
-        /// </summary>
+        // Without signatures.
         private DataTable Accounts(modExportBODetails vCriteria)
         {
             DataTable dt = Match("ClientMaster", vCriteria);

@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Files
 
         public string ImportDebarredMaster(modZipClass vmodLIST)
         {
-            // The list of debarred entities as a DataTable whose columns are Debarred's.
+            // A DataTable of Debarred's columns.
             DataTable dt = (DataTable)Serialization.Server.Deserialize(vmodLIST.ZipFileBytes);
             dt.TableName = "Debarred";
             return StoreRows(dt).Rows.Count + " debarred entities imported";

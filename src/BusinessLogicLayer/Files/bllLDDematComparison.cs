@@ -14,7 +14,7 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getLDDematDetails(modLDDematComparison vparam)
         {
-            // Each LD account's free holding of an ISIN at the DP against LD's demat quantity of the firm, where the two differ.
+            // Each LD account's free holding of an ISIN against LD's quantity, where they differ.
             AttachLD(vparam.CLDCONNECTSTRING);
             return ZipQuery("SELECT CLDCODE, CISINCODE, SUM(H) AS NHOLDING, SUM(L) AS NLDQUANTITY FROM (SELECT c.CLDCODE, h.CISINCODE, h.NFREEBALANCE AS H, 0 AS L FROM Holding h "
                 + "JOIN ClientMaster c ON c.CCLIENTBOID = h.CCLIENTBOID WHERE c.CLDCODE IS NOT NULL UNION ALL SELECT CACCOUNTCODE, CISINCODE, 0, NQUANTITY FROM LD.Demat WHERE CFIRMNUMBER = ?) "

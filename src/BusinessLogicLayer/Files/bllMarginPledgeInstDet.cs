@@ -18,11 +18,11 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass InsertMarginPledge(modImportFiles voImportFile)
         {
-            // Margin pledges, in the layout of a pledge file, each naming the clearing member (CCMBPID) it is pledged to.
+            // Pledges, each naming its clearing member (CCMBPID).
             List<modInstruction> vRows = Records<modInstruction>(ReadTable(voImportFile.CFILENAME, "Instruction"));
             modInstruction vOther = vRows.FirstOrDefault(r => !Exists("BP", "CBPID", r.CCMBPID ?? ""));
             if (vOther != null)
-                throw Refuse("The clearing member " + vOther.CCMBPID + " of a margin pledge is not in the BP master");
+                throw Refuse("The margin pledge of " + vOther.CCLIENTBOID + " names no clearing member of the BP master");
             return ZipWithSerialization(ImportInstructions(vRows, "MarginPledge", voImportFile.CFILENAME, InstructionType.Pledge, InstructionType.Unpledge, InstructionType.Invocation));
         }
     }

@@ -17,13 +17,12 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getCMBPID()
         {
-            return ZipQuery("SELECT CBPID, CBPNAME FROM BP WHERE CBPROLE = 'CM' ORDER BY CBPID");
+            return ZipQuery("SELECT * FROM BP WHERE CBPROLE = 'CM'");
         }
 
         public modZipClass getSpicePOADetails(modSpicePOARegParam vmodSpicePOARegParam)
         {
-            return ZipQuery("SELECT " + Key + " AS CKEY, m.*, c.CCLIENTNAME, c.CPAN FROM ClientPOA m JOIN ClientMaster c ON c.CCLIENTBOID = m.CCLIENTBOID WHERE m.CVERIFIED = 'Y' AND IFNULL(?, '') IN ('', m.CPOAID) "
-                + "AND NOT EXISTS (SELECT 1 FROM Exported e WHERE e.CKIND = 'POA' AND e.CKEY = " + Key + ") ORDER BY m.CPOAID, m.CCLIENTBOID", vmodSpicePOARegParam.CPOAID);
+            return ZipQuery(Verified + "IFNULL(?, '') IN ('', m.CPOAID) AND NOT EXISTS (SELECT 1 FROM Exported WHERE CKIND = 'POA' AND CKEY = " + Key + ")", vmodSpicePOARegParam.CPOAID);
         }
 
         public string getBatchNo()
@@ -33,8 +32,7 @@ namespace BusinessLogicLayer.Files
 
         public string UpdateSpicePOAReg(List<modSpicePOAReg> vExportList)
         {
-            DataTable dt = GetDataTable("SELECT " + Key + " AS CKEY, m.*, c.CCLIENTNAME, c.CPAN FROM ClientPOA m JOIN ClientMaster c ON c.CCLIENTBOID = m.CCLIENTBOID WHERE m.CVERIFIED = 'Y' AND " + Key + " IN (SELECT value FROM json_each(?))",
-                JsonList(vExportList.Select(r => r.CCLIENTBOID + "/" + r.CPOAID)));
+            DataTable dt = GetDataTable(Verified + Key + " IN (SELECT value FROM json_each(?))", JsonList(vExportList.Select(r => r.CCLIENTBOID + "/" + r.CPOAID)));
             if (dt.Rows.Count < vExportList.Count)
                 throw Refuse("Only verified POA mappings are registered");
             return ExportRows("POA", dt, true);
@@ -45,9 +43,8 @@ namespace BusinessLogicLayer.Files
             return Respond("POA", vExportList.Select(r => new[] { r.CCLIENTBOID + "/" + r.CPOAID, r.CSTATUS, r.CREMARKS }));
         }
 
-        /// <summary>
-        /// A POA mapping's key in the registrations exported: its account and POA.
-        /// </summary>
+        // A POA mapping's key in the registrations exported, and the verified mappings.
         private const string Key = "m.CCLIENTBOID || '/' || m.CPOAID";
+        private const string Verified = "SELECT " + Key + " AS CKEY, m.*, c.CPAN FROM ClientPOA m JOIN ClientMaster c ON c.CCLIENTBOID = m.CCLIENTBOID WHERE m.CVERIFIED = 'Y' AND ";
     }
 }

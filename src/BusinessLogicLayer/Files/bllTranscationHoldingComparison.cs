@@ -15,7 +15,7 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getReconcileData(modTranscationHoldingComparison vmodTranscationHoldingComparison)
         {
-            // Each account's free balance of an ISIN against what its verified and executed instructions moved there (as MoveHolding moves it), where the two differ; kept as a file.
+            // Each free balance against what the verified instructions moved (as MoveHolding does), where they differ.
             DataTable dt = GetDataTable("SELECT CCLIENTBOID, CISINCODE, SUM(H) AS NHOLDING, SUM(T) AS NTRANSACTIONS FROM (SELECT CCLIENTBOID, CISINCODE, NFREEBALANCE AS H, 0 AS T FROM Holding "
                 + "UNION ALL SELECT CCLIENTBOID, CISINCODE, 0, CASE WHEN NINSTRUCTIONTYPE IN (10, 12) THEN NQUANTITY WHEN NINSTRUCTIONTYPE BETWEEN 1 AND 13 AND NINSTRUCTIONTYPE <> 11 THEN -NQUANTITY ELSE 0 END "
                 + "FROM Instruction WHERE CSTATUS IN ('Verified', 'Executed') UNION ALL SELECT CCOUNTERBOID, CISINCODE, 0, NQUANTITY FROM Instruction WHERE CSTATUS IN ('Verified', 'Executed') "
