@@ -2,6 +2,7 @@ using System;
 using Model.MISReports.Register;
 using Model.Settings;
 using Model.User;
+using Model;
 
 namespace BusinessLogicLayer.Files
 {
@@ -19,7 +20,9 @@ namespace BusinessLogicLayer.Files
 
         public string getExDematRemat()
         {
-            throw new NotImplementedException();
+            // Verified demat and remat requests whose documents are not yet exported.
+            return ExportRows("DematRematDoc", GetDataTable("SELECT * FROM Instruction i WHERE NINSTRUCTIONTYPE IN (?, ?) AND CSTATUS IN ('Verified', 'Executed') "
+                + "AND NOT EXISTS (SELECT 1 FROM Exported WHERE CKIND = 'DematRematDoc' AND CKEY = CAST(i.NINSTRUCTIONID AS TEXT))", (int)InstructionType.Demat, (int)InstructionType.Remat), true);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Model.Files;
 using Model.Settings;
 using Model.User;
@@ -14,17 +15,25 @@ namespace BusinessLogicLayer.Files
 
         public modZipClass getExportBODetails(modExportBODetails vomodExportBODetails)
         {
-            throw new NotImplementedException();
+            return ZipWithSerialization(Accounts(vomodExportBODetails));
         }
 
         public modZipClass getBoClientDetail(string vboID)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT c.*, (SELECT GROUP_CONCAT(CPOAID) FROM ClientPOA p WHERE p.CCLIENTBOID = c.CCLIENTBOID) AS CPOAIDS FROM ClientMaster c WHERE CCLIENTBOID = ?", vboID);
         }
 
         public string ExportBODetailList(modExportBODetails voExpInfo)
         {
-            throw new NotImplementedException();
+            return ExportRows("BODetails", Accounts(voExpInfo), false);
+        }
+
+        // Without signatures.
+        private DataTable Accounts(modExportBODetails vCriteria)
+        {
+            DataTable dt = Match("ClientMaster", vCriteria);
+            dt.Columns.Remove("PSIGNATURE");
+            return dt;
         }
     }
 }
