@@ -15,13 +15,18 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getRejctionSerialDetail(long? vSlipno, string vtag)
         {
-            throw new NotImplementedException();
+            string vStatus;
+            return ZipWithSerialization(Slip(vSlipno, vtag, null, out vStatus));
         }
 
+        /// <summary>
+        /// The instructions written on the slip, which its rejection rejects too.
+        /// </summary>
         public modZipClass getRejectionDetail(long? vSLIPNO, string vtag)
         {
             string vStatus;
-            return ZipWithSerialization(Slip(vSLIPNO, vtag, null, out vStatus));
+            DataRow d = Slip(vSLIPNO, vtag, null, out vStatus).Rows[0];
+            return ZipQuery("SELECT * FROM InstructionDetail WHERE CCLIENTBOID = ? AND NSLIPNO = ? AND IFNULL(CPREFIX, '') = IFNULL(?, '')", d["CCLIENTBOID"], d["NSLIPNO"], d["CPREFIX"]);
         }
 
         /// <summary>
