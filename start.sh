@@ -3,8 +3,9 @@
 # that FTPDBServerPath names (rooted at the DefaultDBPath folder) and a mail catcher for mailSettings.
 #   bash start.sh        start (after: dotnet build src)
 #   bash start.sh stop   stop
-# SITE (default: site), HTTP_PORT (8080), FCGI_PORT (9000), FTP_PORT (2121), SMTP_PORT (2525) and SMS_PORT (2626) may be set.
+# SITE (default: site), HTTP_PORT (8080), FCGI_PORT (9000), FTP_PORT (2121), SMTP_PORT (2525), SMS_PORT (2626) and EDIS_PORT (2727) may be set.
 # The SMS gateway stand-in (stubs/smsgateway.py) listens on SMS_PORT: an SMS provider's URL points at http://127.0.0.1:SMS_PORT/.
+# The eDIS stand-in (stubs/edis.py) listens on EDIS_PORT, which the setting EDISServiceURL names.
 # The site's web.config gets this machine's folders and ports; the database, the DefaultDBPath folder
 # (dbfiles/), the NSDL output folder and the logs (run/) all live in the site folder.
 set -euo pipefail
@@ -14,6 +15,7 @@ FCGI_PORT=${FCGI_PORT:-9000}
 FTP_PORT=${FTP_PORT:-2121}
 SMTP_PORT=${SMTP_PORT:-2525}
 SMS_PORT=${SMS_PORT:-2626}
+EDIS_PORT=${EDIS_PORT:-2727}
 STUBS=$(readlink -f "$(dirname "$0")/stubs")
 RUN=$SITE/run
 
@@ -31,6 +33,7 @@ set_value LDDataString "Data Source=$SITE/App_Data/ld.db"
 set_value DefaultDBPath "$SITE/dbfiles/"
 set_value NSDLOutputPath "$SITE/nsdloutput/"
 set_value FTPDBServerPath "ftp://127.0.0.1:$FTP_PORT/"
+set_value EDISServiceURL "http://127.0.0.1:$EDIS_PORT/"
 sed -i "s|<network host=\"127.0.0.1\" port=\"[0-9]*\"|<network host=\"127.0.0.1\" port=\"$SMTP_PORT\"|" "$SITE/web.config"
 setting() { sed -n "s|.*key=\"$1\" value=\"\([^\"]*\)\".*|\1|p" "$SITE/web.config"; }
 mkdir -p "$RUN/nginx" "$SITE/dbfiles"
@@ -51,6 +54,9 @@ echo $! > "$RUN/mail.pid"
 
 /usr/bin/python3 "$STUBS/smsgateway.py" "$SMS_PORT" "$RUN/sms.log" > "$RUN/smsgateway.log" 2>&1 &
 echo $! > "$RUN/smsgateway.pid"
+
+/usr/bin/python3 "$STUBS/edis.py" "$EDIS_PORT" "$RUN/edis.json" > "$RUN/edis.log" 2>&1 &
+echo $! > "$RUN/edis.pid"
 
 cat > "$RUN/nginx/nginx.conf" <<CONF
 daemon off;
@@ -76,4 +82,4 @@ http {
 CONF
 nginx -c "$RUN/nginx/nginx.conf" -p "$RUN/nginx" > "$RUN/nginx.log" 2>&1 &
 echo $! > "$RUN/nginx.pid"
-echo "CYLEDOR.Web on http://127.0.0.1:$HTTP_PORT/ (FTP 127.0.0.1:$FTP_PORT, mail 127.0.0.1:$SMTP_PORT, SMS 127.0.0.1:$SMS_PORT); stop: bash start.sh stop"
+echo "CYLEDOR.Web on http://127.0.0.1:$HTTP_PORT/ (FTP 127.0.0.1:$FTP_PORT, mail 127.0.0.1:$SMTP_PORT, SMS 127.0.0.1:$SMS_PORT, eDIS 127.0.0.1:$EDIS_PORT); stop: bash start.sh stop"

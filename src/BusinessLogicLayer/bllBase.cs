@@ -446,6 +446,24 @@ namespace BusinessLogicLayer
                 throw Refuse("Account " + vBOID + " holds less than " + (-vQuantity) + " of ISIN " + vISIN + (vBalance == "NFREEBALANCE" ? " free" : " pledged"));
         }
 
+        /// <summary>
+        /// Runs the work on each line of an uploaded file (ReadUpload) as one step; a line refused, or with a value missing or malformed, is refused by its number.
+        /// </summary>
+        protected int EachLine(string vFileName, Action<string[]> vWork)
+        {
+            List<string[]> vLines = ReadUpload(vFileName);
+            return Atomic(() =>
+            {
+                for (int i = 0; i < vLines.Count; i++)
+                    try { vWork(vLines[i]); }
+                    catch (Exception e) when (e is CustomException || e is FormatException || e is IndexOutOfRangeException)
+                    {
+                        throw Refuse("Line " + (i + 1) + ": " + (e is CustomException ? e.Message : "a value is missing or malformed"));
+                    }
+                return vLines.Count;
+            });
+        }
+
         private SqliteCommand Command(string vQuery, object[] vValues)
         {
             if (_Connection == null)

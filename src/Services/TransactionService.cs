@@ -2099,7 +2099,7 @@ namespace CYLEDOR.Web.Services
         public modZipClass SetInstrutionsDetails(byte[] vInstructionsDetails)
         {
             InstructionsScanParam _vInstructionsScanParam = (InstructionsScanParam)Server.Deserialize(vInstructionsDetails);
-            string vPath = AppDomain.CurrentDomain.BaseDirectory + "downloads\\";
+            string vPath = AppDomain.CurrentDomain.BaseDirectory + "downloads/";
             byte[] vImagebyte = null;
             string[] vTempFile;
             ConvertImageToTiff oConvertImageToTiff;

@@ -195,6 +195,7 @@ namespace CYLEDOR.Web.Tests
             oStart.EnvironmentVariables["FTP_PORT"] = FtpPort.ToString();
             oStart.EnvironmentVariables["SMTP_PORT"] = FreePort().ToString();
             oStart.EnvironmentVariables["SMS_PORT"] = SmsPort.ToString();
+            oStart.EnvironmentVariables["EDIS_PORT"] = FreePort().ToString();
             Process oProcess = Process.Start(oStart);
             oProcess.StandardOutput.ReadToEnd();
             oProcess.WaitForExit();

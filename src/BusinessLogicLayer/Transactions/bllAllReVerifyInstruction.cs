@@ -6,7 +6,7 @@ using Model.User;
 
 namespace BusinessLogicLayer.Transactions
 {
-    public class bllAllReVerifyInstruction : bllBase
+    public class bllAllReVerifyInstruction : bllAllVerifyInstruction
     {
         public bllAllReVerifyInstruction(modUsers vUser)
             : base(vUser)
@@ -15,12 +15,13 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getReVerifyDetails(List<InstructionType> vInstructionType, string vCurrDPID)
         {
-            throw new NotImplementedException();
+            return Instructions(vInstructionType, vCurrDPID, "Rejected");
         }
 
+        // Verifies the rejected instructions of the ReverifyList (the second list), all or none.
         public string SaveReVerifyAllDetails(ListContainer vContainer)
         {
-            throw new NotImplementedException();
+            return Atomic(() => Move((List<long>)vContainer[1], "Rejected", "Verified", null)) + " instructions verified again";
         }
     }
 }

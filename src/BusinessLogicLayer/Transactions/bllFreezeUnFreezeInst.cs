@@ -1,12 +1,19 @@
 using System;
+using System.Data;
+using Model;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
 
 namespace BusinessLogicLayer.Transactions
 {
+    // Freezes of an account (or of an ISIN or a quantity of it) and the unfreezes that lift them (NREFINSTRUCTIONID), verified as other instructions are.
     public class bllFreezeUnFreezeInst : bllBase
     {
+        // Verified freezes that no unfreeze but the one given lifts or is to lift.
+        private const string InForce = "SELECT * FROM Instruction i WHERE NINSTRUCTIONTYPE = 14 AND CSTATUS = 'Verified' AND NOT EXISTS (SELECT 1 FROM Instruction WHERE NREFINSTRUCTIONID = i.NINSTRUCTIONID "
+            + "AND NINSTRUCTIONTYPE = 15 AND CSTATUS <> 'Rejected' AND NINSTRUCTIONID IS NOT ?)";
+
         public bllFreezeUnFreezeInst(modUsers vUser)
             : base(vUser)
         {
@@ -14,22 +21,36 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getFreezeUnFreeze()
         {
-            throw new NotImplementedException();
+            return ZipQuery(InForce, (object)null);
         }
 
+        // Adds, or while entered modifies or deletes, a freeze, or an unfreeze of a freeze of its account in force.
         public string SaveFreezeDetails(modFreezeUnFreeze vFreeze)
         {
-            throw new NotImplementedException();
+            if (vFreeze.Action != Model.Settings.Action.Add && !"Entered".Equals(ExecuteScalar("SELECT CSTATUS FROM Instruction WHERE NINSTRUCTIONID = ? AND NINSTRUCTIONTYPE IN (14, 15)", vFreeze.NINSTRUCTIONID)))
+                throw Refuse("Only an entered freeze or unfreeze can be modified or deleted");
+            if (vFreeze.Action != Model.Settings.Action.Delete)
+            {
+                ClientStatus(vFreeze.CCLIENTBOID);
+                Require("ISIN", "CISINCODE", vFreeze.CISINCODE);
+                if (vFreeze.NINSTRUCTIONTYPE != InstructionType.Freeze && GetDataTable(InForce + " AND NINSTRUCTIONID = ? AND CCLIENTBOID = ?", vFreeze.NINSTRUCTIONID, vFreeze.NREFINSTRUCTIONID, vFreeze.CCLIENTBOID).Rows.Count == 0)
+                    throw Refuse("Freeze " + vFreeze.NREFINSTRUCTIONID + " of account " + vFreeze.CCLIENTBOID + " is not in force");
+                vFreeze.NINSTRUCTIONTYPE = vFreeze.NINSTRUCTIONTYPE == InstructionType.Freeze ? InstructionType.Freeze : InstructionType.Unfreeze;
+            }
+            return SaveRecord("Instruction", "NINSTRUCTIONID", vFreeze, vFreeze.Action, "DEXECUTIONDATE");
         }
 
         public modZipClass getUnFreezeDetails(string vInstruct)
         {
-            throw new NotImplementedException();
+            DataTable dt = GetDataTable(InForce + " AND NINSTRUCTIONID = ?", null, vInstruct);
+            if (dt.Rows.Count == 0)
+                throw Refuse("Freeze " + vInstruct + " is not in force");
+            return ZipWithSerialization(dt);
         }
 
         public modZipClass getFreezeUnFreezeDetailsforEdit(string vClientID, bool vIsFreeze)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Instruction WHERE CCLIENTBOID = ? AND NINSTRUCTIONTYPE = ? AND CSTATUS = 'Entered'", vClientID, vIsFreeze ? 14 : 15);
         }
     }
 }

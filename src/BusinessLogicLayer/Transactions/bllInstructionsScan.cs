@@ -12,14 +12,28 @@ namespace BusinessLogicLayer.Transactions
         {
         }
 
+        // The slips of the instructions executed on the date, with their scans.
         public modZipClass GetInstrutionsDetails(InstructionsScanParam vInstructionsScanParam)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT i.*, s.CSTATUS, s.CREASON, s.CFILENAME FROM (SELECT DISTINCT CCLIENTBOID, IFNULL(CPREFIX, '') || NSLIPNO CSERIALNO FROM Instruction WHERE NSLIPNO > 0 AND date(DEXECUTIONDATE) = date(?)) i "
+                + "LEFT JOIN InstructionScan s ON s.CSERIALNO = i.CSERIALNO", vInstructionsScanParam.DEXECUTIONDATE);
         }
 
+        // Stores each slip's scan as it came out: without a page it failed.
         public modZipClass SetInstrutionsDetails(InstructionsScanParam vInstructionsScanParam)
         {
-            throw new NotImplementedException();
+            return Atomic(() =>
+            {
+                foreach (modInstructionsScan r in vInstructionsScanParam.INSTRUCTIONLIST)
+                {
+                    if (ExecuteScalar("SELECT 1 FROM Instruction WHERE IFNULL(CPREFIX, '') || NSLIPNO = ?", r.CSERIALNO) == null)
+                        throw Refuse("Slip " + r.CSERIALNO + " holds no instruction");
+                    r.CSTATUS = r.CSTATUS ?? "Failed";
+                    r.CREASON = r.CREASON ?? (r.PSCANNEDIMAGE == null ? "No scanned page" : null);
+                    WriteRecord("InstructionScan", r);
+                }
+                return ZipWithSerialization(vInstructionsScanParam.INSTRUCTIONLIST);
+            });
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
@@ -14,22 +15,33 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getISINCode()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CISINCODE, CISINNAME FROM ISIN ORDER BY CISINCODE");
         }
 
+        // The charges of the period's bills whose account, ISIN or charge code starts with the text given.
         public modZipClass getFiterData(string vCondition, DateTime vFromDate, DateTime vToDate)
         {
-            throw new NotImplementedException();
+            return ZipQuery("WITH p AS (SELECT IFNULL(?, '') || '%' v) SELECT b.*, l.DBILLDATE, i.CISINCODE FROM p, BillCharge b JOIN Bill l ON l.CBILLNO = b.CBILLNO LEFT JOIN Instruction i ON i.NINSTRUCTIONID = b.NINSTRUCTIONID "
+                + "WHERE date(l.DBILLDATE) BETWEEN date(?) AND date(?) AND (b.CCLIENTBOID LIKE v OR i.CISINCODE LIKE v OR b.CCHARGECODE LIKE v)", vCondition, vFromDate, vToDate);
         }
 
         public modZipClass getBillDetails(modManualBillamendments vmodparam)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM BillCharge WHERE CBILLNO = ?", vmodparam.CBILLNO);
         }
 
+        // Each line a charge's NCHARGEID and its amount, before GST where CSTONNET is Y; its bill, not transferred, and the bill's ledger debit follow.
         public string saveManualBillAmendmentDetails(string vfilename, string vCSTONNET)
         {
-            throw new NotImplementedException();
+            string vGst = BillDataGeneration.bllBillPrepartion.Gst;
+            return EachLine(vfilename, f =>
+            {
+                object vBill = ExecuteScalar("SELECT CBILLNO FROM Bill WHERE CFINTRANSFER = 'N' AND CBILLNO = (SELECT CBILLNO FROM BillCharge WHERE NCHARGEID = ?)", f[0]);
+                if (vBill == null)
+                    throw Refuse("charge " + f[0] + " is in no bill open to amendment");
+                ExecuteNonQuery("UPDATE BillCharge SET NAMOUNT = ROUND(? / " + (vCSTONNET == "Y" ? "1" : vGst) + ", 2) WHERE NCHARGEID = ?; UPDATE Bill SET NAMOUNT = ROUND((SELECT SUM(NAMOUNT) FROM BillCharge WHERE CBILLNO = ?) * "
+                    + vGst + ", 2) WHERE CBILLNO = ?; UPDATE Ledger SET NDEBIT = (SELECT NAMOUNT FROM Bill WHERE CBILLNO = ?) WHERE CBILLNO = ? AND CVOUCHERTYPE = 'Bill'", double.Parse(f[1], CultureInfo.InvariantCulture), f[0], vBill, vBill, vBill, vBill);
+            }) + " charges amended";
         }
     }
 }

@@ -1,4 +1,8 @@
 using System;
+using System.Configuration;
+using System.Data;
+using System.Linq;
+using System.Net;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
@@ -12,9 +16,18 @@ namespace BusinessLogicLayer.Transactions
         {
         }
 
+        // The account's eDIS authorisations of the period and their status, from CDSL's eDIS service (the setting EDISServiceURL).
         public modZipClass geteDISTransactionStatus(modEDISTransactionStatusParam vParam)
         {
-            throw new NotImplementedException();
+            ClientStatus(vParam.CCLIENTBOID);
+            string[] vLines = new WebClient().DownloadString(ConfigurationManager.AppSettings["EDISServiceURL"] + "status?boid=" + vParam.CCLIENTBOID + "&from=" + vParam.DFROMDATE.ToString("yyyy-MM-dd")
+                + "&to=" + vParam.DTODATE.ToString("yyyy-MM-dd")).Split('\n');
+            DataTable dt = new DataTable();
+            foreach (string vColumn in vLines[0].Split(','))
+                dt.Columns.Add(vColumn);
+            foreach (string vLine in vLines.Skip(1))
+                dt.Rows.Add(vLine.Split(','));
+            return ZipWithSerialization(dt);
         }
     }
 }

@@ -7,5 +7,6 @@ namespace Model.Transactions
     public class InstructionsScanParam
     {
         public List<modInstructionsScan> INSTRUCTIONLIST { get; set; }
+        public DateTime? DEXECUTIONDATE { get; set; }
     }
 }

@@ -5,6 +5,8 @@ namespace Model.Transactions
     [Serializable]
     public class modCommonInstructionParam
     {
-
+        public long? NSLIPNO { get; set; }
+        public string CPREFIX { get; set; }
+        public string CSLIPBOOKTAG { get; set; }
     }
 }

@@ -5,6 +5,6 @@ namespace Model.Transactions
     [Serializable]
     public class modManualBillamendments
     {
-
+        public string CBILLNO { get; set; }
     }
 }

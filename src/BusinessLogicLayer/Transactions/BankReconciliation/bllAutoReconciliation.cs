@@ -1,11 +1,12 @@
 using System;
+using System.Globalization;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
 
 namespace BusinessLogicLayer.Transactions.BankReconciliation
 {
-    public class bllAutoReconciliation : bllBase
+    public class bllAutoReconciliation : bllManualReconcilation
     {
         public bllAutoReconciliation(modUsers vUser)
             : base(vUser)
@@ -14,12 +15,22 @@ namespace BusinessLogicLayer.Transactions.BankReconciliation
 
         public modZipClass getAutoReconciliation(string vAccountcode, string vRecotype)
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT * FROM Ledger WHERE CACCOUNTCODE = ? AND IFNULL(?, '') IN ('', IIF(DRECODATE IS NULL, 'Unreconciled', 'Reconciled'))", vAccountcode, vRecotype);
         }
 
+        // Each line of the bank statement a date, an amount (a deposit positive) and a reference: clears on that date the oldest uncleared entry of the amount
+        // made by then whose voucher number or narration holds the reference.
         public string SaveReco(modAutoReconciliation vmodParam)
         {
-            throw new NotImplementedException();
+            int vMatched = 0;
+            string vAccount = Account(vmodParam.CACCOUNTCODE);
+            int vLines = EachLine(vmodParam.CFILENAME, f =>
+            {
+                DateTime vDate = DateTime.Parse(f[0], CultureInfo.InvariantCulture);
+                vMatched += ExecuteNonQuery("UPDATE Ledger SET DRECODATE = ? WHERE NENTRYID = (SELECT NENTRYID FROM Ledger WHERE CACCOUNTCODE = ? AND DRECODATE IS NULL AND ABS(NCREDIT - NDEBIT - ?) < 0.005 "
+                    + "AND date(DENTRYDATE) <= date(?) AND (CVOUCHERNO = ? OR CNARRATION LIKE '%' || ? || '%') ORDER BY DENTRYDATE LIMIT 1)", vDate, vAccount, double.Parse(f[1], CultureInfo.InvariantCulture), vDate, f[2], f[2]);
+            });
+            return vMatched + " of " + vLines + " statement lines reconciled";
         }
     }
 }

@@ -1,10 +1,13 @@
 using System;
+using System.Data;
+using System.Globalization;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
 
 namespace BusinessLogicLayer.Transactions.BankReconciliation
 {
+    // A bank account's ledger entries, each cleared by the bank on its DRECODATE; a receipt (a client's credit) adds to the bank.
     public class bllManualReconcilation : bllBase
     {
         public bllManualReconcilation(modUsers vUser)
@@ -14,17 +17,35 @@ namespace BusinessLogicLayer.Transactions.BankReconciliation
 
         public modZipClass getBankDetails()
         {
-            throw new NotImplementedException();
+            return ZipQuery("SELECT CACCOUNTCODE, CACCOUNTNAME FROM GeneralAccounts");
         }
 
+        // The period's entries, the books' opening balance and the bank's balance at the period's end.
         public modZipClass getManualRecoDetails(modManualReco vmodParam, out double? vopeningbal, out double? vbankbal)
         {
-            throw new NotImplementedException();
+            DataRow dr = GetDataTable("SELECT TOTAL(IIF(date(DENTRYDATE) < date(?), NCREDIT - NDEBIT, 0)), TOTAL(IIF(date(DRECODATE) <= date(?), NCREDIT - NDEBIT, 0)) FROM Ledger WHERE CACCOUNTCODE = ?",
+                vmodParam.DFROMDATE, vmodParam.DTODATE, Account(vmodParam.CACCOUNTCODE)).Rows[0];
+            vopeningbal = (double)dr[0];
+            vbankbal = (double)dr[1];
+            return ZipQuery("SELECT * FROM Ledger WHERE CACCOUNTCODE = ? AND date(DENTRYDATE) BETWEEN date(?) AND date(?)", vmodParam.CACCOUNTCODE, vmodParam.DFROMDATE, vmodParam.DTODATE);
         }
 
+        // Each line an entry's NENTRYID and the date the bank cleared it (none takes the clearing back).
         public string saveManualReco(string vFileName)
         {
-            throw new NotImplementedException();
+            return EachLine(vFileName, f =>
+            {
+                object vDate = f.Length > 1 && f[1] != "" ? (object)DateTime.Parse(f[1], CultureInfo.InvariantCulture) : null;
+                if (ExecuteNonQuery("UPDATE Ledger SET DRECODATE = ? WHERE NENTRYID = ? AND CACCOUNTCODE > '' AND date(DENTRYDATE) <= date(IFNULL(?, DENTRYDATE))", vDate, f[0], vDate) == 0)
+                    throw Refuse("there is no bank entry " + f[0] + " made by that date");
+            }) + " entries reconciled";
+        }
+
+        protected string Account(string vCode)
+        {
+            if (!Exists("GeneralAccounts", "CACCOUNTCODE", vCode ?? ""))
+                throw Refuse("There is no account " + vCode);
+            return vCode;
         }
     }
 }

@@ -7,5 +7,9 @@ namespace Model.Transactions.BillDataGeneration
     {
         public string cLocalOutputPath { get; set; }
         public string cServerOutputPath { get; set; }
+        public DateTime DBILLDATE { get; set; }
+        public DateTime DFROMDATE { get; set; }
+        public DateTime DTODATE { get; set; }
+        public string CCLIENTBOID { get; set; }
     }
 }

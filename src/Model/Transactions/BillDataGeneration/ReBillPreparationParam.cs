@@ -7,5 +7,7 @@ namespace Model.Transactions.BillDataGeneration
     {
         public string cLocalOutputPath { get; set; }
         public string cServerOutputPath { get; set; }
+        public DateTime DBILLDATE { get; set; }
+        public string CCLIENTBOID { get; set; }
     }
 }
