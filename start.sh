@@ -5,7 +5,7 @@
 #   bash start.sh stop   stop
 # SITE (default: site), HTTP_PORT (8080), FCGI_PORT (9000), FTP_PORT (2121), SMTP_PORT (2525), SMS_PORT (2626) and EDIS_PORT (2727) may be set.
 # The SMS gateway stand-in (stubs/smsgateway.py) listens on SMS_PORT: an SMS provider's URL points at http://127.0.0.1:SMS_PORT/.
-# The eDIS stand-in (stubs/edis.py) listens on EDIS_PORT, which the setting EDISServiceURL names.
+# The eDIS stand-in (stubs/edis.py) listens on EDIS_PORT (the setting EDISServiceURL).
 # The site's web.config gets this machine's folders and ports; the database, the DefaultDBPath folder
 # (dbfiles/), the NSDL output folder and the logs (run/) all live in the site folder.
 set -euo pipefail

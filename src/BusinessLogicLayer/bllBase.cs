@@ -447,7 +447,7 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Runs the work on each line of an uploaded file (ReadUpload) as one step; a line refused, or with a value missing or malformed, is refused by its number.
+        /// Runs the work on each line of an uploaded file as one step; what fails a line is told with its number.
         /// </summary>
         protected int EachLine(string vFileName, Action<string[]> vWork)
         {
@@ -456,10 +456,7 @@ namespace BusinessLogicLayer
             {
                 for (int i = 0; i < vLines.Count; i++)
                     try { vWork(vLines[i]); }
-                    catch (Exception e) when (e is CustomException || e is FormatException || e is IndexOutOfRangeException)
-                    {
-                        throw Refuse("Line " + (i + 1) + ": " + (e is CustomException ? e.Message : "a value is missing or malformed"));
-                    }
+                    catch (Exception e) { throw Refuse("Line " + (i + 1) + ": " + e.Message); }
                 return vLines.Count;
             });
         }

@@ -23,7 +23,7 @@ namespace BusinessLogicLayer.Transactions
             vName = (string)ExecuteScalar("SELECT CCLIENTNAME FROM ClientMaster WHERE CCLIENTBOID = ?", vBOID);
         }
 
-        // Each line a BOID, a charge code, an amount and a narration, which the bill of the period holding the date adds.
+        // Each line a BOID, a charge code, an amount and a narration.
         public string SaveDetails(DateTime vTransDate, string vFileName)
         {
             return EachLine(vFileName, f =>

@@ -18,7 +18,6 @@ namespace BusinessLogicLayer.Transactions
             return Instructions(vInstructionType, vCurrDPID, "Rejected");
         }
 
-        // Verifies the rejected instructions of the ReverifyList (the second list), all or none.
         public string SaveReVerifyAllDetails(ListContainer vContainer)
         {
             return Atomic(() => Move((List<long>)vContainer[1], "Rejected", "Verified", null)) + " instructions verified again";

@@ -19,7 +19,7 @@ namespace BusinessLogicLayer.Transactions
             return Instructions(vInstructionType, vCurrDPID, "Entered");
         }
 
-        // Verifies the ids of the VerifyList and rejects those of the RejectList with the code that follows, all or none.
+        // Verifies the ids of the first list and rejects those of the second with the code that follows.
         public string SaveAllDetails(ListContainer vContainer)
         {
             List<long> vReject = (List<long>)vContainer[1];
@@ -28,14 +28,12 @@ namespace BusinessLogicLayer.Transactions
             return Atomic(() => Move((List<long>)vContainer[0], "Entered", "Verified", null) + " instructions verified, " + Move(vReject, "Entered", "Rejected", (string)vContainer[2]) + " rejected");
         }
 
-        // The instructions in the status of the types given, of the accounts of the DP given (a BOID starts with its DP ID).
+        // The instructions of the types given and of the DP's accounts (a BOID starts with its DP ID).
         protected modZipClass Instructions(List<InstructionType> vTypes, string vDPID, string vStatus)
         {
-            return ZipQuery("SELECT i.*, c.CCLIENTNAME FROM Instruction i LEFT JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE i.CSTATUS = ? AND i.NINSTRUCTIONTYPE IN (SELECT value FROM json_each(?)) "
-                + "AND i.CCLIENTBOID LIKE IFNULL(?, '') || '%'", vStatus, "[" + string.Join(",", (vTypes ?? new List<InstructionType>()).Select(t => (int)t)) + "]", vDPID);
+            return ZipQuery("SELECT * FROM Instruction WHERE CSTATUS = ? AND NINSTRUCTIONTYPE IN (SELECT value FROM json_each(?)) AND CCLIENTBOID LIKE IFNULL(?, '') || '%'", vStatus, "[" + string.Join(",", vTypes.Select(t => (int)t)) + "]", vDPID);
         }
 
-        // Moves each instruction (and its holdings) from the status to the next; one in another status is refused.
         protected int Move(List<long> vIDs, string vFrom, string vTo, string vRejectionCode)
         {
             vIDs = vIDs ?? new List<long>();

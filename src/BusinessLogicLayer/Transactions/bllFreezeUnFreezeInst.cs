@@ -7,12 +7,12 @@ using Model.User;
 
 namespace BusinessLogicLayer.Transactions
 {
-    // Freezes of an account (or of an ISIN or a quantity of it) and the unfreezes that lift them (NREFINSTRUCTIONID), verified as other instructions are.
+    // Freezes of an account (or of an ISIN or a quantity of it) and the unfreezes that lift them (NREFINSTRUCTIONID), verified as other instructions.
     public class bllFreezeUnFreezeInst : bllBase
     {
         // Verified freezes that no unfreeze but the one given lifts or is to lift.
         private const string InForce = "SELECT * FROM Instruction i WHERE NINSTRUCTIONTYPE = 14 AND CSTATUS = 'Verified' AND NOT EXISTS (SELECT 1 FROM Instruction WHERE NREFINSTRUCTIONID = i.NINSTRUCTIONID "
-            + "AND NINSTRUCTIONTYPE = 15 AND CSTATUS <> 'Rejected' AND NINSTRUCTIONID IS NOT ?)";
+            + "AND CSTATUS <> 'Rejected' AND NINSTRUCTIONID IS NOT ?)";
 
         public bllFreezeUnFreezeInst(modUsers vUser)
             : base(vUser)
@@ -24,11 +24,10 @@ namespace BusinessLogicLayer.Transactions
             return ZipQuery(InForce, (object)null);
         }
 
-        // Adds, or while entered modifies or deletes, a freeze, or an unfreeze of a freeze of its account in force.
         public string SaveFreezeDetails(modFreezeUnFreeze vFreeze)
         {
             if (vFreeze.Action != Model.Settings.Action.Add && !"Entered".Equals(ExecuteScalar("SELECT CSTATUS FROM Instruction WHERE NINSTRUCTIONID = ? AND NINSTRUCTIONTYPE IN (14, 15)", vFreeze.NINSTRUCTIONID)))
-                throw Refuse("Only an entered freeze or unfreeze can be modified or deleted");
+                throw Refuse("Only an entered freeze or unfreeze can change");
             if (vFreeze.Action != Model.Settings.Action.Delete)
             {
                 ClientStatus(vFreeze.CCLIENTBOID);

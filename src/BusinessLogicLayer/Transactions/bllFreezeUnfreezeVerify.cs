@@ -14,14 +14,14 @@ namespace BusinessLogicLayer.Transactions
         {
         }
 
-        // The freezes and unfreezes in the status given (Entered to verify, Verified to unverify), of the type and account given.
+        // The freezes and unfreezes in the status given (Entered to verify, Verified to unverify).
         public modZipClass getFreezeUnfreezeVerifyDetails(modFreezeUnfreezeParam vParam)
         {
             return ZipQuery("SELECT * FROM Instruction WHERE NINSTRUCTIONTYPE IN (14, 15) AND IFNULL(?, 0) IN (0, NINSTRUCTIONTYPE) AND IFNULL(?, '') IN ('', CCLIENTBOID) AND CSTATUS = IFNULL(?, 'Entered')",
                 (int?)vParam.NINSTRUCTIONTYPE, vParam.CCLIENTBOID, vParam.CSTATUS);
         }
 
-        // Verifies the listed freezes and unfreezes, or those Verified unverifies; a freeze that an unfreeze lifts stays verified.
+        // A freeze that an unfreeze lifts stays verified.
         public string SaveFreezeUnFreezeVerifyUnverifyDetails(List<modFreezeUnFreeze> vlist, modFreezeUnfreezeParam vParam)
         {
             string vFrom = vParam.CSTATUS ?? "Entered";

@@ -12,14 +12,12 @@ namespace BusinessLogicLayer.Transactions
         {
         }
 
-        // The slips of the instructions executed on the date, with their scans.
         public modZipClass GetInstrutionsDetails(InstructionsScanParam vInstructionsScanParam)
         {
             return ZipQuery("SELECT i.*, s.CSTATUS, s.CREASON, s.CFILENAME FROM (SELECT DISTINCT CCLIENTBOID, IFNULL(CPREFIX, '') || NSLIPNO CSERIALNO FROM Instruction WHERE NSLIPNO > 0 AND date(DEXECUTIONDATE) = date(?)) i "
                 + "LEFT JOIN InstructionScan s ON s.CSERIALNO = i.CSERIALNO", vInstructionsScanParam.DEXECUTIONDATE);
         }
 
-        // Stores each slip's scan as it came out: without a page it failed.
         public modZipClass SetInstrutionsDetails(InstructionsScanParam vInstructionsScanParam)
         {
             return Atomic(() =>
@@ -28,8 +26,8 @@ namespace BusinessLogicLayer.Transactions
                 {
                     if (ExecuteScalar("SELECT 1 FROM Instruction WHERE IFNULL(CPREFIX, '') || NSLIPNO = ?", r.CSERIALNO) == null)
                         throw Refuse("Slip " + r.CSERIALNO + " holds no instruction");
+                    r.CREASON = r.CSTATUS == null ? "No scanned page" : r.CREASON;
                     r.CSTATUS = r.CSTATUS ?? "Failed";
-                    r.CREASON = r.CREASON ?? (r.PSCANNEDIMAGE == null ? "No scanned page" : null);
                     WriteRecord("InstructionScan", r);
                 }
                 return ZipWithSerialization(vInstructionsScanParam.INSTRUCTIONLIST);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using Model;
 using Model.Settings;
 using Model.Transactions;
@@ -8,25 +7,21 @@ using Model.User;
 
 namespace BusinessLogicLayer.Transactions
 {
-    public class bllInterDPPOA : bllBase
+    public class bllInterDPPOA : bllCommonInstruction
     {
         public bllInterDPPOA(modUsers vUser)
             : base(vUser)
         {
         }
 
-        // An unused slip's account, or to edit, the instructions on the used slip.
         public modZipClass getSerialData(modInterDepositoryInstructions vInterDepository, bool vIsedit)
         {
-            string vStatus;
-            DataTable dt = Slip(vInterDepository.NSLIPNO, null, vInterDepository.CPREFIX, out vStatus);
-            if (vStatus != (vIsedit ? "Used" : "Unused"))
-                throw Refuse("Slip " + vInterDepository.CPREFIX + vInterDepository.NSLIPNO + " is " + vStatus.ToLower());
-            return vIsedit ? ZipQuery("SELECT * FROM Instruction WHERE CCLIENTBOID = ? AND NSLIPNO = ? AND IFNULL(CPREFIX, '') = IFNULL(?, '')", dt.Rows[0]["CCLIENTBOID"], vInterDepository.NSLIPNO, dt.Rows[0]["CPREFIX"])
-                : ZipWithSerialization(dt);
+            string vBPID, vStatus;
+            return vIsedit ? getCommonSerialNoDetail(new modCommonInstructionParam { NSLIPNO = vInterDepository.NSLIPNO, CPREFIX = vInterDepository.CPREFIX }, out vBPID, out vStatus)
+                : ZipWithSerialization(Slip(vInterDepository.NSLIPNO, null, vInterDepository.CPREFIX, out vStatus));
         }
 
-        // Inter-depository instructions that a POA holder verified for the account gives on its slip.
+        // Instructions that a POA holder verified for the account gives on its slip.
         public string ConfigInterDPPOA(modInterDepositoryInstructions vInterDepository)
         {
             foreach (modInstruction r in vInterDepository.INSTRUCTIONS ?? new List<modInstruction>())

@@ -18,7 +18,7 @@ namespace BusinessLogicLayer.Transactions
             return ZipQuery("SELECT CISINCODE, CISINNAME FROM ISIN ORDER BY CISINCODE");
         }
 
-        // The charges of the period's bills whose account, ISIN or charge code starts with the text given.
+        // The text given starts the account, ISIN or charge code.
         public modZipClass getFiterData(string vCondition, DateTime vFromDate, DateTime vToDate)
         {
             return ZipQuery("WITH p AS (SELECT IFNULL(?, '') || '%' v) SELECT b.*, l.DBILLDATE, i.CISINCODE FROM p, BillCharge b JOIN Bill l ON l.CBILLNO = b.CBILLNO LEFT JOIN Instruction i ON i.NINSTRUCTIONID = b.NINSTRUCTIONID "
@@ -30,7 +30,7 @@ namespace BusinessLogicLayer.Transactions
             return ZipQuery("SELECT * FROM BillCharge WHERE CBILLNO = ?", vmodparam.CBILLNO);
         }
 
-        // Each line a charge's NCHARGEID and its amount, before GST where CSTONNET is Y; its bill, not transferred, and the bill's ledger debit follow.
+        // Each line a charge's NCHARGEID and amount, before GST where CSTONNET is Y.
         public string saveManualBillAmendmentDetails(string vfilename, string vCSTONNET)
         {
             string vGst = BillDataGeneration.bllBillPrepartion.Gst;

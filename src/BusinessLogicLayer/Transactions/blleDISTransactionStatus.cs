@@ -16,7 +16,6 @@ namespace BusinessLogicLayer.Transactions
         {
         }
 
-        // The account's eDIS authorisations of the period and their status, from CDSL's eDIS service (the setting EDISServiceURL).
         public modZipClass geteDISTransactionStatus(modEDISTransactionStatusParam vParam)
         {
             ClientStatus(vParam.CCLIENTBOID);

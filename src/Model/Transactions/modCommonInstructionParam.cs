@@ -7,6 +7,5 @@ namespace Model.Transactions
     {
         public long? NSLIPNO { get; set; }
         public string CPREFIX { get; set; }
-        public string CSLIPBOOKTAG { get; set; }
     }
 }

@@ -13,7 +13,6 @@ namespace Model.Transactions
         public DateTime? DEXECUTIONDATE { get; set; }
         public string CREASONCODE { get; set; }
         public long? NREFINSTRUCTIONID { get; set; }
-        public string CREMARKS { get; set; }
         public Settings.Action Action { get; set; }
     }
 }

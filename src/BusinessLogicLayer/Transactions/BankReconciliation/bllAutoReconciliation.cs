@@ -18,8 +18,7 @@ namespace BusinessLogicLayer.Transactions.BankReconciliation
             return ZipQuery("SELECT * FROM Ledger WHERE CACCOUNTCODE = ? AND IFNULL(?, '') IN ('', IIF(DRECODATE IS NULL, 'Unreconciled', 'Reconciled'))", vAccountcode, vRecotype);
         }
 
-        // Each line of the bank statement a date, an amount (a deposit positive) and a reference: clears on that date the oldest uncleared entry of the amount
-        // made by then whose voucher number or narration holds the reference.
+        // Each line of the bank statement a date, an amount (a deposit positive) and a reference that the voucher number or narration of the entry holds.
         public string SaveReco(modAutoReconciliation vmodParam)
         {
             int vMatched = 0;

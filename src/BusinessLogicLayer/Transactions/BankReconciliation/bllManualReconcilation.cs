@@ -20,7 +20,6 @@ namespace BusinessLogicLayer.Transactions.BankReconciliation
             return ZipQuery("SELECT CACCOUNTCODE, CACCOUNTNAME FROM GeneralAccounts");
         }
 
-        // The period's entries, the books' opening balance and the bank's balance at the period's end.
         public modZipClass getManualRecoDetails(modManualReco vmodParam, out double? vopeningbal, out double? vbankbal)
         {
             DataRow dr = GetDataTable("SELECT TOTAL(IIF(date(DENTRYDATE) < date(?), NCREDIT - NDEBIT, 0)), TOTAL(IIF(date(DRECODATE) <= date(?), NCREDIT - NDEBIT, 0)) FROM Ledger WHERE CACCOUNTCODE = ?",
@@ -30,7 +29,7 @@ namespace BusinessLogicLayer.Transactions.BankReconciliation
             return ZipQuery("SELECT * FROM Ledger WHERE CACCOUNTCODE = ? AND date(DENTRYDATE) BETWEEN date(?) AND date(?)", vmodParam.CACCOUNTCODE, vmodParam.DFROMDATE, vmodParam.DTODATE);
         }
 
-        // Each line an entry's NENTRYID and the date the bank cleared it (none takes the clearing back).
+        // Each line an entry's NENTRYID and the date the bank cleared it, if any.
         public string saveManualReco(string vFileName)
         {
             return EachLine(vFileName, f =>

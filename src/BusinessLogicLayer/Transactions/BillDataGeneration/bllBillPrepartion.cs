@@ -8,9 +8,8 @@ using Model.User;
 
 namespace BusinessLogicLayer.Transactions.BillDataGeneration
 {
-    // Bills a period per account not omitted: an instruction verified in it pays the charge of the account's fees code (else the default) named as its type (OFFMARKET, PLEDGE ...)
-    // at the client's rate, else the counter DP's, else the charge's, as a percent of the value (quantity times the ISIN's rate) where its type is P, at least its minimum;
-    // the AMC adds its yearly amount for the period's days, the additional charges of the period are added, then GST.
+    // A bill charges an instruction verified in its period the charge of the account's (else default) fees code named as its type (OFFMARKET ...) at the client's, else the
+    // counter DP's, else the charge's rate, for type P a percent of the value, at least the minimum; and adds the AMC for the days, the additional charges and GST.
     public class bllBillPrepartion : bllBase
     {
         internal const string Gst = "(1 + IFNULL((SELECT NGSTPERCENT FROM CompanyParameter), 0) / 100)";
@@ -35,7 +34,6 @@ namespace BusinessLogicLayer.Transactions.BillDataGeneration
             return vDate is DBNull ? (DateTime?)null : Convert.ToDateTime(vDate);
         }
 
-        // The period a bill of the date closes: from the day after the last period billed before it.
         public modZipClass getBillDateValidity(DateTime vBillDate)
         {
             if (ExecuteScalar("SELECT CBILLNO FROM Bill WHERE date(?) BETWEEN date(DFROMDATE) AND date(DTODATE)", vBillDate) != null)
@@ -49,13 +47,11 @@ namespace BusinessLogicLayer.Transactions.BillDataGeneration
             return vCount == 0 ? "" : vCount + " bills of " + vBillDate.ToString("dd-MMM-yyyy") + " exist";
         }
 
-        // One bill an account (of the account given, else of all), numbered by the date and account, debited in the ledger; charges of bills deleted since are released first.
+        // One bill an account (the one given, else all) debited in the ledger; the charges of bills deleted since are released first.
         public modZipClass GetBillPreparationDetails(BillPreparationParam vParam, out string vReturnMessage)
         {
             object[] vPeriod = { vParam.DFROMDATE, vParam.DTODATE, vParam.CCLIENTBOID };
             string vNo = vParam.DBILLDATE.ToString("yyyyMMdd-");
-            if (vParam.DFROMDATE > vParam.DTODATE || vParam.DTODATE > vParam.DBILLDATE)
-                throw Refuse("A period ends after it starts and by its bill date");
             vReturnMessage = Atomic(() =>
             {
                 ExecuteNonQuery("DELETE FROM BillCharge WHERE CENTEREDBY IS NULL AND CBILLNO NOT IN (SELECT CBILLNO FROM Bill); UPDATE BillCharge SET CBILLNO = NULL WHERE CBILLNO NOT IN (SELECT CBILLNO FROM Bill)");
@@ -72,7 +68,6 @@ namespace BusinessLogicLayer.Transactions.BillDataGeneration
             return Bills(vParam.DBILLDATE, vParam.CCLIENTBOID);
         }
 
-        // What each account owes for the period, charge by charge, unbilled.
         public modZipClass GetObligationBillDetails(BillPreparationParam vParam, out string vReturnMessage)
         {
             object[] vPeriod = { vParam.DFROMDATE, vParam.DTODATE, vParam.CCLIENTBOID };
@@ -90,7 +85,7 @@ namespace BusinessLogicLayer.Transactions.BillDataGeneration
 
         public modZipClass GetMissingClosingRate(DateTime vStartDate, DateTime vToDate)
         {
-            return ZipQuery("SELECT DISTINCT i.CISINCODE, s.CISINNAME FROM Instruction i LEFT JOIN ISIN s ON s.CISINCODE = i.CISINCODE WHERE date(i.DEXECUTIONDATE) BETWEEN date(?) AND date(?) AND IFNULL(s.NRATE, 0) = 0", vStartDate, vToDate);
+            return ZipQuery("SELECT DISTINCT CISINCODE FROM Instruction WHERE date(DEXECUTIONDATE) BETWEEN date(?) AND date(?) AND CISINCODE NOT IN (SELECT CISINCODE FROM ISIN WHERE NRATE > 0)", vStartDate, vToDate);
         }
 
         // Each line an ISIN and its closing rate.

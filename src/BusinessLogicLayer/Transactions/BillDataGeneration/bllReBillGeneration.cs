@@ -3,6 +3,7 @@ using System.Data;
 using Model.Settings;
 using Model.Transactions.BillDataGeneration;
 using Model.User;
+using Model.Utility;
 
 namespace BusinessLogicLayer.Transactions.BillDataGeneration
 {
@@ -18,19 +19,15 @@ namespace BusinessLogicLayer.Transactions.BillDataGeneration
             return Bills(vReBillPreparationParam.DBILLDATE, vReBillPreparationParam.CCLIENTBOID);
         }
 
-        // Bills the period of the date's bills (of the account given) again, from the masters and instructions as they are now.
         public modZipClass SetReBillGenerationDetails(ReBillPreparationParam vParam)
         {
-            const string vChosen = " FROM Bill WHERE DBILLDATE = ? AND IFNULL(?, '') IN ('', CCLIENTBOID)";
-            DataTable dt = GetDataTable("SELECT *" + vChosen + " ORDER BY CFINTRANSFER DESC", vParam.DBILLDATE, vParam.CCLIENTBOID);
-            if (dt.Rows.Count == 0 || (string)dt.Rows[0]["CFINTRANSFER"] == "Y")
-                throw Refuse("There is no bill of " + vParam.DBILLDATE.ToString("dd-MMM-yyyy") + " or one is transferred to the accounts");
+            DataTable dt = GetDataTable("SELECT * FROM Bill WHERE DBILLDATE = ? AND IFNULL(?, '') IN ('', CCLIENTBOID)", vParam.DBILLDATE, vParam.CCLIENTBOID);
+            if (dt.Rows.Count == 0)
+                throw Refuse("There is no bill of " + vParam.DBILLDATE.ToString("dd-MMM-yyyy"));
+            using (var oDeletion = new Utility.bllBillDeletion(_CurrentUser))
+                oDeletion.SetBillProcedure(new modBillDeletion { DBILLDATE = vParam.DBILLDATE, CCLIENTBOID = vParam.CCLIENTBOID });
             string vMessage;
-            return Atomic(() =>
-            {
-                ExecuteNonQuery("DELETE FROM Ledger WHERE CBILLNO IN (SELECT CBILLNO" + vChosen + "); DELETE" + vChosen, vParam.DBILLDATE, vParam.CCLIENTBOID, vParam.DBILLDATE, vParam.CCLIENTBOID);
-                return GetBillPreparationDetails(new BillPreparationParam { DBILLDATE = vParam.DBILLDATE, DFROMDATE = (DateTime)dt.Rows[0]["DFROMDATE"], DTODATE = (DateTime)dt.Rows[0]["DTODATE"], CCLIENTBOID = vParam.CCLIENTBOID }, out vMessage);
-            });
+            return GetBillPreparationDetails(new BillPreparationParam { DBILLDATE = vParam.DBILLDATE, DFROMDATE = (DateTime)dt.Rows[0]["DFROMDATE"], DTODATE = (DateTime)dt.Rows[0]["DTODATE"], CCLIENTBOID = vParam.CCLIENTBOID }, out vMessage);
         }
     }
 }
