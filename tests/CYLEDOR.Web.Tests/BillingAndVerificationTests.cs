@@ -105,7 +105,7 @@ namespace CYLEDOR.Web.Tests
             _Host.Data("SaveAssignAllSlipBookRecords", new modAssignSlip { CCLIENTBOID = B1, NBOOKNO = 2301 });
             _Host.Data("SavePOAMasterCorporate", new modPOAMasterCorporate { CPOAID = "T3P", CPOANAME = "T3", CPOATYPE = "POA" });
             _Host.Data("SavePOAMaster", new modPOAMaster { CCLIENTBOID = B1, CPOAID = "T3P" });
-            var oSlip = new modInterDepositoryInstructions { NSLIPNO = 230001, INSTRUCTIONS = new List<modInstruction> { new modInstruction {
+            var oSlip = new modInterDepositoryInstructions { NSLIPNO = 230001, Rows = new List<modInstruction> { new modInstruction {
                 CCLIENTBOID = B1, CISINCODE = ISIN, NQUANTITY = 5, DEXECUTIONDATE = D(5, 2), CCOUNTERDPID = "IN3", CPOAID = "T3P" } } };
             Assert.Equal("POA T3P is not verified for account " + B1, No("ConfigInterDPPOA", oSlip));
             _Host.Data("SavePOAVerifyUnverify", new modPOAVerify { CCLIENTBOID = B1, CPOAID = "T3P" });

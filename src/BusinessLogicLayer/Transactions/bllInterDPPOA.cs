@@ -24,7 +24,7 @@ namespace BusinessLogicLayer.Transactions
         // Instructions that a POA holder verified for the account gives on its slip.
         public string ConfigInterDPPOA(modInterDepositoryInstructions vInterDepository)
         {
-            foreach (modInstruction r in vInterDepository.INSTRUCTIONS ?? new List<modInstruction>())
+            foreach (modInstruction r in vInterDepository.Rows ?? new List<modInstruction>())
             {
                 r.NINSTRUCTIONTYPE = InstructionType.InterDepository;
                 r.NSLIPNO = vInterDepository.NSLIPNO;
@@ -32,7 +32,7 @@ namespace BusinessLogicLayer.Transactions
                 if (vInterDepository.Action != Model.Settings.Action.Delete && ExecuteScalar("SELECT 1 FROM ClientPOA WHERE CCLIENTBOID = ? AND CPOAID = ? AND CVERIFIED = 'Y'", r.CCLIENTBOID, r.CPOAID) == null)
                     throw Refuse("POA " + r.CPOAID + " is not verified for account " + r.CCLIENTBOID);
             }
-            return SaveInstructions(vInterDepository.INSTRUCTIONS, vInterDepository.Action);
+            return SaveInstructions(vInterDepository.Rows, vInterDepository.Action);
         }
     }
 }

@@ -9,6 +9,6 @@ namespace Model.Transactions
         public long? NSLIPNO { get; set; }
         public string CPREFIX { get; set; }
         public Settings.Action Action { get; set; }
-        public List<modInstruction> INSTRUCTIONS { get; set; }
+        public List<modInstruction> Rows { get; set; }
     }
 }

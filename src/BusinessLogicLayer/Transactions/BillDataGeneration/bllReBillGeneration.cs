@@ -27,7 +27,9 @@ namespace BusinessLogicLayer.Transactions.BillDataGeneration
             using (var oDeletion = new Utility.bllBillDeletion(_CurrentUser))
                 oDeletion.SetBillProcedure(new modBillDeletion { DBILLDATE = vParam.DBILLDATE, CCLIENTBOID = vParam.CCLIENTBOID });
             string vMessage;
-            return GetBillPreparationDetails(new BillPreparationParam { DBILLDATE = vParam.DBILLDATE, DFROMDATE = (DateTime)dt.Rows[0]["DFROMDATE"], DTODATE = (DateTime)dt.Rows[0]["DTODATE"], CCLIENTBOID = vParam.CCLIENTBOID }, out vMessage);
+            foreach (DataRow dr in dt.Rows)
+                GetBillPreparationDetails(new BillPreparationParam { DBILLDATE = vParam.DBILLDATE, DFROMDATE = (DateTime)dr["DFROMDATE"], DTODATE = (DateTime)dr["DTODATE"], CCLIENTBOID = (string)dr["CCLIENTBOID"] }, out vMessage);
+            return Bills(vParam.DBILLDATE, vParam.CCLIENTBOID);
         }
     }
 }
