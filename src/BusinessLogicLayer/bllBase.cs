@@ -761,6 +761,21 @@ namespace BusinessLogicLayer
             }));
         }
 
+        /// <summary>
+        /// Runs the work on each line of an uploaded file as one step; what fails a line is told with its number.
+        /// </summary>
+        protected int EachLine(string vFileName, Action<string[]> vWork)
+        {
+            List<string[]> vLines = ReadUpload(vFileName);
+            return Atomic(() =>
+            {
+                for (int i = 0; i < vLines.Count; i++)
+                    try { vWork(vLines[i]); }
+                    catch (Exception e) { throw Refuse("Line " + (i + 1) + ": " + e.Message); }
+                return vLines.Count;
+            });
+        }
+
         private SqliteCommand Command(string vQuery, object[] vValues)
         {
             if (_Connection == null)

@@ -1,11 +1,13 @@
 using System;
+using System.Collections.Generic;
+using Model;
 using Model.Settings;
 using Model.Transactions;
 using Model.User;
 
 namespace BusinessLogicLayer.Transactions
 {
-    public class bllInterDPPOA : bllBase
+    public class bllInterDPPOA : bllCommonInstruction
     {
         public bllInterDPPOA(modUsers vUser)
             : base(vUser)
@@ -14,12 +16,23 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getSerialData(modInterDepositoryInstructions vInterDepository, bool vIsedit)
         {
-            throw new NotImplementedException();
+            string vBPID, vStatus;
+            return vIsedit ? getCommonSerialNoDetail(new modCommonInstructionParam { NSLIPNO = vInterDepository.NSLIPNO, CPREFIX = vInterDepository.CPREFIX }, out vBPID, out vStatus)
+                : ZipWithSerialization(Slip(vInterDepository.NSLIPNO, null, vInterDepository.CPREFIX, out vStatus));
         }
 
+        // Instructions that a POA holder verified for the account gives on its slip.
         public string ConfigInterDPPOA(modInterDepositoryInstructions vInterDepository)
         {
-            throw new NotImplementedException();
+            foreach (modInstruction r in vInterDepository.Rows ?? new List<modInstruction>())
+            {
+                r.NINSTRUCTIONTYPE = InstructionType.InterDepository;
+                r.NSLIPNO = vInterDepository.NSLIPNO;
+                r.CPREFIX = vInterDepository.CPREFIX;
+                if (vInterDepository.Action != Model.Settings.Action.Delete && ExecuteScalar("SELECT 1 FROM ClientPOA WHERE CCLIENTBOID = ? AND CPOAID = ? AND CVERIFIED = 'Y'", r.CCLIENTBOID, r.CPOAID) == null)
+                    throw Refuse("POA " + r.CPOAID + " is not verified for account " + r.CCLIENTBOID);
+            }
+            return SaveInstructions(vInterDepository.Rows, vInterDepository.Action);
         }
     }
 }
