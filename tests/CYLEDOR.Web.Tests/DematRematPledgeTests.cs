@@ -109,7 +109,7 @@ namespace CYLEDOR.Web.Tests
             Slip(22021, 2);
             var oReject = new modInternalRejection { NSLIPNO = 2, CPREFIX = "T2", CREJECTIONCODE = "NONE" };
             Assert.StartsWith("A rejection code", No("SaveInternalRejection", oReject));
-            Assert.Equal(22021L, Assert.Single(R("getRejectionDetail", 2L, "").Select())["NINSTRUCTIONID"]);
+            Assert.Equal(22021L, Assert.Single(R("getRejectionDetail", 2L, "T2").Select())["NINSTRUCTIONID"]);
             oReject.CREJECTIONCODE = "T2R";
             Assert.Equal("Slip T22 rejected", T("SaveInternalRejection", oReject));
             Assert.Equal("Slip T22 is rejected", No("SaveInternalRejection", oReject));
