@@ -723,7 +723,7 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Saves instructions of the types given as one import (NENTRYMETHOD 1, NIMPORTNO).
+        /// Saves instructions of the types given as one import (NENTRYMETHOD 1, NIMPORTNO), each slip's rows as the slip's instructions.
         /// </summary>
         protected DataTable ImportInstructions(List<modInstruction> vRows, string vKind, string vFileName, params InstructionType[] vTypes)
         {
@@ -734,7 +734,8 @@ namespace BusinessLogicLayer
             {
                 long vNo = LogFile(vKind, "Import", vFileName, vRows.Count);
                 vRows.ForEach(r => { r.NENTRYMETHOD = 1; r.NIMPORTNO = vNo; });
-                SaveInstructions(vRows, Model.Settings.Action.Add);
+                foreach (var vSlip in vRows.GroupBy(r => r.CCLIENTBOID + " " + r.CPREFIX + r.NSLIPNO))
+                    SaveInstructions(vSlip.ToList(), Model.Settings.Action.Add);
                 return GetDataTable("SELECT * FROM Instruction WHERE NENTRYMETHOD = 1 AND NIMPORTNO = ? ORDER BY NINSTRUCTIONID", vNo);
             });
         }
