@@ -80,6 +80,10 @@ namespace CYLEDOR.Web.Tests
             oSlip.Action = Action.Delete;
             T("saveClientInstruction", oSlip);
             Assert.Empty(Tab("getClientInst", 9L, A).Rows);
+            oSlip.Action = Action.Add;
+            oSlip.CISINCODE = "INE21X";
+            Assert.Equal("ISIN INE21X does not exist", Refusal("saveClientInstruction", oSlip));
+            Assert.Equal("Unused", T("getAllSerialDetail", oSlip)[1]);
         }
 
         [Fact]
