@@ -98,7 +98,7 @@ CREATE TABLE IF NOT EXISTS StateCess (CSTATECODE TEXT, DFROMDATE DATETIME, NCESS
 CREATE TABLE IF NOT EXISTS StampDuty (CSTATECODE TEXT, DFROMDATE DATETIME, NRATE DOUBLE, NMAXIMUM DOUBLE, PRIMARY KEY (CSTATECODE, DFROMDATE));
 CREATE TABLE IF NOT EXISTS DocumentReceived (CCLIENTBOID TEXT, CHOLDER TEXT, CDOCUMENTCODE TEXT, DRECEIVEDDATE DATETIME, PRIMARY KEY (CCLIENTBOID, CHOLDER, CDOCUMENTCODE));
 -- Instructions of every kind (NINSTRUCTIONTYPE: Model.InstructionType), entered by the transaction screens (NENTRYMETHOD 0) or imported (1),
--- then verified or rejected, and exported in a batch (NBATCHNO). A verified instruction moves Holding (bllBase.MoveHolding).
+-- then verified or rejected, exported in a batch (NBATCHNO) and executed or rejected by the depository's response. A verified instruction moves Holding (bllBase.MoveHolding).
 -- The counter side: an account (CCOUNTERBOID) at a DP (CCOUNTERDPID), a clearing member (CCMBPID) and settlement; NREFINSTRUCTIONID names the instruction that this one closes,
 -- confirms or invokes (a pledge's unpledge, invocation or confirmation, a freeze's unfreeze); CREFERENCENO the depository's or form's number (PSN, DRF, RRN, transaction id).
 CREATE TABLE IF NOT EXISTS Instruction (NINSTRUCTIONID INTEGER PRIMARY KEY, NINSTRUCTIONTYPE INTEGER, NENTRYMETHOD INTEGER DEFAULT 0, CCLIENTBOID TEXT, CISINCODE TEXT,
