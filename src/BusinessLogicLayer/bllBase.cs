@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Transactions;
 using Ionic.Zlib;
 using Model;
@@ -304,11 +305,13 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// The non-blank lines of a file uploaded into the caller's DBFileDirectory, each as its comma-separated fields, trimmed.
+        /// The non-blank lines of a file uploaded into the caller's DBFileDirectory, each as its comma-separated fields, trimmed;
+        /// a field in double quotes (as WriteCsv writes them) may hold commas and doubled quotes.
         /// </summary>
         protected List<string[]> ReadUpload(string vFileName)
         {
-            return File.ReadAllLines(_CurrentUser.DBFileDirectory + vFileName).Where(l => l.Trim() != "").Select(l => l.Split(',').Select(f => f.Trim()).ToArray()).ToList();
+            return File.ReadAllLines(_CurrentUser.DBFileDirectory + vFileName).Where(l => l.Trim() != "")
+                .Select(l => Regex.Split(l, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)").Select(f => Regex.Replace(f.Trim(), "^\"(.*)\"$", "$1").Replace("\"\"", "\"")).ToArray()).ToList();
         }
 
         /// <summary>
@@ -621,17 +624,19 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// An uploaded file's rows for a table: a first line of column names names the fields, or else they follow the table's columns.
+        /// An uploaded file's rows for a table: a first line naming columns of the table names the fields (those of no column are read as text),
+        /// or else they follow the table's columns.
         /// </summary>
         protected DataTable ReadTable(string vFileName, string vTable)
         {
-            List<string[]> vLines = ReadUpload(vFileName).Select(l => l.Select(f => f.Trim('"')).ToArray()).ToList();
+            List<string[]> vLines = ReadUpload(vFileName);
             Dictionary<string, string> vTypes = GetDataTable("SELECT name, type FROM pragma_table_info(?) ORDER BY cid", vTable).Rows.Cast<DataRow>().ToDictionary(dr => (string)dr[0], dr => (string)dr[1], StringComparer.OrdinalIgnoreCase);
-            bool vHeader = vLines.Count > 0 && vLines[0].All(vTypes.ContainsKey);
+            bool vHeader = vLines.Count > 0 && vLines[0].Any(vTypes.ContainsKey);
             string[] vNames = vHeader ? vLines[0] : vTypes.Keys.ToArray();
             DataTable dt = new DataTable(vTable);
+            string vType;
             foreach (string vName in vNames)
-                dt.Columns.Add(vName, vTypes[vName] == "INTEGER" ? typeof(long) : vTypes[vName] == "DOUBLE" ? typeof(double) : vTypes[vName] == "DATETIME" ? typeof(DateTime) : typeof(string));
+                dt.Columns.Add(vName, !vTypes.TryGetValue(vName, out vType) ? typeof(string) : vType == "INTEGER" ? typeof(long) : vType == "DOUBLE" ? typeof(double) : vType == "DATETIME" ? typeof(DateTime) : typeof(string));
             for (int i = vHeader ? 1 : 0; i < vLines.Count; i++)
                 try { dt.Rows.Add(vNames.Select((n, f) => f < vLines[i].Length && vLines[i][f] != "" ? (object)vLines[i][f] : DBNull.Value).ToArray()); }
                 catch (ArgumentException e) { throw Refuse("Line " + (i + 1) + ": " + e.Message); }

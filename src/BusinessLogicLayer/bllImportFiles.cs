@@ -58,7 +58,7 @@ namespace BusinessLogicLayer
         private modZipClass Instructions(modImportFiles voImportFile, string vKind, out string vMessage, params InstructionType[] vTypes)
         {
             DataTable dt = ImportInstructions(Records<modInstruction>(ReadTable(voImportFile.CFILENAME, "Instruction")), vKind, voImportFile.CFILENAME, vTypes);
-            vMessage = dt.Rows.Count + " instructions imported as import " + dt.Rows[0]["NIMPORTNO"];
+            vMessage = dt.Rows.Count + " instructions imported" + (dt.Rows.Count > 0 ? " as import " + dt.Rows[0]["NIMPORTNO"] : "");
             return ZipWithSerialization(dt);
         }
 

@@ -27,8 +27,9 @@ namespace BusinessLogicLayer
                 oMail.To.Add(vModEmailSender.CTO);
                 if (!string.IsNullOrWhiteSpace(vModEmailSender.CCC))
                     oMail.CC.Add(vModEmailSender.CCC);
+                // The attachment: a file an export wrote, by the name it answered, or a full path.
                 if (!string.IsNullOrWhiteSpace(vModEmailSender.CATTACHEMENT))
-                    oMail.Attachments.Add(new Attachment(vModEmailSender.CATTACHEMENT));
+                    oMail.Attachments.Add(new Attachment(getDownloadPath(vModEmailSender.CATTACHEMENT)));
                 oSmtpClient.Send(oMail);
             }
         }
