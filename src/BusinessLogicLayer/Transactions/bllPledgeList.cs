@@ -13,12 +13,12 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// The pledge instructions of a type that the step named would take, executed on the date and with the counter DP, where given.
+        /// The pledge instructions of a type that the step named would take, executed on the date, where given, of the DP's accounts (a BOID starts with its DP ID).
         /// </summary>
         public modZipClass getPledgeList(string vInstructionAction, DateTime? vdate, Pledge vPledgeType, string vCurrDPID)
         {
             return ZipQuery("SELECT i.*, c.CCLIENTNAME FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE i.NINSTRUCTIONTYPE = ? AND i.CSTATUS = ? "
-                + "AND (? IS NULL OR date(i.DEXECUTIONDATE) = date(?)) AND IFNULL(?, '') IN ('', i.CCOUNTERDPID) ORDER BY i.NINSTRUCTIONID", (int)vPledgeType, Step(vInstructionAction)[0], vdate, vdate, vCurrDPID);
+                + "AND (? IS NULL OR date(i.DEXECUTIONDATE) = date(?)) AND i.CCLIENTBOID LIKE IFNULL(?, '') || '%' ORDER BY i.NINSTRUCTIONID", (int)vPledgeType, Step(vInstructionAction)[0], vdate, vdate, vCurrDPID);
         }
 
         public modZipClass getPledgeDate(modUsers vCurrentUser)

@@ -60,7 +60,8 @@ namespace BusinessLogicLayer.Transactions.BillDataGeneration
                     throw Refuse("Bill " + vBilled + " covers the period or bill date");
                 ExecuteNonQuery("INSERT INTO BillCharge (CCLIENTBOID, DCHARGEDATE, CCHARGECODE, NINSTRUCTIONID, NAMOUNT, CNARRATION) " + Due, vPeriod);
                 int vCount = ExecuteNonQuery("INSERT INTO Bill (CBILLNO, DBILLDATE, DFROMDATE, DTODATE, CCLIENTBOID, NAMOUNT) SELECT ? || CCLIENTBOID, ?, ?, ?, CCLIENTBOID, ROUND(SUM(NAMOUNT) * " + Gst + ", 2) FROM BillCharge WHERE "
-                    + Unbilled + " GROUP BY CCLIENTBOID; UPDATE BillCharge SET CBILLNO = ? || CCLIENTBOID WHERE " + Unbilled, new object[] { vNo, vParam.DBILLDATE, vParam.DFROMDATE, vParam.DTODATE }.Concat(vPeriod).Concat(new[] { vNo }).Concat(vPeriod).ToArray());
+                    + Unbilled + " GROUP BY CCLIENTBOID", new object[] { vNo, vParam.DBILLDATE, vParam.DFROMDATE, vParam.DTODATE }.Concat(vPeriod).ToArray());
+                ExecuteNonQuery("UPDATE BillCharge SET CBILLNO = ? || CCLIENTBOID WHERE " + Unbilled, new[] { vNo }.Concat(vPeriod).ToArray());
                 ExecuteNonQuery("INSERT INTO Ledger (CCLIENTBOID, DENTRYDATE, NDEBIT, CNARRATION, CBILLNO, CVOUCHERTYPE, CVOUCHERNO) SELECT CCLIENTBOID, DBILLDATE, NAMOUNT, 'Bill', CBILLNO, 'Bill', CBILLNO FROM Bill "
                     + "WHERE CBILLNO LIKE ? || '%' AND CBILLNO NOT IN (SELECT CBILLNO FROM Ledger WHERE CBILLNO > '')", vNo);
                 return vCount + " bills generated";
