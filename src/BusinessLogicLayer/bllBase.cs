@@ -600,6 +600,15 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
+        /// The verified pledges that the condition names, each with what its unpledges, invocations and re-pledges not rejected leave of it (NBALANCE).
+        /// </summary>
+        protected DataTable Pledges(string vWhere, params object[] vValues)
+        {
+            return GetDataTable("SELECT * FROM (SELECT p.*, p.NQUANTITY - (SELECT TOTAL(u.NQUANTITY) FROM Instruction u WHERE u.NREFINSTRUCTIONID = p.NINSTRUCTIONID AND u.CSTATUS <> 'Rejected') AS NBALANCE "
+                + "FROM InstructionDetail p WHERE p.NINSTRUCTIONTYPE = 9 AND p.CSTATUS = 'Verified') p WHERE " + vWhere, vValues);
+        }
+
+        /// <summary>
         /// The demat or remat request with a form number (DRF, RRN), of a form type where given; for a Modify or Delete only one still entered.
         /// </summary>
         protected DataTable Request(InstructionType vType, string vNumber, string vAction, int? vForm = null)
@@ -777,6 +786,7 @@ namespace BusinessLogicLayer
             {
                 for (int i = 0; i < vLines.Count; i++)
                     try { vWork(vLines[i]); }
+                    catch (IndexOutOfRangeException) { throw Refuse("Line " + (i + 1) + ": a value is missing"); }
                     catch (Exception e) { throw Refuse("Line " + (i + 1) + ": " + e.Message); }
                 return vLines.Count;
             });

@@ -70,9 +70,9 @@ namespace CYLEDOR.Web.Tests
         public void PledgeIsUnpledgedAndInvokedWithinItsOpenQuantity()
         {
             _Host.Sql("INSERT INTO Instruction (NINSTRUCTIONID, NINSTRUCTIONTYPE, CCLIENTBOID, CISINCODE, NQUANTITY, CCOUNTERBOID, CREFERENCENO, CSTATUS) VALUES (22001, 9, '" + A + "', '" + I + "3', 100, '" + B + "', '2200001', 'Verified'); INSERT INTO Holding VALUES ('" + A + "', '" + I + "3', 0, 100, 0, NULL)");
-            Assert.Equal(100.0, R("getPledgeOrderInfo", new modUnPledgeClosure(), "2200001").Rows[0]["NOPENQUANTITY"]);
+            Assert.Equal(100.0, R("getPledgeOrderInfo", new modUnPledgeClosure(), "2200001").Rows[0]["NBALANCE"]);
             object[] vSaved = Out("SaveUnpledgeClosure", new modUnPledgeClosure { CREFERENCENO = "2200001", NQUANTITY = 30 });
-            Assert.Equal(new object[] { 70.0, Saved }, new[] { ((DataTable)vSaved[0]).Rows[0]["NOPENQUANTITY"], vSaved[1] });
+            Assert.Equal(new object[] { 70.0, Saved }, new[] { ((DataTable)vSaved[0]).Rows[0]["NBALANCE"], vSaved[1] });
             Assert.Equal("Pledge 2200001 has only 70 pledged", No("SavePledgeInvocation", new modUnPledgeClosure { NREFINSTRUCTIONID = 22001, NQUANTITY = 80 }));
             T("SavePledgeInvocation", new modUnPledgeClosure { NREFINSTRUCTIONID = 22001, NQUANTITY = 20 });
             long vUnpledge = (long)R("getUnPledgeConfirmation", new modPledgeConfirmation { CCLIENTBOID = A }).Rows[0][0];

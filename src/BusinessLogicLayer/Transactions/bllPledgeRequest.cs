@@ -96,15 +96,6 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// The verified pledges that the condition names, each with what its unpledges, invocations and re-pledges not rejected leave of it (NBALANCE).
-        /// </summary>
-        protected DataTable Pledges(string vWhere, params object[] vValues)
-        {
-            return GetDataTable("SELECT p.*, p.NQUANTITY - IFNULL((SELECT SUM(u.NQUANTITY) FROM Instruction u WHERE u.NREFINSTRUCTIONID = p.NINSTRUCTIONID AND u.CSTATUS <> 'Rejected'), 0) AS NBALANCE "
-                + "FROM Instruction p WHERE p.NINSTRUCTIONTYPE = 9 AND p.CSTATUS = 'Verified' AND " + vWhere, vValues);
-        }
-
-        /// <summary>
         /// Answers the message of a save, refusing an unpledge, invocation or re-pledge saved that closes more than a verified pledge of its account and ISIN has left.
         /// </summary>
         private string Closing(modSlipInstructions vSlip, string vSaved)

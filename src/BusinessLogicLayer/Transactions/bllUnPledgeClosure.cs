@@ -22,7 +22,7 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getPledgeDetailAccSlip(modUnPledgeClosure vobjUnpledge)
         {
-            return ZipWithSerialization(Pledges("p.CCLIENTBOID = ? AND NOPENQUANTITY > 0", vobjUnpledge.CCLIENTBOID));
+            return ZipWithSerialization(Pledges("p.CCLIENTBOID = ? AND NBALANCE > 0", vobjUnpledge.CCLIENTBOID));
         }
 
         public void getSlipNumber(long vSlipNumber)
@@ -39,15 +39,6 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// Verified pledges (type 9) with their open quantity: less their unpledges and invocations (types 10, 11) not rejected.
-        /// </summary>
-        protected DataTable Pledges(string vWhere, params object[] vValues)
-        {
-            return GetDataTable("SELECT * FROM (SELECT p.*, p.NQUANTITY - (SELECT TOTAL(x.NQUANTITY) FROM Instruction x WHERE x.NREFINSTRUCTIONID = p.NINSTRUCTIONID AND x.NINSTRUCTIONTYPE IN (10, 11) "
-                + "AND x.CSTATUS <> 'Rejected') AS NOPENQUANTITY FROM InstructionDetail p WHERE p.NINSTRUCTIONTYPE = 9 AND p.CSTATUS = 'Verified') p WHERE " + vWhere, vValues);
-        }
-
-        /// <summary>
         /// Enters an unpledge or invocation (to the pledgee) of a pledge's open quantity or less; answers the pledge.
         /// </summary>
         protected modZipClass SaveAgainstPledge(modUnPledgeClosure vRow, InstructionType vType, out string vMessage)
@@ -56,7 +47,7 @@ namespace BusinessLogicLayer.Transactions
             if (dt.Rows.Count != 1)
                 throw Refuse("There is no verified pledge " + vRow.CREFERENCENO + vRow.NREFINSTRUCTIONID);
             DataRow p = dt.Rows[0];
-            double vOpen = Convert.ToDouble(p["NOPENQUANTITY"]);
+            double vOpen = Convert.ToDouble(p["NBALANCE"]);
             vRow.NQUANTITY = vRow.NQUANTITY ?? vOpen;
             if (vRow.NQUANTITY > vOpen)
                 throw Refuse("Pledge " + p["CREFERENCENO"] + " has only " + vOpen + " pledged");
