@@ -351,10 +351,10 @@ namespace BusinessLogicLayer
 
         /// <summary>
         /// Adds, modifies or deletes instructions, each row carrying its type. Rows written on a slip are the slip's: an Add needs the account's unused slip
-        /// and uses it; a Modify or Delete takes back all the slip's instructions (without a slip, the rows' own), refused once one is verified, rejected or exported.
+        /// and uses it; a Modify or Delete takes back the slip's instructions of the types given, or all (without a slip, the rows' own), refused once one is verified, rejected or exported.
         /// Each row needs an active account, an ISIN of the master, a quantity and an execution date after the instructions' lock.
         /// </summary>
-        protected string SaveInstructions(List<modInstruction> vRows, Model.Settings.Action vAction)
+        protected string SaveInstructions(List<modInstruction> vRows, Model.Settings.Action vAction, params InstructionType[] vTypes)
         {
             if (vRows == null || vRows.Count == 0)
                 throw Refuse("There is no instruction to save");
@@ -364,7 +364,8 @@ namespace BusinessLogicLayer
             {
                 if (vAction != Model.Settings.Action.Add)
                 {
-                    string vWhere = vFirst.NSLIPNO != null ? "CCLIENTBOID = ? AND NSLIPNO = ? AND IFNULL(CPREFIX, '') = ?" : "NINSTRUCTIONID IN (" + string.Join(", ", vRows.Select(r => Convert.ToInt64(r.NINSTRUCTIONID))) + ")";
+                    string vWhere = (vFirst.NSLIPNO != null ? "CCLIENTBOID = ? AND NSLIPNO = ? AND IFNULL(CPREFIX, '') = ?" : "NINSTRUCTIONID IN (" + string.Join(", ", vRows.Select(r => Convert.ToInt64(r.NINSTRUCTIONID))) + ")")
+                        + (vTypes.Length > 0 ? " AND NINSTRUCTIONTYPE IN (" + string.Join(", ", vTypes.Select(t => (int)t)) + ")" : "");
                     object[] vValues = vFirst.NSLIPNO != null ? new object[] { vFirst.CCLIENTBOID, vFirst.NSLIPNO, vFirst.CPREFIX ?? "" } : new object[0];
                     DataTable dt = GetDataTable("SELECT CSTATUS, NBATCHNO FROM Instruction WHERE " + vWhere, vValues);
                     if (dt.Rows.Count == 0)
@@ -423,12 +424,12 @@ namespace BusinessLogicLayer
 
         /// <summary>
         /// Moves one instruction from a status to the next, noting who verified or rejected it and when; entering or leaving Verified applies it
-        /// to the holdings or takes it back. Answers 1, or 0 where the instruction is in another status.
+        /// to the holdings or takes it back. Answers 1, or 0 where the instruction is in another status or, exported in a batch, would go back to Entered.
         /// </summary>
         protected int SetInstructionStatus(long vID, string vFromStatus, string vToStatus, string vRejectionCode = null)
         {
-            int vCount = ExecuteNonQuery("UPDATE Instruction SET CSTATUS = ?, CVERIFIEDBY = NULLIF(?, ''), DVERIFIEDDATE = ?, CREJECTIONCODE = ? WHERE NINSTRUCTIONID = ? AND CSTATUS = ?",
-                vToStatus, vToStatus == "Entered" ? "" : _CurrentUser.LoginName, vToStatus == "Entered" ? (DateTime?)null : DateTime.Now, vRejectionCode, vID, vFromStatus);
+            int vCount = ExecuteNonQuery("UPDATE Instruction SET CSTATUS = ?, CVERIFIEDBY = NULLIF(?, ''), DVERIFIEDDATE = ?, CREJECTIONCODE = ? WHERE NINSTRUCTIONID = ? AND CSTATUS = ? AND (? <> 'Entered' OR NBATCHNO IS NULL)",
+                vToStatus, vToStatus == "Entered" ? "" : _CurrentUser.LoginName, vToStatus == "Entered" ? (DateTime?)null : DateTime.Now, vRejectionCode, vID, vFromStatus, vToStatus);
             if (vCount > 0 && (vToStatus == "Verified" || vFromStatus == "Verified"))
                 MoveHolding(vID, vToStatus == "Verified" ? 1 : -1);
             return vCount;
@@ -436,7 +437,8 @@ namespace BusinessLogicLayer
 
         /// <summary>
         /// Applies an instruction to the holdings (a sign of -1 takes it back); a balance that would fall below zero is refused.
-        /// An account closure closes the account, refused while it holds securities.
+        /// An account closure without transfers of its own moves the account's free holdings off market to the account it names; its transfers are
+        /// verified with it and rejected when it is taken back. It closes the account, refused while the account holds securities.
         /// </summary>
         protected void MoveHolding(long vInstructionID, int vSign)
         {
@@ -444,6 +446,13 @@ namespace BusinessLogicLayer
             string[] vMove;
             if (r.NINSTRUCTIONTYPE == InstructionType.AccountClosure)
             {
+                if (vSign > 0 && !string.IsNullOrWhiteSpace(r.CCOUNTERBOID))
+                    ExecuteNonQuery("INSERT INTO Instruction (NINSTRUCTIONTYPE, CCLIENTBOID, CISINCODE, NQUANTITY, CCOUNTERBOID, DEXECUTIONDATE, NREFINSTRUCTIONID, CENTEREDBY) "
+                        + "SELECT ?, CCLIENTBOID, CISINCODE, NFREEBALANCE, ?, ?, ?, ? FROM Holding WHERE CCLIENTBOID = ? AND NFREEBALANCE > 0 AND NOT EXISTS (SELECT 1 FROM Instruction WHERE NREFINSTRUCTIONID = ? AND CSTATUS <> 'Rejected')",
+                        (int)InstructionType.OffMarket, r.CCOUNTERBOID, DateTime.Today, vInstructionID, _CurrentUser.LoginName, r.CCLIENTBOID, vInstructionID);
+                foreach (DataRow dr in GetDataTable("SELECT NINSTRUCTIONID FROM Instruction WHERE NREFINSTRUCTIONID = ? AND NINSTRUCTIONTYPE = ? AND CSTATUS = ?",
+                    vInstructionID, (int)InstructionType.OffMarket, vSign > 0 ? "Entered" : "Verified").Rows)
+                    SetInstructionStatus((long)dr[0], vSign > 0 ? "Entered" : "Verified", vSign > 0 ? "Verified" : "Rejected");
                 if (vSign > 0 && Convert.ToDouble(ExecuteScalar("SELECT TOTAL(NFREEBALANCE) + TOTAL(NPLEDGEBALANCE) + TOTAL(NLOCKINBALANCE) FROM Holding WHERE CCLIENTBOID = ?", r.CCLIENTBOID)) > 0)
                     throw Refuse("Account " + r.CCLIENTBOID + " still holds securities");
                 WriteRecord("ClientMaster", new { CACCOUNTSTATUS = vSign > 0 ? "Closed" : "Active" }, "CCLIENTBOID = ?", r.CCLIENTBOID);
@@ -474,11 +483,12 @@ namespace BusinessLogicLayer
             + "FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID LEFT JOIN ISIN s ON s.CISINCODE = i.CISINCODE";
 
         /// <summary>
-        /// Holdings with their account's name, branch and PAN, their ISIN's name, status and closing rate, and their value.
+        /// Holdings with a balance, with their account's name, branch and PAN, their ISIN's name, status and closing rate, and their value.
         /// </summary>
         protected const string HoldingRows = "SELECT h.*, c.CCLIENTNAME, c.CBRANCHCODE, c.CPAN, s.CISINNAME, s.CSTATUS AS CISINSTATUS, s.NRATE, "
             + "(IFNULL(h.NFREEBALANCE, 0) + IFNULL(h.NPLEDGEBALANCE, 0) + IFNULL(h.NLOCKINBALANCE, 0)) * IFNULL(s.NRATE, 0) AS NVALUE "
-            + "FROM Holding h JOIN ClientMaster c ON c.CCLIENTBOID = h.CCLIENTBOID LEFT JOIN ISIN s ON s.CISINCODE = h.CISINCODE";
+            + "FROM Holding h JOIN ClientMaster c ON c.CCLIENTBOID = h.CCLIENTBOID LEFT JOIN ISIN s ON s.CISINCODE = h.CISINCODE "
+            + "WHERE IFNULL(h.NFREEBALANCE, 0) + IFNULL(h.NPLEDGEBALANCE, 0) + IFNULL(h.NLOCKINBALANCE, 0) > 0";
 
         /// <summary>
         /// Bills with their account's name, branch and fees code, and their amount before GST at the company's rate (NTAXABLE).
@@ -568,7 +578,7 @@ namespace BusinessLogicLayer
                 Require("Settlement", "CSETTLEMENTNO", r.CSETTLEMENTNO);
                 Require("Settlement", "CSETTLEMENTNO", r.CTARGETSETTLEMENTNO);
             }
-            return SaveInstructions(vRows, vAction);
+            return SaveInstructions(vRows, vAction, vTypes);
         }
 
         /// <summary>
@@ -712,13 +722,14 @@ namespace BusinessLogicLayer
                 throw Refuse("There is nothing to export");
             return Atomic(() =>
             {
-                string vFile = WriteCsv(dt, vFileName);
-                long vNo = LogFile(vKind, "Export", vFile, dt.Rows.Count);
+                long vNo = LogFile(vKind, "Export", null, dt.Rows.Count);
                 foreach (DataRow dr in dt.Rows)
                     if (vKind == "Instruction")
-                        ExecuteNonQuery("UPDATE Instruction SET NBATCHNO = ? WHERE NINSTRUCTIONID = ?", vNo, dr[0]);
+                        ExecuteNonQuery("UPDATE Instruction SET NBATCHNO = ? WHERE NINSTRUCTIONID = ?", dr["NBATCHNO"] = vNo, dr[0]);
                     else if (vMark)
                         ExecuteNonQuery("INSERT OR REPLACE INTO Exported (CKIND, CKEY, NFILENO) VALUES (?, ?, ?)", vKind, Convert.ToString(dr[0]), vNo);
+                string vFile = WriteCsv(dt, vFileName);
+                ExecuteNonQuery("UPDATE FileLog SET CFILENAME = ? WHERE NFILENO = ?", vFile, vNo);
                 return vFile;
             });
         }

@@ -96,6 +96,8 @@ namespace CYLEDOR.Web.Tests
             Upload("2028-03-06,50,Q2\n2028-03-06,70,\n");
             Assert.Equal("1 of 2 statement lines reconciled", Run("SaveAutoRecoDetails", new modAutoReconciliation { CACCOUNTCODE = "T3B", CFILENAME = F })[0]);
             Assert.Equal(150.0, Run("getManualRecoDetails", oReco)[2]);
+            Run("SaveJournalVoucher", new modJournalVoucher { CVOUCHERTYPE = "T3", DENTRYDATE = D(2, 1), Lines = new List<modPaymentEntry> { new modPaymentEntry { CCLIENTBOID = B1, NDEBIT = 20 }, new modPaymentEntry { CACCOUNTCODE = "T3B", NCREDIT = 20 } } });
+            Assert.Equal(-20.0, Run("getManualRecoDetails", oReco)[1]);
         }
 
         [Fact]

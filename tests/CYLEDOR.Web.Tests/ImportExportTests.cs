@@ -66,6 +66,8 @@ namespace CYLEDOR.Web.Tests
             Assert.Single(Rows("getExportInstructionList", new ParametersExportInstruction { DEXECUTIONDATE = new DateTime(2028, 3, 1) }).Select("NINSTRUCTIONID = " + vID));
             var oChosen = new TempExportInstruction { NINSTRUCTIONIDS = L(vID) };
             File.Copy(_Host.Site + "Downloads/" + Run("ExportInstruction", oChosen), _Host.Site + "dbfiles/i-again.csv");
+            string[] vLines = File.ReadAllLines(_Host.Site + "dbfiles/i-again.csv");
+            Assert.Equal("\"" + Rows("getBulkExportedFiles").Rows[0]["NFILENO"] + "\"", vLines[1].Split(',')[Array.IndexOf(vLines[0].Split(','), "NBATCHNO")]);
             Assert.StartsWith("1 of the instructions are not verified", Refusal("ExportInstruction", oChosen));
             Assert.Equal(B, ((DataTable)Call("InsertImportTransaction", new modImportFiles { CFILENAME = "i-again.csv" }, null)[0]).Rows[0]["CCOUNTERBOID"]);
             oFile = Upload("i-resp.csv", "NINSTRUCTIONID,CSTATUS\n" + vID + ",Executed");

@@ -43,6 +43,9 @@ namespace CYLEDOR.Web.Tests
             T("SavePoolToPoolInstruction", Slip<modPoolToPoolInstruction>(2));
             Assert.Equal(B, V("CCOUNTERBOID", "getPoolToPoolInst", 2L, A));
             T("SavePayinInst", Slip<Model.Settings.modPayInInstruction>(3), Action.Add);
+            var oOther = Slip<modClientInstruction>(3);
+            oOther.Action = Action.Delete;
+            Assert.Equal("Slip T13 of account " + A + " has no instruction", Refusal("saveClientInstruction", oOther));
             Assert.Equal("T1CM", T("getSerialNoDetail", 4L, "T1", Action.Add, "", "T1")[1]);
         }
 
@@ -94,6 +97,11 @@ namespace CYLEDOR.Web.Tests
             oClose.CCOUNTERBOID = B;
             T("SaveClientClose", oClose);
             Assert.EndsWith("already has a closure instruction", Refusal("SaveClientClose", oClose));
+            var oChosen = new modVerifyInstruction { INSTRUCTIONIDS = new List<long> { (long)_Host.Table("GetVerify", new modVerifyInstruction { CCLIENTBOID = A, NINSTRUCTIONTYPE = (int)InstructionType.AccountClosure }, 0).Rows[0]["NINSTRUCTIONID"] } };
+            _Host.Data("GetVInstructionResult", oChosen);
+            Assert.Equal(0.0, _Host.Table("GetHolding", A, "INE21T").Rows[0]["NFREEBALANCE"]);
+            _Host.Data("GetUnVInstructionResult", oChosen);
+            Assert.Equal(1000.0, _Host.Table("GetHolding", A, "INE21T").Rows[0]["NFREEBALANCE"]);
         }
 
         [Fact]
@@ -125,6 +133,8 @@ namespace CYLEDOR.Web.Tests
             Assert.EndsWith("debits and credits that are equal", Refusal("SaveJournalVoucher", oJV));
             oJV.Lines[1].NCREDIT = 100;
             Assert.Equal(2, Tab("getJournalVoucherPreview", "T1R", ((string)T("SaveJournalVoucher", oJV)[0]).Split(' ')[1]).Rows.Count);
+            DataTable dt = Tab("getLedgerDetail", "T1B");
+            Assert.Equal(new object[] { 500.0, 100.0 }, new[] { dt.Compute("SUM(NDEBIT)", ""), dt.Compute("SUM(NCREDIT)", "") });
         }
     }
 }

@@ -30,7 +30,7 @@ namespace CYLEDOR.Web.Tests
                 DOPENINGDATE = new DateTime(2029, 1, 10), DDATEOFBIRTH = new DateTime(2011, 3, 5), CNOMINEENAME = "Nila", DNOMINEEDATEOFBIRTH = new DateTime(2011, 6, 1), CCLIENTTYPE = "NRI", NANNUALINCOME = 1000 });
             _Host.Client(new modClientMaster { CCLIENTBOID = B, CCLIENTNAME = "Bala Menon", CPAN = "MMMPM2501A", CEMAILID = "m25@localhost", CMOBILENO = "9825002501", DOPENINGDATE = new DateTime(2028, 12, 1), NANNUALINCOME = 1e6 });
             _Host.Sql("INSERT OR REPLACE INTO FeesCode (CFEESCODE, CBSDA) VALUES ('25', 'Y'); INSERT OR REPLACE INTO ISIN (CISINCODE, CISINNAME, NRATE, CSTATUS) VALUES ('INE25A', 'M Alpha', 100, 'Active'), ('INE25B', 'M Beta', 50, 'Suspended');"
-                + "INSERT OR REPLACE INTO Holding VALUES ('" + A + "', 'INE25A', 100, 20, 0, NULL), ('" + A + "', 'INE25B', 10, 0, 0, NULL);"
+                + "INSERT OR REPLACE INTO Holding VALUES ('" + A + "', 'INE25A', 100, 20, 0, NULL), ('" + A + "', 'INE25B', 10, 0, 0, NULL), ('" + B + "', 'INE25B', 0, 0, 0, NULL);"
                 + "INSERT OR REPLACE INTO Instruction (NINSTRUCTIONID, NINSTRUCTIONTYPE, CCLIENTBOID, CISINCODE, NQUANTITY, DEXECUTIONDATE, CSTATUS, NBATCHNO, CCMBPID, NREFINSTRUCTIONID) VALUES "
                 + "(25001, 1, '" + A + "', 'INE25A', 10, '2029-03-01 00:00:00', 'Verified', 25001, NULL, NULL), (25002, 12, '" + A + "', 'INE25A', 5, '2029-02-01 00:00:00', 'Entered', NULL, NULL, NULL),"
                 + "(25003, 9, '" + A + "', 'INE25A', 20, '2029-03-10 00:00:00', 'Verified', 25003, 'CM25', NULL), (25004, 10, '" + A + "', 'INE25A', 5, '2029-03-20 00:00:00', 'Verified', NULL, 'CM25', 25003),"
@@ -175,6 +175,7 @@ namespace CYLEDOR.Web.Tests
             Assert.Equal("There is no holding type CPAN", _Host.Refusal(typeof(MISReportService), "getClientWiseHoldingPattern", oPattern));
             Assert.Equal("INE25B", One(T("getActiveInActiveISINHolderDetails", new modActiceInactiveISINHolder { CISINSTATUS = "Suspended", CFROMBOID = A, CTOBOID = Z }), "CISINCODE"));
             Is(12500, HO, "NVALUE", "getAUMReport", Q<modAUMReportPara>());
+            Is(1, HO, "NCLIENTS", "getAUMReport", Q<modAUMReportPara>());
             Is(12400, IsA, "NNETWORTH", "getNetworthCalculator", Q<NetworthCalculatorparam>());
             Is(2.0, "NHOLDINGVALUE = 12500", "NACCOUNTS", "GetBSDAValuationReportDetails", new BSDAReportParam { CBSDA = "Y", CFROMBOID = A, CTOBOID = Z });
             Assert.Equal(3, File.ReadAllLines(_Host.Site + "Downloads/" + R("getZentechExports", Q<modZentechExportsPara>())).Length);

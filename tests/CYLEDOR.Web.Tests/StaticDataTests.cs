@@ -114,6 +114,10 @@ namespace CYLEDOR.Web.Tests
             Assert.StartsWith("A rejection code", _Host.Refusal("GetRejInstructionResult", new modVerifyInstruction { INSTRUCTIONIDS = new List<long> { 9002 }, CREJECTIONCODE = "NONE" }));
             _Host.Data("ConfigRejectionMaster", new modRejectionDetails { CREJECTIONCODE = "SIG", CREJECTIONREASON = "Signature differs" });
             Assert.Equal("1 instructions rejected", _Host.Data("GetRejInstructionResult", new modVerifyInstruction { INSTRUCTIONIDS = new List<long> { 9002 }, CREJECTIONCODE = "SIG" }));
+            _Host.Sql("UPDATE Instruction SET NBATCHNO = 1 WHERE NINSTRUCTIONID = 9001");
+            Assert.Empty(_Host.Table("GetUnVerify", oFind).Rows);
+            Assert.Equal("None of the instructions chosen is verified", _Host.Refusal("GetUnVInstructionResult", new modVerifyInstruction { INSTRUCTIONIDS = new List<long> { 9001 } }));
+            _Host.Sql("UPDATE Instruction SET NBATCHNO = NULL WHERE NINSTRUCTIONID = 9001");
             Assert.Single(_Host.Table("GetUnVerify", oFind).Rows);
             Assert.Equal("1 instructions unverified", _Host.Data("GetUnVInstructionResult", new modVerifyInstruction { INSTRUCTIONIDS = new List<long> { 9001 } }));
             Assert.Equal("SIG", _Host.Table("GetReVerify", oFind).Rows[0]["CREJECTIONCODE"]);

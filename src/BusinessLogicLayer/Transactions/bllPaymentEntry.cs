@@ -16,12 +16,13 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getAllPaymentEntryDetail(string vEntryType)
         {
-            return Entries("l.CVOUCHERTYPE LIKE ? || '%'", vEntryType);
+            return Entries("Ledger", "l.CVOUCHERTYPE LIKE ? || '%'", vEntryType);
         }
 
         public modZipClass getLedgerDetail(string vAccountCode)
         {
-            return Entries("? IN (l.CCLIENTBOID, l.CACCOUNTCODE)", vAccountCode);
+            // A cash or bank account's entries on its own side, a client's on the client's.
+            return Entries(Exists("GeneralAccounts", "CACCOUNTCODE", vAccountCode ?? "") ? "BankLedger" : "Ledger", "? IN (l.CCLIENTBOID, l.CACCOUNTCODE)", vAccountCode);
         }
 
         public modZipClass getGeneralAccount()
@@ -64,7 +65,7 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass getAllPaymentDetailEdit(modPaymentEntry vmodPaymentEntry)
         {
-            return Entries("(l.NENTRYID = ? OR l.CVOUCHERNO = ?)", vmodPaymentEntry.NENTRYID, vmodPaymentEntry.CVOUCHERNO);
+            return Entries("Ledger", "(l.NENTRYID = ? OR l.CVOUCHERNO = ?)", vmodPaymentEntry.NENTRYID, vmodPaymentEntry.CVOUCHERNO);
         }
 
         public modZipClass getJournalVoucherPreview(string vCSeriesType, string vCSeriesCode)
@@ -119,12 +120,12 @@ namespace BusinessLogicLayer.Transactions
 
         private modZipClass Voucher(string vSeries, string vVoucherNo)
         {
-            return Entries("l.CVOUCHERTYPE = ? AND IFNULL(?, '') IN ('', l.CVOUCHERNO)", vSeries, vVoucherNo);
+            return Entries("Ledger", "l.CVOUCHERTYPE = ? AND IFNULL(?, '') IN ('', l.CVOUCHERNO)", vSeries, vVoucherNo);
         }
 
-        private modZipClass Entries(string vWhere, params object[] vValues)
+        private modZipClass Entries(string vLedger, string vWhere, params object[] vValues)
         {
-            return ZipQuery("SELECT l.*, c.CCLIENTNAME, g.CACCOUNTNAME FROM Ledger l LEFT JOIN ClientMaster c ON c.CCLIENTBOID = l.CCLIENTBOID LEFT JOIN GeneralAccounts g ON g.CACCOUNTCODE = l.CACCOUNTCODE WHERE "
+            return ZipQuery("SELECT l.*, c.CCLIENTNAME, g.CACCOUNTNAME FROM " + vLedger + " l LEFT JOIN ClientMaster c ON c.CCLIENTBOID = l.CCLIENTBOID LEFT JOIN GeneralAccounts g ON g.CACCOUNTCODE = l.CACCOUNTCODE WHERE "
                 + vWhere + " ORDER BY l.DENTRYDATE, l.NENTRYID", vValues);
         }
 

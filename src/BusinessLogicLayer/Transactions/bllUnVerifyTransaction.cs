@@ -14,7 +14,8 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass GetUnVerifyInstruction(modVerifyInstruction vmodVerifyInstruction)
         {
-            return Instructions(vmodVerifyInstruction, "Verified", null);
+            // An instruction exported in a batch stays verified.
+            return ZipWithSerialization(Match("Instruction", vmodVerifyInstruction, "CSTATUS = 'Verified' AND NBATCHNO IS NULL"));
         }
 
         public string UnVInstructionResult(modVerifyInstruction vmodVerifyInstruction)

@@ -15,7 +15,7 @@ namespace BusinessLogicLayer.Transactions.BankReconciliation
 
         public modZipClass getAutoReconciliation(string vAccountcode, string vRecotype)
         {
-            return ZipQuery("SELECT * FROM Ledger WHERE CACCOUNTCODE = ? AND IFNULL(?, '') IN ('', IIF(DRECODATE IS NULL, 'Unreconciled', 'Reconciled'))", vAccountcode, vRecotype);
+            return ZipQuery("SELECT * FROM BankLedger WHERE CACCOUNTCODE = ? AND IFNULL(?, '') IN ('', IIF(DRECODATE IS NULL, 'Unreconciled', 'Reconciled'))", vAccountcode, vRecotype);
         }
 
         // Each line of the bank statement a date, an amount (a deposit positive) and a reference that the voucher number or narration of the entry holds.
@@ -26,7 +26,7 @@ namespace BusinessLogicLayer.Transactions.BankReconciliation
             int vLines = EachLine(vmodParam.CFILENAME, f =>
             {
                 DateTime vDate = DateTime.Parse(f[0], CultureInfo.InvariantCulture);
-                vMatched += ExecuteNonQuery("UPDATE Ledger SET DRECODATE = ? WHERE NENTRYID = (SELECT NENTRYID FROM Ledger WHERE CACCOUNTCODE = ? AND DRECODATE IS NULL AND ABS(NCREDIT - NDEBIT - ?) < 0.005 "
+                vMatched += ExecuteNonQuery("UPDATE Ledger SET DRECODATE = ? WHERE NENTRYID = (SELECT NENTRYID FROM BankLedger WHERE CACCOUNTCODE = ? AND DRECODATE IS NULL AND ABS(NDEBIT - NCREDIT - ?) < 0.005 "
                     + "AND date(DENTRYDATE) <= date(?) AND (CVOUCHERNO = ? OR CNARRATION LIKE '%' || ? || '%') ORDER BY DENTRYDATE LIMIT 1)", vDate, vAccount, double.Parse(f[1], CultureInfo.InvariantCulture), vDate, f[2], f[2]);
             });
             return vMatched + " of " + vLines + " statement lines reconciled";

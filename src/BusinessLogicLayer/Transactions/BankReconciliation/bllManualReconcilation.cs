@@ -7,7 +7,7 @@ using Model.User;
 
 namespace BusinessLogicLayer.Transactions.BankReconciliation
 {
-    // A bank account's ledger entries, each cleared by the bank on its DRECODATE; a receipt (a client's credit) adds to the bank.
+    // A bank account's ledger entries on its side (BankLedger), each cleared by the bank on its DRECODATE; its debits add to the bank.
     public class bllManualReconcilation : bllBase
     {
         public bllManualReconcilation(modUsers vUser)
@@ -22,11 +22,11 @@ namespace BusinessLogicLayer.Transactions.BankReconciliation
 
         public modZipClass getManualRecoDetails(modManualReco vmodParam, out double? vopeningbal, out double? vbankbal)
         {
-            DataRow dr = GetDataTable("SELECT TOTAL(IIF(date(DENTRYDATE) < date(?), NCREDIT - NDEBIT, 0)), TOTAL(IIF(date(DRECODATE) <= date(?), NCREDIT - NDEBIT, 0)) FROM Ledger WHERE CACCOUNTCODE = ?",
+            DataRow dr = GetDataTable("SELECT TOTAL(IIF(date(DENTRYDATE) < date(?), NDEBIT - NCREDIT, 0)), TOTAL(IIF(date(DRECODATE) <= date(?), NDEBIT - NCREDIT, 0)) FROM BankLedger WHERE CACCOUNTCODE = ?",
                 vmodParam.DFROMDATE, vmodParam.DTODATE, Account(vmodParam.CACCOUNTCODE)).Rows[0];
             vopeningbal = (double)dr[0];
             vbankbal = (double)dr[1];
-            return ZipQuery("SELECT * FROM Ledger WHERE CACCOUNTCODE = ? AND date(DENTRYDATE) BETWEEN date(?) AND date(?)", vmodParam.CACCOUNTCODE, vmodParam.DFROMDATE, vmodParam.DTODATE);
+            return ZipQuery("SELECT * FROM BankLedger WHERE CACCOUNTCODE = ? AND date(DENTRYDATE) BETWEEN date(?) AND date(?)", vmodParam.CACCOUNTCODE, vmodParam.DFROMDATE, vmodParam.DTODATE);
         }
 
         // Each line an entry's NENTRYID and the date the bank cleared it, if any.
