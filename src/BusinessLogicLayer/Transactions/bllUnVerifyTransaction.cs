@@ -14,8 +14,7 @@ namespace BusinessLogicLayer.Transactions
 
         public modZipClass GetUnVerifyInstruction(modVerifyInstruction vmodVerifyInstruction)
         {
-            // An instruction exported in a batch stays verified.
-            return ZipWithSerialization(Match("Instruction", vmodVerifyInstruction, "CSTATUS = 'Verified' AND NBATCHNO IS NULL"));
+            return Instructions(vmodVerifyInstruction, "Verified", null);
         }
 
         public string UnVInstructionResult(modVerifyInstruction vmodVerifyInstruction)

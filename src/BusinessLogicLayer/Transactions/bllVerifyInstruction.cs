@@ -30,11 +30,11 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// The instructions in a status that match the criteria (and the entry method, where given).
+        /// The instructions in a status that match the criteria (and the entry method, where given); a verified one exported in a batch stays as it is.
         /// </summary>
         protected modZipClass Instructions(modVerifyInstruction vCriteria, string vStatus, int? vEntryMethod)
         {
-            return ZipWithSerialization(Match("Instruction", vCriteria, "CSTATUS = ? AND (? IS NULL OR NENTRYMETHOD = ?)", vStatus, vEntryMethod, vEntryMethod));
+            return ZipWithSerialization(Match("Instruction", vCriteria, "CSTATUS = ? AND (? IS NULL OR NENTRYMETHOD = ?) AND (? <> 'Verified' OR NBATCHNO IS NULL)", vStatus, vEntryMethod, vEntryMethod, vStatus));
         }
 
         /// <summary>
