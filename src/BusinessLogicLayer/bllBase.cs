@@ -438,7 +438,7 @@ namespace BusinessLogicLayer
         /// <summary>
         /// Applies an instruction to the holdings (a sign of -1 takes it back); a balance that would fall below zero is refused.
         /// An account closure without transfers of its own moves the account's free holdings off market to the account it names; its transfers are
-        /// verified with it and rejected when it is taken back. It closes the account, refused while the account holds securities.
+        /// verified with it and, unless exported, rejected when it is taken back. It closes the account, refused while the account holds securities.
         /// </summary>
         protected void MoveHolding(long vInstructionID, int vSign)
         {
@@ -450,7 +450,7 @@ namespace BusinessLogicLayer
                     ExecuteNonQuery("INSERT INTO Instruction (NINSTRUCTIONTYPE, CCLIENTBOID, CISINCODE, NQUANTITY, CCOUNTERBOID, DEXECUTIONDATE, NREFINSTRUCTIONID, CENTEREDBY) "
                         + "SELECT ?, CCLIENTBOID, CISINCODE, NFREEBALANCE, ?, ?, ?, ? FROM Holding WHERE CCLIENTBOID = ? AND NFREEBALANCE > 0 AND NOT EXISTS (SELECT 1 FROM Instruction WHERE NREFINSTRUCTIONID = ? AND CSTATUS <> 'Rejected')",
                         (int)InstructionType.OffMarket, r.CCOUNTERBOID, DateTime.Today, vInstructionID, _CurrentUser.LoginName, r.CCLIENTBOID, vInstructionID);
-                foreach (DataRow dr in GetDataTable("SELECT NINSTRUCTIONID FROM Instruction WHERE NREFINSTRUCTIONID = ? AND NINSTRUCTIONTYPE = ? AND CSTATUS = ?",
+                foreach (DataRow dr in GetDataTable("SELECT NINSTRUCTIONID FROM Instruction WHERE NREFINSTRUCTIONID = ? AND NINSTRUCTIONTYPE = ? AND CSTATUS = ? AND NBATCHNO IS NULL",
                     vInstructionID, (int)InstructionType.OffMarket, vSign > 0 ? "Entered" : "Verified").Rows)
                     SetInstructionStatus((long)dr[0], vSign > 0 ? "Entered" : "Verified", vSign > 0 ? "Verified" : "Rejected");
                 if (vSign > 0 && Convert.ToDouble(ExecuteScalar("SELECT TOTAL(NFREEBALANCE) + TOTAL(NPLEDGEBALANCE) + TOTAL(NLOCKINBALANCE) FROM Holding WHERE CCLIENTBOID = ?", r.CCLIENTBOID)) > 0)

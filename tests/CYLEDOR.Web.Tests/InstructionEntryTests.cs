@@ -102,6 +102,10 @@ namespace CYLEDOR.Web.Tests
             Assert.Equal(0.0, _Host.Table("GetHolding", A, "INE21T").Rows[0]["NFREEBALANCE"]);
             _Host.Data("GetUnVInstructionResult", oChosen);
             Assert.Equal(1000.0, _Host.Table("GetHolding", A, "INE21T").Rows[0]["NFREEBALANCE"]);
+            _Host.Data("GetVInstructionResult", oChosen);
+            _Host.Sql("UPDATE Instruction SET NBATCHNO = 0 WHERE NREFINSTRUCTIONID = " + oChosen.INSTRUCTIONIDS[0]);
+            _Host.Data("GetUnVInstructionResult", oChosen);
+            Assert.Equal(0.0, _Host.Table("GetHolding", A, "INE21T").Rows[0]["NFREEBALANCE"]);
         }
 
         [Fact]
