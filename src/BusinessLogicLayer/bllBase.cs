@@ -425,11 +425,13 @@ namespace BusinessLogicLayer
         /// <summary>
         /// Moves one instruction from a status to the next, noting who verified or rejected it and when; entering or leaving Verified applies it
         /// to the holdings or takes it back. Answers 1, or 0 where the instruction is in another status or, exported in a batch, would go back to Entered.
+        /// An instruction verified (again) leaves its batch, so that the next export takes it.
         /// </summary>
         protected int SetInstructionStatus(long vID, string vFromStatus, string vToStatus, string vRejectionCode = null)
         {
-            int vCount = ExecuteNonQuery("UPDATE Instruction SET CSTATUS = ?, CVERIFIEDBY = NULLIF(?, ''), DVERIFIEDDATE = ?, CREJECTIONCODE = ? WHERE NINSTRUCTIONID = ? AND CSTATUS = ? AND (? <> 'Entered' OR NBATCHNO IS NULL)",
-                vToStatus, vToStatus == "Entered" ? "" : _CurrentUser.LoginName, vToStatus == "Entered" ? (DateTime?)null : DateTime.Now, vRejectionCode, vID, vFromStatus, vToStatus);
+            int vCount = ExecuteNonQuery("UPDATE Instruction SET CSTATUS = ?, CVERIFIEDBY = NULLIF(?, ''), DVERIFIEDDATE = ?, CREJECTIONCODE = ?, NBATCHNO = CASE ? WHEN 'Verified' THEN NULL ELSE NBATCHNO END "
+                + "WHERE NINSTRUCTIONID = ? AND CSTATUS = ? AND (? <> 'Entered' OR NBATCHNO IS NULL)",
+                vToStatus, vToStatus == "Entered" ? "" : _CurrentUser.LoginName, vToStatus == "Entered" ? (DateTime?)null : DateTime.Now, vRejectionCode, vToStatus, vID, vFromStatus, vToStatus);
             if (vCount > 0 && (vToStatus == "Verified" || vFromStatus == "Verified"))
                 MoveHolding(vID, vToStatus == "Verified" ? 1 : -1);
             return vCount;

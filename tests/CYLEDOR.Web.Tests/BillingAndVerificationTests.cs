@@ -80,6 +80,8 @@ namespace CYLEDOR.Web.Tests
             Assert.Equal("1 instructions verified", Run("SaveFreezeUnFreezeVerifyUnverifyDetails", new List<modFreezeUnFreeze> { new modFreezeUnFreeze { NINSTRUCTIONID = vID } }, new modFreezeUnfreezeParam())[0]);
             Run("SaveFreezeDetails", oUnfreeze);
             Assert.Equal("Freeze " + vID + " is not in force", No("getUnFreezeDetails", vID.ToString()));
+            _Host.Sql("UPDATE Instruction SET NBATCHNO = 1 WHERE NINSTRUCTIONID = " + vID);
+            Assert.Empty(Tab("getFreezeUnfreezeVerifyDetails", new modFreezeUnfreezeParam { CCLIENTBOID = B2, CSTATUS = "Verified" }).Rows);
         }
 
         [Fact]

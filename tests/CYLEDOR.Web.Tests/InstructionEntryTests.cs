@@ -124,6 +124,9 @@ namespace CYLEDOR.Web.Tests
             Assert.Equal("1 pledge instructions verified", T("getPledgeVerifyResult", "T1.csv", "Verify", Pledge.Unpledge)[0]);
             T("SavePledgeConfirmationDetail", new modPledgeConfirmation { Metadata = "Re-Pledge", NREFINSTRUCTIONID = vID, CCOUNTERBOID = B, DEXECUTIONDATE = DateTime.Today });
             Assert.Empty(Tab("getAllRequriedDetail", oUnpledge).Rows);
+            _Host.Sql("UPDATE Instruction SET NBATCHNO = 1 WHERE NINSTRUCTIONTYPE = 10 AND CCLIENTBOID = '" + A + "'");
+            Assert.Empty(Tab("getPledgeList", "Unverify", null, Pledge.Unpledge, A).Rows);
+            Assert.Single(Tab("getPledgeList", "Return", null, Pledge.Unpledge, A).Rows);
         }
 
         [Fact]

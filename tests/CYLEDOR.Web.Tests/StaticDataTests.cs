@@ -121,8 +121,10 @@ namespace CYLEDOR.Web.Tests
             Assert.Single(_Host.Table("GetUnVerify", oFind).Rows);
             Assert.Equal("1 instructions unverified", _Host.Data("GetUnVInstructionResult", new modVerifyInstruction { INSTRUCTIONIDS = new List<long> { 9001 } }));
             Assert.Equal("SIG", _Host.Table("GetReVerify", oFind).Rows[0]["CREJECTIONCODE"]);
+            _Host.Sql("UPDATE Instruction SET NBATCHNO = 2 WHERE NINSTRUCTIONID = 9002");
             Assert.Equal("1 instructions verified again", _Host.Data("GetReVInstructionResult", new modVerifyInstruction { INSTRUCTIONIDS = new List<long> { 9002 } }));
             Assert.Equal(95.0, _Host.Table("GetHolding", BOID, "INE1").Rows[0]["NFREEBALANCE"]);
+            Assert.Single(_Host.Table("GetUnVerify", oFind).Rows);
         }
 
         [Fact]

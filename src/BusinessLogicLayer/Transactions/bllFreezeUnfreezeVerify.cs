@@ -14,10 +14,10 @@ namespace BusinessLogicLayer.Transactions
         {
         }
 
-        // The freezes and unfreezes in the status given (Entered to verify, Verified to unverify).
+        // The freezes and unfreezes in the status given (Entered to verify, Verified and not exported in a batch to unverify).
         public modZipClass getFreezeUnfreezeVerifyDetails(modFreezeUnfreezeParam vParam)
         {
-            return ZipQuery("SELECT * FROM Instruction WHERE NINSTRUCTIONTYPE IN (14, 15) AND IFNULL(?, 0) IN (0, NINSTRUCTIONTYPE) AND IFNULL(?, '') IN ('', CCLIENTBOID) AND CSTATUS = IFNULL(?, 'Entered')",
+            return ZipQuery("SELECT * FROM Instruction WHERE NINSTRUCTIONTYPE IN (14, 15) AND IFNULL(?, 0) IN (0, NINSTRUCTIONTYPE) AND IFNULL(?, '') IN ('', CCLIENTBOID) AND CSTATUS = IFNULL(?, 'Entered') AND NBATCHNO IS NULL",
                 (int?)vParam.NINSTRUCTIONTYPE, vParam.CCLIENTBOID, vParam.CSTATUS);
         }
 

@@ -13,12 +13,13 @@ namespace BusinessLogicLayer.Transactions
         }
 
         /// <summary>
-        /// The pledge instructions of a type that the step named would take, executed on the date, where given, of the DP's accounts (a BOID starts with its DP ID).
+        /// The pledge instructions of a type that the step named would take, executed on the date, where given, of the DP's accounts (a BOID starts with its DP ID);
+        /// one exported in a batch is not taken back to Entered.
         /// </summary>
         public modZipClass getPledgeList(string vInstructionAction, DateTime? vdate, Pledge vPledgeType, string vCurrDPID)
         {
-            return ZipQuery("SELECT i.*, c.CCLIENTNAME FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE i.NINSTRUCTIONTYPE = ? AND i.CSTATUS = ? "
-                + "AND (? IS NULL OR date(i.DEXECUTIONDATE) = date(?)) AND i.CCLIENTBOID LIKE IFNULL(?, '') || '%' ORDER BY i.NINSTRUCTIONID", (int)vPledgeType, Step(vInstructionAction)[0], vdate, vdate, vCurrDPID);
+            return ZipQuery("SELECT i.*, c.CCLIENTNAME FROM Instruction i JOIN ClientMaster c ON c.CCLIENTBOID = i.CCLIENTBOID WHERE i.NINSTRUCTIONTYPE = ? AND i.CSTATUS = ? AND (? <> 'Entered' OR i.NBATCHNO IS NULL) "
+                + "AND (? IS NULL OR date(i.DEXECUTIONDATE) = date(?)) AND i.CCLIENTBOID LIKE IFNULL(?, '') || '%' ORDER BY i.NINSTRUCTIONID", (int)vPledgeType, Step(vInstructionAction)[0], Step(vInstructionAction)[1], vdate, vdate, vCurrDPID);
         }
 
         public modZipClass getPledgeDate(modUsers vCurrentUser)
