@@ -27,8 +27,7 @@ namespace CYLEDOR.Web
             //Create a MemoryStream out of the original byte[] so we can create ("load") the .Net Image object
             using (System.IO.MemoryStream ms = new System.IO.MemoryStream(oImageByte, 0, oImageByte.Length))
             {
-                System.Drawing.Image oImage = System.Drawing.Image.FromStream(ms);
-
+                using (System.Drawing.Image oImage = System.Drawing.Image.FromStream(ms))
                 using (System.IO.MemoryStream mOutput = new System.IO.MemoryStream())
                 {
                     oImage.Save(mOutput, formatOfImage);
@@ -46,17 +45,26 @@ namespace CYLEDOR.Web
                 string DBServerDirectory = Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["DefaultDBPath"]) + vDestination;
                 string DBServerDomain = Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["DBServerDomain"]);
                 IntPtr token = IntPtr.Zero;
-                bllBase.LogonUser(DBServerUserName, string.IsNullOrWhiteSpace(DBServerDomain) ? DBServerDirectory : DBServerDomain,
-                DBServerUserPassword, 9, 0, ref token);
+                if (!bllBase.LogonUser(DBServerUserName, string.IsNullOrWhiteSpace(DBServerDomain) ? DBServerDirectory : DBServerDomain,
+                DBServerUserPassword, 9, 0, ref token))
+                    throw new UnauthorizedAccessException("The database server refused the logon.");
 
                 WindowsImpersonationContext content = new WindowsIdentity(token).Impersonate();
-                string scanFilePath = DBServerDirectory + _SourceFileName;
+                try
+                {
+                    string scanFilePath = DBServerDirectory + _SourceFileName;
 
-                System.IO.File.Copy(
-                    _SourcePath + _SourceFileName,
-                    scanFilePath, true);
-                if (System.IO.File.Exists(scanFilePath)) return true;
-                return false;
+                    System.IO.File.Copy(
+                        _SourcePath + _SourceFileName,
+                        scanFilePath, true);
+                    if (System.IO.File.Exists(scanFilePath)) return true;
+                    return false;
+                }
+                finally
+                {
+                    content.Undo();
+                    bllBase.CloseHandle(token);
+                }
             }
             catch (Exception ex)
             {

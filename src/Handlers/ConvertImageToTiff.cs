@@ -128,6 +128,8 @@ namespace CYLEDOR.Web.Handlers
 
             // Unlock source bitmap
             source.UnlockBits(sourceData);
+            if (source != original)
+                source.Dispose();
 
             // Create destination bitmap
             Bitmap destination = new Bitmap(source.Width, source.Height, PixelFormat.Format1bppIndexed);

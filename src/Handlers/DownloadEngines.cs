@@ -40,34 +40,46 @@ namespace CYLEDOR.Web.Handlers
                 FtpWebRequest requestObj = (FtpWebRequest)WebRequest.Create(new Uri(Home.FTPPath + fileName));
                 requestObj.Method = WebRequestMethods.Ftp.DownloadFile;
                 requestObj.Credentials = new NetworkCredential(_DBUserName, _DBPassword);
-                FtpWebResponse responseObj = (FtpWebResponse)requestObj.GetResponse();
-                Stream stream = responseObj.GetResponseStream();
-                StreamReader sr = new StreamReader(stream);
-                WriteFile(sr.ReadToEnd(), strm);
-                responseObj.Close();
+                using (FtpWebResponse responseObj = (FtpWebResponse)requestObj.GetResponse())
+                using (Stream stream = responseObj.GetResponseStream())
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    stream.CopyTo(ms);
+                    WriteFile(ms.ToArray(), strm);
+                }
             }
             else
             {
                 IntPtr token = IntPtr.Zero;
-                bllBase.LogonUser(_DBUserName, string.IsNullOrWhiteSpace(_DBServerDomain) ? _OutputFolderLocation : _DBServerDomain, _DBPassword, 9, 0, ref token);
+                if (!bllBase.LogonUser(_DBUserName, string.IsNullOrWhiteSpace(_DBServerDomain) ? _OutputFolderLocation : _DBServerDomain, _DBPassword, 9, 0, ref token))
+                    throw new UnauthorizedAccessException("The database server refused the logon.");
                 WindowsImpersonationContext content = new WindowsIdentity(token).Impersonate();
-                WriteFile(
-                   File.ReadAllText(_OutputFolderLocation + fileName),
-                   strm);
+                try
+                {
+                    WriteFile(
+                       File.ReadAllBytes(_OutputFolderLocation + fileName),
+                       strm);
+                }
+                finally
+                {
+                    content.Undo();
+                    bllBase.CloseHandle(token);
+                }
             }
         }
 
 
 
-        private void WriteFile(string content, string pathNew)
+        private void WriteFile(byte[] content, string pathNew)
         {
 
-            FileStream fs = new FileStream(pathNew, FileMode.OpenOrCreate, FileAccess.Write);
-            StreamWriter sw = new StreamWriter(fs);
-            sw.BaseStream.Seek(0, SeekOrigin.End);
-            sw.Write(content);
-            sw.Close();
-            fs.Close();
+            using (FileStream fs = new FileStream(pathNew, FileMode.Create, FileAccess.Write))
+            {
+                BinaryWriter sw = new BinaryWriter(fs);
+                sw.BaseStream.Seek(0, SeekOrigin.End);
+                sw.Write(content);
+                sw.Close();
+            }
         }
     }
 }

@@ -53,7 +53,7 @@ namespace CYLEDOR.Web.Handlers
             try
             {
                 ProcessQueryString(context);
-                if (Home.IsFTPUpload)
+                if (IsFTPUpload)
                 {
                     UploadEngines vUp = new UploadEngines()
                     {

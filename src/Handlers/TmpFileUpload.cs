@@ -13,7 +13,7 @@ namespace CYLEDOR.Web.Handlers
                 for (int fileCount = 0; fileCount < context.Request.Files.Count; fileCount++)
                 {
                     HttpPostedFile currFile = context.Request.Files[fileCount];
-                    currFile.SaveAs(AppDomain.CurrentDomain.BaseDirectory + Path.GetFileName(currFile.FileName));
+                    currFile.SaveAs(Path.GetTempPath() + Path.GetFileName(currFile.FileName));
                 }
                 // A scanner posts its image with the login it scanned for: that ends the wait of DataOperations.getScanSignature.
                 if (context.Request.Form["loginName"] != null)
@@ -22,6 +22,7 @@ namespace CYLEDOR.Web.Handlers
             catch (Exception ex)
             {
                 File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "ERrr.txt", ex.Message + Environment.NewLine + ex.StackTrace);
+                throw;
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Security.Principal;
@@ -30,12 +31,10 @@ namespace CYLEDOR.Web.Handlers
             {
                 byte[] vByte = new byte[4096];
                 int rc;
-                Stream requestStream = null;
                 request.ContentLength = vByte.Length;
-                requestStream = request.GetRequestStream();
-                while ((rc = sr.Read(vByte, 0, vByte.Length)) != 0)
-                    requestStream.Write(vByte, 0, rc);
-                requestStream.Close();
+                using (Stream requestStream = request.GetRequestStream())
+                    while ((rc = sr.Read(vByte, 0, vByte.Length)) != 0)
+                        requestStream.Write(vByte, 0, rc);
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
                 response.Close();
             }
@@ -44,24 +43,34 @@ namespace CYLEDOR.Web.Handlers
         internal void NormalUpload(HttpContext context)
         {
             IntPtr token = IntPtr.Zero;
-            bllBase.LogonUser(currUser.DBServerUserName, string.IsNullOrWhiteSpace(currUser.CDOMAINNAME) ? _FilePath : currUser.CDOMAINNAME,
-            currUser.DBServerPassword, 9, 0, ref token);
+            if (!bllBase.LogonUser(currUser.DBServerUserName, string.IsNullOrWhiteSpace(currUser.CDOMAINNAME) ? _FilePath : currUser.CDOMAINNAME,
+            currUser.DBServerPassword, 9, 0, ref token))
+                throw new UnauthorizedAccessException("The database server refused the logon.");
 
             WindowsImpersonationContext content = new WindowsIdentity(token).Impersonate();
-
-            string locationPath = _FilePath + _FileName;
-            FileMode fileMode = File.Exists(locationPath) && _PackageNumber > 0
-            ? FileMode.Append
-            : FileMode.Create;
-            byte[] bytes;
-            using (var ms = new MemoryStream())
+            try
             {
-                context.Request.InputStream.CopyTo(ms);
-                bytes = ms.ToArray();
+                string locationPath = Path.GetFullPath(_FilePath + _FileName);
+                if (!locationPath.StartsWith(Path.GetFullPath(ConfigurationManager.AppSettings["DefaultDBPath"]), StringComparison.OrdinalIgnoreCase))
+                    throw new UnauthorizedAccessException("Files are uploaded into the database server's folder only.");
+                FileMode fileMode = File.Exists(locationPath) && _PackageNumber > 0
+                ? FileMode.Append
+                : FileMode.Create;
+                byte[] bytes;
+                using (var ms = new MemoryStream())
+                {
+                    context.Request.InputStream.CopyTo(ms);
+                    bytes = ms.ToArray();
+                }
+                using (var fs = new FileStream(locationPath, fileMode, FileAccess.Write))
+                {
+                    fs.Write(bytes, 0, bytes.Length);
+                }
             }
-            using (var fs = new FileStream(locationPath, fileMode, FileAccess.Write))
+            finally
             {
-                fs.Write(bytes, 0, bytes.Length);
+                content.Undo();
+                bllBase.CloseHandle(token);
             }
         }
     }

@@ -2239,8 +2239,8 @@ namespace CYLEDOR.Web.Services
             }
             byte[] abc =null;
 
-            if(File.Exists(HttpContext.Current.Server.MapPath(vFileName)))
-                abc = File.ReadAllBytes(HttpContext.Current.Server.MapPath(vFileName));
+            if(File.Exists(Path.GetTempPath() + Path.GetFileName(vFileName)))
+                abc = File.ReadAllBytes(Path.GetTempPath() + Path.GetFileName(vFileName));
             return bllBase.ZipWithSerialization(UserScan.ConvertImageToByteArray(abc, ImageFormat.Jpeg));
         }
 

@@ -42,6 +42,8 @@ namespace CYLEDOR.Web.Services
         {
             oErrorSC = string.Empty;
             UploadFile oUploadFile = null;
+            IntPtr adminToken = IntPtr.Zero;
+            System.Security.Principal.WindowsImpersonationContext impersonatedUser = null;
             try
             {
                 if (!IsRelativeFileName(oFilename))
@@ -51,9 +53,9 @@ namespace CYLEDOR.Web.Services
 
                 oOutputLocation = Convert.ToString(ConfigurationManager.AppSettings["NSDLOutputPath"]);
 
-                IntPtr adminToken = IntPtr.Zero;
-                bllBase.LogonUser(_DBUserName, string.IsNullOrWhiteSpace(_DBServerDomain) ? oOutputLocation : _DBServerDomain, _DBPassword, 9, 0, ref adminToken);
-                System.Security.Principal.WindowsImpersonationContext impersonatedUser = new WindowsIdentity(adminToken).Impersonate();
+                if (!bllBase.LogonUser(_DBUserName, string.IsNullOrWhiteSpace(_DBServerDomain) ? oOutputLocation : _DBServerDomain, _DBPassword, 9, 0, ref adminToken))
+                    throw new UnauthorizedAccessException("The database server refused the logon.");
+                impersonatedUser = new WindowsIdentity(adminToken).Impersonate();
                 
                 if (!Directory.Exists(oOutputLocation))
                     Directory.CreateDirectory(oOutputLocation);
@@ -69,9 +71,8 @@ namespace CYLEDOR.Web.Services
                     request.UsePassive = true;
                     // Copy the contents of the file to the request stream.
                     request.ContentLength = oContent.Length;
-                    Stream requestStream = request.GetRequestStream();
-                    requestStream.Write(oContent, 0, oContent.Length);
-                    requestStream.Close();
+                    using (Stream requestStream = request.GetRequestStream())
+                        requestStream.Write(oContent, 0, oContent.Length);
 
                     FtpWebResponse response = (FtpWebResponse)request.GetResponse();
 
@@ -85,9 +86,8 @@ namespace CYLEDOR.Web.Services
                     request.UsePassive = true;
                     // Copy the contents of the file to the request stream.
                     request.ContentLength = oContent.Length;
-                    Stream requestStream = request.GetRequestStream();
-                    requestStream.Write(oContent, 0, oContent.Length);
-                    requestStream.Close();
+                    using (Stream requestStream = request.GetRequestStream())
+                        requestStream.Write(oContent, 0, oContent.Length);
 
                     FtpWebResponse response = (FtpWebResponse)request.GetResponse();
 
@@ -100,6 +100,14 @@ namespace CYLEDOR.Web.Services
             catch (Exception oException)
             {
                 throw new FaultException(oException.Message);
+            }
+            finally
+            {
+                if (impersonatedUser != null)
+                {
+                    impersonatedUser.Undo();
+                    bllBase.CloseHandle(adminToken);
+                }
             }
 
             return oUploadFile;
@@ -137,9 +145,8 @@ namespace CYLEDOR.Web.Services
 
                 // Copy the contents of the file to the request stream.
                 request.ContentLength = NewFileContent.Length;
-                Stream requestStream = request.GetRequestStream();
-                requestStream.Write(NewFileContent, 0, NewFileContent.Length);
-                requestStream.Close();
+                using (Stream requestStream = request.GetRequestStream())
+                    requestStream.Write(NewFileContent, 0, NewFileContent.Length);
 
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
 
@@ -164,7 +171,7 @@ namespace CYLEDOR.Web.Services
                     throw new ArgumentException("Invalid file name.");
 
                 string oOutputLocation = string.Empty;
-                oOutputLocation = string.Format("Downloads", AppDomain.CurrentDomain.BaseDirectory);//To Store in website
+                oOutputLocation = string.Format("{0}Downloads/", AppDomain.CurrentDomain.BaseDirectory);//To Store in website
 
                 if (!Directory.Exists(oOutputLocation))
                     Directory.CreateDirectory(oOutputLocation);
@@ -198,26 +205,15 @@ namespace CYLEDOR.Web.Services
             try
             {
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri(FTPPath + strFileName));
-                request.Method = "STOR";
+                request.Method = oAppend ? "APPE" : "STOR";
 
                 request.Credentials = new NetworkCredential(FTPUserName, FTPPassword);
                 request.UsePassive = true;
 
                 request.ContentLength = oContent.Length;
 
-                Stream writer = request.GetRequestStream();
-
-                FileStream fs = File.OpenRead(AppDomain.CurrentDomain.BaseDirectory + "Downloads\\" + "59863303-c928-467f-a71e-33ddc133e9520607352712079"+ ".txt");
-
-                byte[] B = new byte[fs.Length];
-
-                fs.Read(B, 0, Convert.ToInt32(fs.Length));
-
-                fs.Close();
-
-
-                writer.Write(B, 0, B.Length);
-                writer.Close();
+                using (Stream writer = request.GetRequestStream())
+                    writer.Write(oContent, 0, oContent.Length);
 
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
 
@@ -260,6 +256,8 @@ namespace CYLEDOR.Web.Services
            
             string strTo = string.Empty;
             FileLength = 0;
+            IntPtr adminToken = IntPtr.Zero;
+            System.Security.Principal.WindowsImpersonationContext impersonatedUser = null;
 
             if (!IsRelativeFileName(DocUrl))
                 return null;
@@ -286,41 +284,52 @@ namespace CYLEDOR.Web.Services
                 {
 
                     strTo = Convert.ToString(ConfigurationManager.AppSettings["DefaultDBPath"]);
-                    IntPtr adminToken = IntPtr.Zero;
-                    bllBase.LogonUser(_DBUserName, string.IsNullOrWhiteSpace(_DBServerDomain) ? strTo : _DBServerDomain, _DBPassword, 9, 0, ref adminToken);
-                    System.Security.Principal.WindowsImpersonationContext impersonatedUser = new WindowsIdentity(adminToken).Impersonate();
+                    if (!bllBase.LogonUser(_DBUserName, string.IsNullOrWhiteSpace(_DBServerDomain) ? strTo : _DBServerDomain, _DBPassword, 9, 0, ref adminToken))
+                        throw new UnauthorizedAccessException("The database server refused the logon.");
+                    impersonatedUser = new WindowsIdentity(adminToken).Impersonate();
 
                 }
             }
-            if (!File.Exists(strTo + DocUrl))
-                return null;
-            long fileLength = new System.IO.FileInfo(strTo + DocUrl).Length;
-            FileLength = fileLength;
-            if (Offset > fileLength)
-            {
-                return null;
-            }
             try
             {
-                byte[] Result;
-                int BytesRead;
-                using (FileStream SourceStream = new FileStream(strTo + DocUrl, FileMode.Open, FileAccess.Read, FileShare.Read))
+                if (!File.Exists(strTo + DocUrl))
+                    return null;
+                long fileLength = new System.IO.FileInfo(strTo + DocUrl).Length;
+                FileLength = fileLength;
+                if (Offset > fileLength)
                 {
-                    SourceStream.Seek(Offset, SeekOrigin.Begin);
-                    Result = new byte[BufferSize];
-                    BytesRead = SourceStream.Read(Result, 0, BufferSize);
+                    return null;
                 }
-                if (BytesRead != BufferSize)
+                try
                 {
-                    byte[] temp = new byte[BytesRead];
-                    Array.Copy(Result, temp, BytesRead);
-                    return temp;
+                    byte[] Result;
+                    int BytesRead;
+                    using (FileStream SourceStream = new FileStream(strTo + DocUrl, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    {
+                        SourceStream.Seek(Offset, SeekOrigin.Begin);
+                        Result = new byte[BufferSize];
+                        BytesRead = SourceStream.Read(Result, 0, BufferSize);
+                    }
+                    if (BytesRead != BufferSize)
+                    {
+                        byte[] temp = new byte[BytesRead];
+                        Array.Copy(Result, temp, BytesRead);
+                        return temp;
+                    }
+                    return Result;
                 }
-                return Result;
+                catch
+                {
+                    return null;
+                }
             }
-            catch
+            finally
             {
-                return null;
+                if (impersonatedUser != null)
+                {
+                    impersonatedUser.Undo();
+                    bllBase.CloseHandle(adminToken);
+                }
             }
         }
 
@@ -377,12 +386,13 @@ namespace CYLEDOR.Web.Services
             strmFTP = ftpResponse.GetResponseStream();
             string strTo = string.Format("{0}Downloads\\{1}", HttpContext.Current.Request.PhysicalApplicationPath, FileName);//To Store in website
 
-            FileStream strmLocalFile = new FileStream(strTo, FileMode.Create);
-
-            byte[] buffer = new byte[bufferSize];
-            int readCount = strmFTP.Read(buffer, 0, bufferSize);
+            FileStream strmLocalFile = null;
             try
             {
+                strmLocalFile = new FileStream(strTo, FileMode.Create);
+
+                byte[] buffer = new byte[bufferSize];
+                int readCount = strmFTP.Read(buffer, 0, bufferSize);
                 while (readCount > 0)
                 {
 
@@ -394,10 +404,15 @@ namespace CYLEDOR.Web.Services
             catch(Exception ex)
             {
                 Console.WriteLine(ex.ToString());
+                throw;
             }
-            strmLocalFile.Close();
-            strmFTP.Close();
-            ftpResponse.Close();
+            finally
+            {
+                if (strmLocalFile != null)
+                    strmLocalFile.Close();
+                strmFTP.Close();
+                ftpResponse.Close();
+            }
             ftpRequest = null;
         }
 

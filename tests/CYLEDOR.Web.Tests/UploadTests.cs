@@ -44,9 +44,10 @@ namespace CYLEDOR.Web.Tests
         [Fact]
         public void DoFTPUploadWritesThenAppendsUnderDownloads()
         {
-            Call("DoFTPUpload", "part.txt", Encoding.UTF8.GetBytes("one"), false);
+            var oFile = (UploadFile)Call("DoFTPUpload", "part.txt", Encoding.UTF8.GetBytes("one"), false)[0];
             Call("DoFTPUpload", "part.txt", Encoding.UTF8.GetBytes("two"), true);
             Assert.Equal("onetwo", File.ReadAllText(_Host.Site + "Downloads/part.txt"));
+            Assert.Equal(_Host.Site + "Downloads/part.txt", oFile.FileStoreUrl);
         }
 
         [Fact]
