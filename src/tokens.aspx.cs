@@ -33,10 +33,11 @@ namespace CYLEDOR.Web
                 {
                     // The data could be JSON //
                     System.Web.Script.Serialization.JavaScriptSerializer js = new System.Web.Script.Serialization.JavaScriptSerializer();
-                    Dictionary<string, object> item = (Dictionary<string, object>)js.DeserializeObject(uid);
+                    Dictionary<string, object> item = null;
+                    try { item = js.DeserializeObject(uid) as Dictionary<string, object>; } catch (ArgumentException) { }
 
-                    if (item.ContainsKey("userid"))
-                        uid = (string)item["userid"];
+                    if (item != null && item.ContainsKey("userid"))
+                        uid = item["userid"] as string;
                     else
                         uid = string.Empty;
                 }

@@ -1,5 +1,5 @@
 // Stand-in for LD, the separate accounting system that the financial transfer and the LD demat operations read and write:
-// its own SQLite database, named by the connection string the caller passes or, where none is passed, by the setting LDDataString.
+// its own SQLite database, named by the setting LDDataString (a connection string that a caller passes is not used).
 // It holds LD's firms, their accounts, the vouchers posted to them, their demat holdings and their outward deliveries.
 using System.Configuration;
 using Mono.Data.Sqlite;
@@ -13,7 +13,7 @@ namespace BusinessLogicLayer
         /// </summary>
         protected void AttachLD(string vLDConnection)
         {
-            ExecuteNonQuery("ATTACH DATABASE ? AS LD", new SqliteConnectionStringBuilder(string.IsNullOrWhiteSpace(vLDConnection) ? ConfigurationManager.AppSettings["LDDataString"] : vLDConnection).DataSource);
+            ExecuteNonQuery("ATTACH DATABASE ? AS LD", new SqliteConnectionStringBuilder(ConfigurationManager.AppSettings["LDDataString"]).DataSource);
             ExecuteNonQuery("CREATE TABLE IF NOT EXISTS LD.Firm (CFIRMNUMBER TEXT PRIMARY KEY, CFIRMNAME TEXT);"
                 + "CREATE TABLE IF NOT EXISTS LD.Account (CFIRMNUMBER TEXT, CACCOUNTCODE TEXT, CACCOUNTNAME TEXT, CPAN TEXT, CPOA TEXT DEFAULT 'N', PRIMARY KEY (CFIRMNUMBER, CACCOUNTCODE));"
                 + "CREATE TABLE IF NOT EXISTS LD.Voucher (NID INTEGER PRIMARY KEY, CFIRMNUMBER TEXT, DVOUCHERDATE DATETIME, CACCOUNTCODE TEXT, NDEBIT DOUBLE, NCREDIT DOUBLE, CNARRATION TEXT);"

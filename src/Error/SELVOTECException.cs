@@ -20,18 +20,21 @@ namespace CYLEDOR.Web.Error
             {
                 _LogFilePath = getLogFilePath();
 
-                _ErrorContent.Clear();
-                _ErrorContent.AppendLine(string.Format("Source        : {0}", objException.Source.Trim()));
-                _ErrorContent.AppendLine(string.Format("Source Name   : {0}", objException.TargetSite.DeclaringType.FullName.Trim()));
-                _ErrorContent.AppendLine(string.Format("Method        : {0}", objException.TargetSite.Name));
-                _ErrorContent.AppendLine(string.Format("Date          : {0}", DateTime.Now.ToShortDateString()));
-                _ErrorContent.AppendLine(string.Format("Time          : {0}", DateTime.Now.ToLongTimeString()));
-                _ErrorContent.AppendLine(string.Format("Username      : {0}", UserName));
-                _ErrorContent.AppendLine(string.Format("Error         : {0}", objException.Message));
-                _ErrorContent.AppendLine(string.Format("Stack Trace   : {0}", objException.StackTrace.Trim()));
-                _ErrorContent.AppendLine("^^-------------------------------------------------------------------^^");
+                lock (_ErrorContent)
+                {
+                    _ErrorContent.Clear();
+                    _ErrorContent.AppendLine(string.Format("Source        : {0}", objException.Source.Trim()));
+                    _ErrorContent.AppendLine(string.Format("Source Name   : {0}", objException.TargetSite.DeclaringType.FullName.Trim()));
+                    _ErrorContent.AppendLine(string.Format("Method        : {0}", objException.TargetSite.Name));
+                    _ErrorContent.AppendLine(string.Format("Date          : {0}", DateTime.Now.ToShortDateString()));
+                    _ErrorContent.AppendLine(string.Format("Time          : {0}", DateTime.Now.ToLongTimeString()));
+                    _ErrorContent.AppendLine(string.Format("Username      : {0}", UserName));
+                    _ErrorContent.AppendLine(string.Format("Error         : {0}", objException.Message));
+                    _ErrorContent.AppendLine(string.Format("Stack Trace   : {0}", objException.StackTrace.Trim()));
+                    _ErrorContent.AppendLine("^^-------------------------------------------------------------------^^");
 
-                File.AppendAllText(_LogFilePath, _ErrorContent.ToString());
+                    File.AppendAllText(_LogFilePath, _ErrorContent.ToString());
+                }
                 retValue = true;
             }
             catch (Exception ex)

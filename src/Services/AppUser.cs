@@ -17,9 +17,9 @@ namespace CYLEDOR.Web.Services
       public static bool IsValidToken()
       {
           MessageHeaders messageHeader = OperationContext.Current.IncomingMessageHeaders;
-          modUsers user = messageHeader.GetHeader<modUsers>("Identity", "CYLEDOR");
+          modUsers user = messageHeader.FindHeader("Identity", "CYLEDOR") < 0 ? null : messageHeader.GetHeader<modUsers>("Identity", "CYLEDOR");
 
-          if (user!=null)
+          if (user!=null && Totkens.TokenManager.ValidateToken(((HttpRequestMessageProperty)OperationContext.Current.IncomingMessageProperties[HttpRequestMessageProperty.Name]).Headers["x-api-key"]) == user.LoginName)
               return true;
           return false;
       }

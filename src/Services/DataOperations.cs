@@ -131,9 +131,8 @@ namespace CYLEDOR.Web.Services
 
             SendErrorMailToSupport();
 
-            bllLogin bllLogin = new bllLogin(CurrentUser);
-
-            return bllLogin.getDefaultDBLocation(CurrentUser);
+            using (bllLogin bllLogin = new bllLogin(CurrentUser))
+                return bllLogin.getDefaultDBLocation(CurrentUser);
         }
         #endregion Login Check and Settings
 
@@ -353,7 +352,7 @@ namespace CYLEDOR.Web.Services
             using (bllHolidayMaster BLL = new bllHolidayMaster(CurrentUser))
             {
                 string _p_FinancialYear = (string)Serialization.Server.Deserialize(p_FinancialYear);
-                return new bllHolidayMaster(CurrentUser).GetHolidayMaster(_p_FinancialYear);
+                return BLL.GetHolidayMaster(_p_FinancialYear);
             }
         }
 
@@ -367,7 +366,7 @@ namespace CYLEDOR.Web.Services
                 string _p_EntryCode = (string)Serialization.Server.Deserialize(p_EntryCode);
                 string _p_FinancialYear = (string)Serialization.Server.Deserialize(p_FinancialYear);
                 string _p_HolidayDescription = (string)Serialization.Server.Deserialize(p_HolidayDescription);
-                return new bllHolidayMaster(CurrentUser).ConfigurationHolidayMaster(_p_EntryCode, _p_FinancialYear, p_HolidayDate, _p_HolidayDescription);
+                return BLL.ConfigurationHolidayMaster(_p_EntryCode, _p_FinancialYear, p_HolidayDate, _p_HolidayDescription);
             }
         }
         #endregion
@@ -1752,7 +1751,8 @@ namespace CYLEDOR.Web.Services
             Model.Masters.modBranchwiseOpeningBalance _modBranchwiseOpeningBalance = (Model.Masters.modBranchwiseOpeningBalance)Serialization.Server.Deserialize(modParam);
 
             List<Model.Masters.modBranchwiseOpeningBalance> _lstmodBranchwiseOpeningBalance = Serialization.Server.Deserialize(v) as List<Model.Masters.modBranchwiseOpeningBalance>;
-            return new bllOpeningBalance(CurrentUser).saveOpeningbal(_modBranchwiseOpeningBalance, _lstmodBranchwiseOpeningBalance);
+            using (bllOpeningBalance BLL = new bllOpeningBalance(CurrentUser))
+                return BLL.saveOpeningbal(_modBranchwiseOpeningBalance, _lstmodBranchwiseOpeningBalance);
         }
         #endregion
 

@@ -168,8 +168,8 @@ namespace CYLEDOR.Web.Services
             this.getDBServerLocation();
             oImportFile.iServerOutPutLocation = CurrentUser.isFTPUpload ? String.Empty : _OutputFolderLocation;
             oImportFile.iServerDownloadLocation = _LocalFolderLocation;
-            bllImportFiles bll = new bllImportFiles(CurrentUser);
-            return bll.InsertImportResponse(oImportFile);
+            using (bllImportFiles bll = new bllImportFiles(CurrentUser))
+                return bll.InsertImportResponse(oImportFile);
         }
 
         [ErrorHelper("Error while Importing Response File")]
@@ -468,7 +468,7 @@ namespace CYLEDOR.Web.Services
             using (bllExportBODetails bll = new bllExportBODetails(CurrentUser))
             {
                 modExportBODetails _omodExportBODetails = (modExportBODetails)Serialization.Server.Deserialize(omodExportBODetails);
-                return new bllExportBODetails(CurrentUser).getExportBODetails(_omodExportBODetails);
+                return bll.getExportBODetails(_omodExportBODetails);
             }
         }
 
@@ -545,13 +545,14 @@ namespace CYLEDOR.Web.Services
         [OperationContract, FaultContract(typeof(modException))]
         public String getExportPOAClientMappingList(byte[] omodExportPOAClientMapping)
         {
+            this.getDBServerLocation();
             using (bllExportPOAClientMapping bll = new bllExportPOAClientMapping(CurrentUser))
             {
                 modExportPOAClientMapping _omodExportPOAClientMapping = (modExportPOAClientMapping)Serialization.Server.Deserialize(omodExportPOAClientMapping);
                 String path = bll.getExportPOAClientMappingList(_omodExportPOAClientMapping);
-                path = String.Format("{0}{1}", _OutputFolderLocation, path);
                 if (path == null)
                     throw new System.ServiceModel.FaultException("File Failed to download.");
+                path = String.Format("{0}{1}", _OutputFolderLocation, path);
                 return path;
             }
         }

@@ -54,7 +54,7 @@ namespace CYLEDOR.Web.Services
             _CurrentUser = AppUser.GetUserObj();
             BusinessLogicLayer.bllHelper._User = CurrentUser;
 
-            CurrentUser.DataString = Convert.ToString(ConfigurationManager.AppSettings["DataString"]);
+            _CurrentUser.DataString = Convert.ToString(ConfigurationManager.AppSettings["DataString"]);
 
             System.ServiceModel.Channels.HttpRequestMessageProperty request = (System.ServiceModel.Channels.HttpRequestMessageProperty)System.ServiceModel.OperationContext.Current.IncomingMessageProperties["httpRequest"];
 

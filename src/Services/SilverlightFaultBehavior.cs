@@ -150,12 +150,11 @@ namespace CYLEDOR.Web.Services
                     }
                     catch (Exception ex)
                     {
-                        // If wrapping, logging or the heading lookup throws, the warning and the
-                        // exception text go back to the client in LogError.
+                        // If wrapping, logging or the heading lookup throws, the warning goes back to the
+                        // client in LogError; the exception's text does not.
                         exObj.LogError = string.Format("-*-*-*-*-*-WARNING-*-*-*-*-*-{0}" +
                             "CANNOT CREATE LOG FILE.PLZ CHECK SERVER PERMISSION SETTINGS" +
-                            "{1}" +
-                          "[Reason :{2}]{3}", Environment.NewLine, Environment.NewLine, Convert.ToString(ex), Environment.NewLine);
+                            "{1}", Environment.NewLine, Environment.NewLine);
                     }
 
                     faultEx = new FaultException<modException>(exObj);

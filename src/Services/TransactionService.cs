@@ -1712,7 +1712,8 @@ namespace CYLEDOR.Web.Services
         public void verifyClient(byte[] boid)
         {
             string vBoid = (string)Server.Deserialize(boid);            
-            new bllPOAInstructionDetails(CurrentUser).verifyclient(vBoid);            
+            using (bllPOAInstructionDetails BLL = new bllPOAInstructionDetails(CurrentUser))
+                BLL.verifyclient(vBoid);            
         }
 
         [OperationContract]
@@ -2106,7 +2107,7 @@ namespace CYLEDOR.Web.Services
             string vFileName;
             foreach (modInstructionsScan vRecord in _vInstructionsScanParam.INSTRUCTIONLIST)
             {
-                vTempFile = vRecord.CFILENAME.Split(',');
+                vTempFile = Array.ConvertAll(vRecord.CFILENAME.Split(','), Path.GetFileName);
                 oConvertImageToTiff = new ConvertImageToTiff();
                 foreach (string vFile in vTempFile)
                 {
@@ -2135,7 +2136,8 @@ namespace CYLEDOR.Web.Services
                     }
                 }
             }
-            return new bllInstructionsScan(CurrentUser).SetInstrutionsDetails(_vInstructionsScanParam);
+            using (bllInstructionsScan BLL = new bllInstructionsScan(CurrentUser))
+                return BLL.SetInstrutionsDetails(_vInstructionsScanParam);
         }
         #endregion
 
@@ -2235,7 +2237,8 @@ namespace CYLEDOR.Web.Services
             }
             else
                 vContainer = null;
-            return new bllAllVerifyInstruction(CurrentUser).SaveAllDetails(vContainer);
+            using (bllAllVerifyInstruction BLL = new bllAllVerifyInstruction(CurrentUser))
+                return BLL.SaveAllDetails(vContainer);
         }
         #endregion
 
@@ -2268,7 +2271,8 @@ namespace CYLEDOR.Web.Services
             }
             else
                 vContainer = null;
-            return new bllAllReVerifyInstruction(CurrentUser).SaveReVerifyAllDetails(vContainer);
+            using (bllAllReVerifyInstruction BLL = new bllAllReVerifyInstruction(CurrentUser))
+                return BLL.SaveReVerifyAllDetails(vContainer);
         }
         #endregion
 

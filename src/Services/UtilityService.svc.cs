@@ -44,7 +44,7 @@ namespace CYLEDOR.Web.Services
         {
             _CurrentUser = AppUser.GetUserObj();
             bllHelper._User = CurrentUser;
-            CurrentUser.DataString = Convert.ToString(ConfigurationManager.AppSettings["DataString"]);
+            _CurrentUser.DataString = Convert.ToString(ConfigurationManager.AppSettings["DataString"]);
         }
 
         #region company setup

@@ -70,6 +70,8 @@ namespace CYLEDOR.Web.Tests
         public void LDAccountsHoldingsOutwardsAndBillsAreReconciled()
         {
             Assert.Empty(_Host.UtilityTable("getLDFirmList", "").Rows);
+            _Host.UtilityTable("getLDFirmList", "Data Source=" + _Host.Site + "another.db");
+            Assert.False(File.Exists(_Host.Site + "another.db"));
             _Host.Sql("ATTACH DATABASE '" + _Host.Site + "App_Data/ld.db' AS LD; INSERT INTO LD.Firm VALUES ('F1', 'Firm one'); INSERT INTO LD.Account VALUES ('F1', 'L401', 'Ravi Rao', 'AAAAA1111B', 'N'), ('F1', 'INC', 'Income', NULL, 'N');"
                 + "INSERT INTO LD.Outward VALUES ('F1', 'L401', 'INE2', 5, NULL, 'N'); INSERT INTO LD.Demat VALUES ('F1', 'L401', 'INE3', 9, NULL);"
                 + "INSERT INTO main.Holding VALUES ('" + BOID + "', 'INE2', 50, 0, 0, NULL); INSERT INTO main.Bill VALUES ('B7', '2027-05-31 00:00:00', NULL, NULL, '" + BOID + "', 75, 'N')");

@@ -24,6 +24,8 @@ namespace CYLEDOR.Web.Tests
                 _Host.Call(typeof(DataOperations), "GetBoVerifyDetails", _Host.User("faulty"), _Host.Token("faulty"), new byte[] { 1, 2, 3 }));
             Assert.Equal("Error while getting Bo Verify Details", oFault.Detail.Header);
             Assert.Contains("Username      : faulty", File.ReadAllText(_Host.Site + "Error/" + DateTime.Now.ToString("dd-MMM-yyyy") + ".txt"));
+            oFault = Assert.Throws<FaultException<modException>>(() => _Host.Call(typeof(UploadService), "UploadFile", _Host.User("faulty"), null, "absent.txt"));
+            Assert.DoesNotContain("Exception", oFault.Detail.LogError);
         }
     }
 }

@@ -158,6 +158,9 @@ namespace CYLEDOR.Web.Tests
             _Host.Data("SavePOAMasterCorporate", new modPOAMasterCorporate { CPOAID = "POA24", CPOANAME = "P", CPOATYPE = "DDPI" });
             Run("InsertPOATargetClientMapping", Upload("i-poa.csv", A + ",POA24").CFILENAME);
             Assert.Contains(A, Downloaded(Run("getExportPOAClientMappingList", new modExportPOAClientMapping { CPOAID = "POA24" })));
+            var oUser = _Host.User("admin");
+            oUser.COUTPUTFOLDERPATH = "output/";
+            Assert.StartsWith("output/", (string)_Host.Call(typeof(ImportExportService), "getExportPOAClientMappingList", oUser, _Host.Token("admin"), SiteHost.Bytes(new modExportPOAClientMapping { CPOAID = "POA24" }))[0]);
             var oMapping = L(new modSpicePOAReg { CCLIENTBOID = A, CPOAID = "POA24", CSTATUS = "Registered" });
             Assert.StartsWith("Only verified", Refusal("UpdateSpicePOAReg", oMapping));
             _Host.Utility("setClientSpicePOAVerification", L(new modClientSpicePOAVerification { CCLIENTBOID = A, CPOAID = "POA24", CVERIFIED = "Y" }));

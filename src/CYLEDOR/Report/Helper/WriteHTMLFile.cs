@@ -49,7 +49,7 @@ namespace CYLEDOR.Report.Helper
             {
                 string[] splitFileName= filename.Split('.');
                 string FilePath = string.Empty;
-                if (splitFileName.Length == 2 && splitFileName[1].Substring(0, 2).ToUpper() == "LD")
+                if (splitFileName.Length == 2 && splitFileName[1].StartsWith("LD", StringComparison.OrdinalIgnoreCase))
                      FilePath = string.Format("{0}{1}", DirectoryPath, filename);
                 else
                     FilePath = string.Format("{0}{1}.txt", DirectoryPath, filename);
