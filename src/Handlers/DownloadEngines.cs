@@ -76,7 +76,6 @@ namespace CYLEDOR.Web.Handlers
             using (FileStream fs = new FileStream(pathNew, FileMode.Create, FileAccess.Write))
             {
                 BinaryWriter sw = new BinaryWriter(fs);
-                sw.BaseStream.Seek(0, SeekOrigin.End);
                 sw.Write(content);
                 sw.Close();
             }
