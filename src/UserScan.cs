@@ -19,7 +19,7 @@ namespace CYLEDOR.Web
         /// </summary>
         /// <param name="oImageByte">byte[] to convert</param>
         /// <param name="formatOfImage">format to convert the oImageByte byte[] into</param>
-        /// <returns>new byte[] image of vFormat</returns>
+        /// <returns>new byte[] image of formatOfImage</returns>
         public static byte[] ConvertImageToByteArray(byte[] oImageByte, ImageFormat formatOfImage)
         {
             if (oImageByte == null) return (null);
@@ -49,7 +49,7 @@ namespace CYLEDOR.Web
                 DBServerUserPassword, 9, 0, ref token))
                     throw new UnauthorizedAccessException("The database server refused the logon.");
 
-                WindowsImpersonationContext content = new WindowsIdentity(token).Impersonate();
+                WindowsImpersonationContext impersonatedUser = new WindowsIdentity(token).Impersonate();
                 try
                 {
                     string scanFilePath = DBServerDirectory + _SourceFileName;
@@ -62,7 +62,7 @@ namespace CYLEDOR.Web
                 }
                 finally
                 {
-                    content.Undo();
+                    impersonatedUser.Undo();
                     bllBase.CloseHandle(token);
                 }
             }
@@ -73,7 +73,7 @@ namespace CYLEDOR.Web
             }
         }
 
-        public static Hashtable _Hashtable = new Hashtable();
+        public static Hashtable _ScanStatus = new Hashtable();
 
     }
 }

@@ -28,7 +28,7 @@ namespace CYLEDOR.Web.Handlers
         {
             if (ImageList == null || ImageList.Count < 1)
                 return false;
-            var imagecode = getCodecForstring();
+            var imagecode = getTiffCodec();
 
             for (int i = 0; i < ImageList.Count; i++)
             {
@@ -37,8 +37,8 @@ namespace CYLEDOR.Web.Handlers
             if (ImageList.Count == 1)
             {
                 var mEncodersParameters = new EncoderParameters(1);
-                var ObjQualityEncoder = System.Drawing.Imaging.Encoder.Compression;
-                EncoderParameter oCompression = new EncoderParameter(ObjQualityEncoder, (long)EncoderValue.CompressionCCITT4);
+                var ObjCompressionEncoder = System.Drawing.Imaging.Encoder.Compression;
+                EncoderParameter oCompression = new EncoderParameter(ObjCompressionEncoder, (long)EncoderValue.CompressionCCITT4);
                 mEncodersParameters.Param[0] = oCompression;
 
                 MemoryStream ms = new MemoryStream();
@@ -54,10 +54,10 @@ namespace CYLEDOR.Web.Handlers
 
                 var mEncodersParameters = new EncoderParameters(2);
                 var ObjSaveFlag = System.Drawing.Imaging.Encoder.SaveFlag;
-                var ObjCompressQulaity = System.Drawing.Imaging.Encoder.Compression;
+                var ObjCompressionEncoder = System.Drawing.Imaging.Encoder.Compression;
                 EncoderParameter objEncoderParameter = new EncoderParameter(ObjSaveFlag, (long)EncoderValue.MultiFrame);
-                EncoderParameter objEncoderQualityParameter = new EncoderParameter(ObjCompressQulaity, (long)EncoderValue.CompressionCCITT4);
-                mEncodersParameters.Param[0] = objEncoderQualityParameter;
+                EncoderParameter objEncoderCompressionParameter = new EncoderParameter(ObjCompressionEncoder, (long)EncoderValue.CompressionCCITT4);
+                mEncodersParameters.Param[0] = objEncoderCompressionParameter;
                 mEncodersParameters.Param[1] = objEncoderParameter;
 
                 ImageList[0].Save(ms, imagecode, mEncodersParameters);
@@ -68,8 +68,8 @@ namespace CYLEDOR.Web.Handlers
                         break;
                     }
                     objEncoderParameter = new EncoderParameter(ObjSaveFlag, (long)EncoderValue.FrameDimensionPage);
-                    objEncoderQualityParameter = new EncoderParameter(ObjCompressQulaity, (long)EncoderValue.CompressionCCITT4);
-                    mEncodersParameters.Param[0] = objEncoderQualityParameter;
+                    objEncoderCompressionParameter = new EncoderParameter(ObjCompressionEncoder, (long)EncoderValue.CompressionCCITT4);
+                    mEncodersParameters.Param[0] = objEncoderCompressionParameter;
                     mEncodersParameters.Param[1] = objEncoderParameter;
                     ImageList[0].SaveAdd(ImageList[i], mEncodersParameters);
                 }
@@ -86,7 +86,7 @@ namespace CYLEDOR.Web.Handlers
             }
             return true;
         }
-        private ImageCodecInfo getCodecForstring()
+        private ImageCodecInfo getTiffCodec()
         {
             ImageCodecInfo[] encoders = ImageCodecInfo.GetImageEncoders();
             for (int j = 0; j < encoders.Length; ++j)

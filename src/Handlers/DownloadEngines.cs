@@ -25,12 +25,12 @@ namespace CYLEDOR.Web.Handlers
 
         public void DownloadFromDBServer(string fileName, string extension = null)
         {
-            string strm = string.Empty;
+            string localPath = string.Empty;
             if (string.IsNullOrWhiteSpace(extension))
-                strm = bllBase.getDownloadPath(fileName);
+                localPath = bllBase.getDownloadPath(fileName);
             else
             {
-                strm = bllBase.getDownloadPath(fileName, extension);
+                localPath = bllBase.getDownloadPath(fileName, extension);
                 fileName = string.Concat(fileName,".", extension);
             }
 
@@ -45,7 +45,7 @@ namespace CYLEDOR.Web.Handlers
                 using (MemoryStream ms = new MemoryStream())
                 {
                     stream.CopyTo(ms);
-                    WriteFile(ms.ToArray(), strm);
+                    WriteFile(ms.ToArray(), localPath);
                 }
             }
             else
@@ -53,16 +53,16 @@ namespace CYLEDOR.Web.Handlers
                 IntPtr token = IntPtr.Zero;
                 if (!bllBase.LogonUser(_DBUserName, string.IsNullOrWhiteSpace(_DBServerDomain) ? _OutputFolderLocation : _DBServerDomain, _DBPassword, 9, 0, ref token))
                     throw new UnauthorizedAccessException("The database server refused the logon.");
-                WindowsImpersonationContext content = new WindowsIdentity(token).Impersonate();
+                WindowsImpersonationContext impersonatedUser = new WindowsIdentity(token).Impersonate();
                 try
                 {
                     WriteFile(
                        File.ReadAllBytes(_OutputFolderLocation + fileName),
-                       strm);
+                       localPath);
                 }
                 finally
                 {
-                    content.Undo();
+                    impersonatedUser.Undo();
                     bllBase.CloseHandle(token);
                 }
             }

@@ -17,7 +17,7 @@ namespace CYLEDOR.Web.Handlers
                 }
                 // A scanner posts its image with the login it scanned for: that ends the wait of DataOperations.getScanSignature.
                 if (context.Request.Form["loginName"] != null)
-                    UserScan._Hashtable[context.Request.Form["loginName"]] = "Done";
+                    UserScan._ScanStatus[context.Request.Form["loginName"]] = "Done";
             }
             catch (Exception ex)
             {

@@ -21,7 +21,7 @@ namespace CYLEDOR.Web.Handlers
 
         }
 
-        internal void FTPUPload(HttpContext context)
+        internal void FTPUpload(HttpContext context)
         {
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri(_FilePath + _FileName));
             request.Method = _PackageNumber > 0 ? WebRequestMethods.Ftp.AppendFile : WebRequestMethods.Ftp.UploadFile;
@@ -47,7 +47,7 @@ namespace CYLEDOR.Web.Handlers
             currUser.DBServerPassword, 9, 0, ref token))
                 throw new UnauthorizedAccessException("The database server refused the logon.");
 
-            WindowsImpersonationContext content = new WindowsIdentity(token).Impersonate();
+            WindowsImpersonationContext impersonatedUser = new WindowsIdentity(token).Impersonate();
             try
             {
                 string locationPath = Path.GetFullPath(_FilePath + _FileName);
@@ -69,7 +69,7 @@ namespace CYLEDOR.Web.Handlers
             }
             finally
             {
-                content.Undo();
+                impersonatedUser.Undo();
                 bllBase.CloseHandle(token);
             }
         }

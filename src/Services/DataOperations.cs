@@ -2224,14 +2224,14 @@ namespace CYLEDOR.Web.Services
         {
             while (true)
             {
-                if ((string)UserScan._Hashtable[oCurrentUser.LoginName] == "Done")
+                if ((string)UserScan._ScanStatus[oCurrentUser.LoginName] == "Done")
                 {
-                    UserScan._Hashtable[oCurrentUser.LoginName] = "Remove";
+                    UserScan._ScanStatus[oCurrentUser.LoginName] = "Remove";
                     break;
                 }
-                else if ((string)UserScan._Hashtable[oCurrentUser.LoginName] == "WindowClosed")
+                else if ((string)UserScan._ScanStatus[oCurrentUser.LoginName] == "WindowClosed")
                 {
-                    UserScan._Hashtable[oCurrentUser.LoginName] = "Remove";
+                    UserScan._ScanStatus[oCurrentUser.LoginName] = "Remove";
                     break;
                 }
                 continue;

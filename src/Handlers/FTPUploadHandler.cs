@@ -35,16 +35,16 @@ namespace CYLEDOR.Web.Handlers
 
         private void ProcessQueryString(HttpContext context)
         {
-            FilePath = Uri.UnescapeDataString(DecryptData(Convert.ToString(context.Request.QueryString["filePath"])));
-            FileName = Uri.UnescapeDataString(DecryptData(Convert.ToString(context.Request.QueryString["fileName"])));
+            FilePath = Uri.UnescapeDataString(DecodeData(Convert.ToString(context.Request.QueryString["filePath"])));
+            FileName = Uri.UnescapeDataString(DecodeData(Convert.ToString(context.Request.QueryString["fileName"])));
             PackageNumber = Convert.ToInt32(context.Request.QueryString["packageNumber"]);
-            IsFTPUpload = Convert.ToBoolean(DecryptData(Convert.ToString(context.Request.QueryString["IsFTP"])));
+            IsFTPUpload = Convert.ToBoolean(DecodeData(Convert.ToString(context.Request.QueryString["IsFTP"])));
             currUser = new modUsers()
             {
                 COUTPUTFOLDERPATH = FilePath,
-                DBServerUserName = DecryptData(Convert.ToString(context.Request.QueryString["username"])),
-                DBServerPassword = DecryptData(Convert.ToString(context.Request.QueryString["password"])),
-                CDOMAINNAME = DecryptData(Convert.ToString(context.Request.QueryString["domain"]))
+                DBServerUserName = DecodeData(Convert.ToString(context.Request.QueryString["username"])),
+                DBServerPassword = DecodeData(Convert.ToString(context.Request.QueryString["password"])),
+                CDOMAINNAME = DecodeData(Convert.ToString(context.Request.QueryString["domain"]))
             };
         }
 
@@ -62,7 +62,7 @@ namespace CYLEDOR.Web.Handlers
                         _PackageNumber = PackageNumber,
                         currUser = currUser
                     };
-                    vUp.FTPUPload(context);
+                    vUp.FTPUpload(context);
                 }
                 else
                 {
@@ -82,7 +82,7 @@ namespace CYLEDOR.Web.Handlers
                 throw ex;
             }
         }
-        private static string DecryptData(string data)
+        private static string DecodeData(string data)
         {
             if (!string.IsNullOrWhiteSpace(data))
             {
