@@ -76,13 +76,13 @@ namespace CYLEDOR.Web.Error
         {
             try
             {
-                string _DefaultValue = string.Format("{0}{1:dd-MMM-yyyy}.txt", DirectoryPath, DateTime.Now);
-                if (File.Exists(_DefaultValue) == false)
+                string _LogFileName = string.Format("{0}{1:dd-MMM-yyyy}.txt", DirectoryPath, DateTime.Now);
+                if (File.Exists(_LogFileName) == false)
                 {
-                    FileStream fs = new FileStream(_DefaultValue, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                    FileStream fs = new FileStream(_LogFileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
                     fs.Close();
                 }
-                return _DefaultValue;
+                return _LogFileName;
             }
             catch (System.Exception Ex)
             {

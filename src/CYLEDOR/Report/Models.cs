@@ -56,7 +56,7 @@ namespace CYLEDOR.Report
                     WriteContent(entries.Value, _NotesFileName = Convert.ToString(Guid.NewGuid()));
                 else
                 {
-                    Logic(entries.Value as List<modHoldingXReport>, holdingParam);
+                    AddHoldingReports(entries.Value as List<modHoldingXReport>, holdingParam);
                 }
             }
             foreach (var item in _ServiceReponse)
@@ -65,7 +65,7 @@ namespace CYLEDOR.Report
         }
 
        
-        private object[] PacketsImplementation<T>(int count, List<T> DistinctList, int? DefaultPacket = null)
+        private object[] SplitIntoPackets<T>(int count, List<T> DistinctList, int? DefaultPacket = null)
         {
             int? packet = 0;
             if (DefaultPacket != null)
@@ -94,16 +94,15 @@ namespace CYLEDOR.Report
              return result;
         }
 
-        private List<ReportServiceReponse> Logic(List<modHoldingXReport> MainHoldingList, HoldingReportParam holdingParam)
+        private List<ReportServiceReponse> AddHoldingReports(List<modHoldingXReport> MainHoldingList, HoldingReportParam holdingParam)
         {
 
-            Dictionary<int, int> BigListCollection = new Dictionary<int, int>();
-            List<modHoldingXReport> DistinctDetailsList = null;
-            DistinctDetailsList = MainHoldingList.OrderBy(p => p.INDEX).GroupBy(p => p.CCLIENTBOID).Select(t => t.First()).ToList();
+            Dictionary<int, int> PacketRanges = new Dictionary<int, int>();
+            List<modHoldingXReport> DistinctDetailsList = MainHoldingList.OrderBy(p => p.INDEX).GroupBy(p => p.CCLIENTBOID).Select(t => t.First()).ToList();
 
             if (holdingParam.IsPrintClientList)
             {
-                var ClientListCollections = DistinctDetailsList.Cast<modHoldingXReport>().Select(item => new ReportmodClientList
+                var ClientListCollections = DistinctDetailsList.Select(item => new ReportmodClientList
                 {
                     BOID = item.CCLIENTBOID,
                     CLIENTNAME = item.CCLIENTNAME,
@@ -119,24 +118,24 @@ namespace CYLEDOR.Report
                     FileName = WriteContent(ClientListCollections)
                 });
             }
-            var Packet = ((ReportBase)holdingParam).ReportType == Model.Settings.ReportType.HoldingPrintSqr?
-                PacketsImplementation<modHoldingXReport>(DistinctDetailsList.Count, DistinctDetailsList,1)
-                : PacketsImplementation<modHoldingXReport>(DistinctDetailsList.Count, DistinctDetailsList);
+            var Packet = holdingParam.ReportType == Model.Settings.ReportType.HoldingPrintSqr?
+                SplitIntoPackets<modHoldingXReport>(DistinctDetailsList.Count, DistinctDetailsList,1)
+                : SplitIntoPackets<modHoldingXReport>(DistinctDetailsList.Count, DistinctDetailsList);
             for (int i = 0; i < Packet.Count(); i++)
             {
                 var currentData = Packet.ElementAt(i) as List<modHoldingXReport>;
 
-                var startID = (Packet.ElementAt(i) as List<modHoldingXReport>).ElementAt(0).CCLIENTBOID;
+                var startID = currentData.ElementAt(0).CCLIENTBOID;
                 var endID = currentData.ElementAt(currentData.Count() - 1).CCLIENTBOID;
 
                 var startIndex = MainHoldingList.Where(p => p.CCLIENTBOID == startID).Select(t => t.INDEX).First();
                 var endIndex = MainHoldingList.Where(p => p.CCLIENTBOID == endID).Select(t => t.INDEX).Last();
 
-                BigListCollection.Add(startIndex, endIndex);
+                PacketRanges.Add(startIndex, endIndex);
             }
             
 
-            foreach (var keyValuePairInt in BigListCollection)
+            foreach (var keyValuePairInt in PacketRanges)
             {
                 var modHoldingX = MainHoldingList.Where(p => (p.INDEX >= keyValuePairInt.Key && p.INDEX <= keyValuePairInt.Value)).ToList();
                 _ServiceReponse.Add(new ReportServiceReponse

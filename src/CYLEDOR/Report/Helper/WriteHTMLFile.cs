@@ -7,7 +7,7 @@ namespace CYLEDOR.Report.Helper
         public static bool WriteFile(string content, string filename,string baseDirectory=null)
         {
             string FilePath;
-            bool isUpload = false;
+            bool isWritten = false;
             try
             {
                 if (string.IsNullOrWhiteSpace(baseDirectory))
@@ -18,20 +18,19 @@ namespace CYLEDOR.Report.Helper
                 sw.WriteLine(content);
                 sw.Flush();
                 sw.Close();
-                isUpload = true;
+                isWritten = true;
             }
             catch (Exception ex)
             {
-                isUpload = false;
+                isWritten = false;
             }
-            return isUpload;
+            return isWritten;
         }
 
 
         public static string getFilePath(string filename, string baseDirectory = "DigitalSignature")
         {
-           string DirectoryPath = string.Empty;
-           DirectoryPath = string.Format("{0}" + baseDirectory+"/", AppDomain.CurrentDomain.BaseDirectory);
+           string DirectoryPath = string.Format("{0}" + baseDirectory+"/", AppDomain.CurrentDomain.BaseDirectory);
             if (Directory.Exists(DirectoryPath))
             {
                 return getLogFileName(DirectoryPath, filename);
