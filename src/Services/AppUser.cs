@@ -11,7 +11,7 @@ namespace CYLEDOR.Web.Services
       public static modUsers GetUserObj()
         {
             MessageHeaders messageHeader = OperationContext.Current.IncomingMessageHeaders;
-            byte[] header = messageHeader.GetHeader<byte[]>("Identity", Model.Helper.EncryptionUtility.Encrypt("CYLEDOR")) as byte[];
+            byte[] header = messageHeader.GetHeader<byte[]>("Identity", Model.Helper.EncryptionUtility.Encrypt("CYLEDOR"));
             return Serialization.Server.Deserialize(header)as modUsers;
         }
       public static bool IsValidToken()

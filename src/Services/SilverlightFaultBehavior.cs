@@ -105,12 +105,8 @@ namespace CYLEDOR.Web.Services
             {
                 Model.modException exObj = null;
 
-                var headers = OperationContext.Current.IncomingMessageHeaders;
-
                 var objUser = AppUser.GetUserObj();
 
-                FaultException<modException> faultEx = null;
-               
                 var selvotecEx = error as CustomException;
 
               
@@ -157,7 +153,7 @@ namespace CYLEDOR.Web.Services
                             "{1}", Environment.NewLine, Environment.NewLine);
                     }
 
-                    faultEx = new FaultException<modException>(exObj);
+                    var faultEx = new FaultException<modException>(exObj);
 
                     var msgFlt = faultEx.CreateMessageFault();
 
@@ -173,26 +169,21 @@ namespace CYLEDOR.Web.Services
 
             private string GetCustomErrorString()
             {
-                const string strReturnError = "";
-
-                ErrorHelper attribute = null;
-
-
                 var strError = string.Empty;
 
-                var message = OperationContext.Current.IncomingMessageHeaders.Action;
+                var action = OperationContext.Current.IncomingMessageHeaders.Action;
 
-                var strAction = message.Substring(message.LastIndexOf("/", StringComparison.OrdinalIgnoreCase) + 1);
+                var strAction = action.Substring(action.LastIndexOf("/", StringComparison.OrdinalIgnoreCase) + 1);
 
-                var contractType = OperationContext.Current.Host.Description.ServiceType;
+                var serviceType = OperationContext.Current.Host.Description.ServiceType;
 
                 // The method is looked up on the service implementation type, so the ErrorHelper
                 // attribute must sit on the implementing method, not the interface.
-                var mi = contractType.GetMethod(strAction);
+                var mi = serviceType.GetMethod(strAction);
 
                 // At most one ErrorHelper may be applied to a method. Inherited attributes are not
                 // read.
-                attribute =
+                var attribute =
                    (ErrorHelper)(from a in mi.GetCustomAttributes(typeof(ErrorHelper), false)
                                  select a).SingleOrDefault();
 
@@ -203,7 +194,7 @@ namespace CYLEDOR.Web.Services
                 else
                 {
                     // An empty or whitespace ErrorMessage falls back to the default heading.
-                    if (attribute != null && string.IsNullOrWhiteSpace(attribute.ErrorMessage))
+                    if (string.IsNullOrWhiteSpace(attribute.ErrorMessage))
                         strError = "Error in Function : " + strAction;
                     else strError = attribute.ErrorMessage;
 
