@@ -1882,9 +1882,9 @@ namespace CYLEDOR.Web.Services
         [FaultContract(typeof(Model.modException)),Model.Settings.ErrorHelper("Error While getting Fees Description")]
         public Model.Settings.modZipClass getBSDAFeesDescription()
         {
-            using (bllBSDAMaster bllBSDAMsater = new bllBSDAMaster(CurrentUser))
+            using (bllBSDAMaster bllBSDAMaster = new bllBSDAMaster(CurrentUser))
             {
-                return bllBSDAMsater.getBSDAFeesDescription();
+                return bllBSDAMaster.getBSDAFeesDescription();
             }
         }
 
@@ -1893,10 +1893,10 @@ namespace CYLEDOR.Web.Services
         Model.Settings.ErrorHelper("Error While getting Valuation Details")]
         public Model.Settings.modZipClass getBSDAValuationDetails(byte[] vFeesCode)
         {
-            using (bllBSDAMaster bllBSDAMsater = new bllBSDAMaster(CurrentUser))
+            using (bllBSDAMaster bllBSDAMaster = new bllBSDAMaster(CurrentUser))
             {
                 string feesCode = (string)Serialization.Server.Deserialize(vFeesCode);
-                return bllBSDAMsater.getValuationDetails(feesCode);
+                return bllBSDAMaster.getValuationDetails(feesCode);
             }
         }
 
@@ -1905,11 +1905,11 @@ namespace CYLEDOR.Web.Services
         Model.Settings.ErrorHelper("Error while updating valuation Details.")]
         public Model.Settings.modZipClass updateBSDAValuation(byte[] vmodFeescodes, byte[] vlistmodBSDAMaster)
         {
-            using (bllBSDAMaster bllBSDAMsater = new bllBSDAMaster(CurrentUser))
+            using (bllBSDAMaster bllBSDAMaster = new bllBSDAMaster(CurrentUser))
             {
                 Model.Masters.modFeesCodes modFeescodes = (Model.Masters.modFeesCodes)Serialization.Server.Deserialize(vmodFeescodes);
                 List<Model.Masters.modBSDAMaster> listmodBSDAMaster = (List<Model.Masters.modBSDAMaster>)Serialization.Server.Deserialize(vlistmodBSDAMaster);
-                return  bllBSDAMsater.UpdateBSDAValuation(modFeescodes, listmodBSDAMaster);
+                return  bllBSDAMaster.UpdateBSDAValuation(modFeescodes, listmodBSDAMaster);
             }
         }
 
@@ -1918,11 +1918,11 @@ namespace CYLEDOR.Web.Services
         Model.Settings.ErrorHelper("Error while saving valuation Details.")]
         public Model.Settings.modZipClass saveBSDAValuationdata(byte[] vlistmodFeescodes, byte[] vlistmodBSDAMaster)
         {
-            using (bllBSDAMaster bllBSDAMsater = new bllBSDAMaster(CurrentUser))
+            using (bllBSDAMaster bllBSDAMaster = new bllBSDAMaster(CurrentUser))
             {
                 List<Model.Masters.modFeesCodes> listmodFeescodes = (List<Model.Masters.modFeesCodes>)Serialization.Server.Deserialize(vlistmodFeescodes);
                 List<Model.Masters.modBSDAMaster> listmodBSDAMaster = (List<Model.Masters.modBSDAMaster>)Serialization.Server.Deserialize(vlistmodBSDAMaster);
-                return bllBSDAMsater.saveBSDAValuationdata(listmodFeescodes, listmodBSDAMaster);
+                return bllBSDAMaster.saveBSDAValuationdata(listmodFeescodes, listmodBSDAMaster);
             }
         }
         #endregion
@@ -2237,11 +2237,11 @@ namespace CYLEDOR.Web.Services
                 continue;
 
             }
-            byte[] abc =null;
+            byte[] imageBytes =null;
 
             if(File.Exists(Path.GetTempPath() + Path.GetFileName(vFileName)))
-                abc = File.ReadAllBytes(Path.GetTempPath() + Path.GetFileName(vFileName));
-            return bllBase.ZipWithSerialization(UserScan.ConvertImageToByteArray(abc, ImageFormat.Jpeg));
+                imageBytes = File.ReadAllBytes(Path.GetTempPath() + Path.GetFileName(vFileName));
+            return bllBase.ZipWithSerialization(UserScan.ConvertImageToByteArray(imageBytes, ImageFormat.Jpeg));
         }
 
         #endregion SignatureRetrieval
@@ -2409,11 +2409,11 @@ namespace CYLEDOR.Web.Services
         Model.Settings.ErrorHelper("Error while getting ReVerify Instruction")]
         public Model.Settings.modZipClass GetReVerify(byte[] modVerifyInstruction)
         {
-            using (bllReVerifyInstruction IreVerifyInstruction = new bllReVerifyInstruction(CurrentUser))
+            using (bllReVerifyInstruction reVerifyInstruction = new bllReVerifyInstruction(CurrentUser))
             {
                 Model.Transactions.modVerifyInstruction _modVerifyInstruction = (Model.Transactions.modVerifyInstruction)Serialization.Server.Deserialize(modVerifyInstruction);
 
-                return IreVerifyInstruction.GetReVerifyInstruction(_modVerifyInstruction);
+                return reVerifyInstruction.GetReVerifyInstruction(_modVerifyInstruction);
             }
         }
 
@@ -2525,11 +2525,10 @@ namespace CYLEDOR.Web.Services
 
         private void SendErrorMailToSupport()
         {
-            string ccDStamp = AppDomain.CurrentDomain.BaseDirectory + @"Error/ErrMailLog.txt";
+            string errMailLog = AppDomain.CurrentDomain.BaseDirectory + @"Error/ErrMailLog.txt";
             DateTime dt = CurrentUser.LoginTime;
             string lstError = string.Empty;
             string latestError = string.Empty;
-            int xDay = dt.Day;
             for (int i = 1, dbDay = dt.Day; dbDay > 1; dbDay--)
             {
                 if (i > 10)
@@ -2545,8 +2544,8 @@ namespace CYLEDOR.Web.Services
                 i++;
             }
 
-            if (File.Exists(ccDStamp))
-                lstError = File.ReadAllText(ccDStamp);
+            if (File.Exists(errMailLog))
+                lstError = File.ReadAllText(errMailLog);
 
             if (lstError == latestError)
                 return;
@@ -2568,9 +2567,9 @@ namespace CYLEDOR.Web.Services
                 _oEmailSender.CMESSAGE += " <br>";
                 _oEmailSender.CMESSAGE += "Support Team.";
                 _oEmailSender.CATTACHEMENT = latestError;
-                bllSendMail infb = new bllSendMail(CurrentUser);
-                infb.setSendMailAsync(_oEmailSender);
-                File.WriteAllText(ccDStamp, latestError);
+                bllSendMail oMail = new bllSendMail(CurrentUser);
+                oMail.setSendMailAsync(_oEmailSender);
+                File.WriteAllText(errMailLog, latestError);
             }
         }
         #endregion Private

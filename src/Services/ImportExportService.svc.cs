@@ -81,7 +81,7 @@ namespace CYLEDOR.Web.Services
             oImportFile.iServerDownloadLocation = _LocalFolderLocation;
             using (bllImportFiles bll = new bllImportFiles(CurrentUser))
             {
-                result = (modZipClass)bll.InsertImportMaster(oImportFile, LDConnection, out vResultMsg);
+                result = bll.InsertImportMaster(oImportFile, LDConnection, out vResultMsg);
             }
             return result;
         }
@@ -261,7 +261,6 @@ namespace CYLEDOR.Web.Services
         [OperationContract, FaultContract(typeof(modException))]
         public String UploadCorporateSign(byte[] vFileName)
         {
-            String Data = bllBase.getFileName();
             using (bllImportFiles bll = new bllImportFiles(CurrentUser))
             {
                 String _vFileName = (String)Serialization.Server.Deserialize(vFileName);

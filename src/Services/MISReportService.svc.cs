@@ -320,9 +320,9 @@ namespace CYLEDOR.Web.Services
         {
             using (bllClientAgeingForThreeYears obj = new bllClientAgeingForThreeYears(CurrentUser))
             {
-                modClientAgeingForThreeYears modDebitorParam = (modClientAgeingForThreeYears)Serialization.Server.Deserialize(vParam);
+                modClientAgeingForThreeYears _modClientAgeing = (modClientAgeingForThreeYears)Serialization.Server.Deserialize(vParam);
 
-                return obj.getClientAgeingForThreeYears(modDebitorParam);
+                return obj.getClientAgeingForThreeYears(_modClientAgeing);
             }
         }
         #endregion
@@ -408,8 +408,8 @@ namespace CYLEDOR.Web.Services
         {
             using (bllRematRegister obj = new bllRematRegister(_CurrentUser))
             {
-                modRematRegisterParam modInstruction = (modRematRegisterParam)Serialization.Server.Deserialize(vmodRematRegisterParam);
-                return obj.getRematRegisterDetails(modInstruction);
+                modRematRegisterParam _modRematRegisterParam = (modRematRegisterParam)Serialization.Server.Deserialize(vmodRematRegisterParam);
+                return obj.getRematRegisterDetails(_modRematRegisterParam);
             }
         }
 
@@ -433,8 +433,8 @@ namespace CYLEDOR.Web.Services
         {
             using (bllClientUCCRegister obj = new bllClientUCCRegister(CurrentUser))
             {
-                modClientUCCRegisterParam modInstruction = (modClientUCCRegisterParam)Serialization.Server.Deserialize(vmodParam);
-                return obj.getClientUCCRegister(modInstruction);
+                modClientUCCRegisterParam _modClientUCCRegisterParam = (modClientUCCRegisterParam)Serialization.Server.Deserialize(vmodParam);
+                return obj.getClientUCCRegister(_modClientUCCRegisterParam);
             }
         }
 
@@ -509,9 +509,9 @@ namespace CYLEDOR.Web.Services
         {
             using (bllClientWiseHoldingPattern obj = new bllClientWiseHoldingPattern(CurrentUser))
             {
-                modClientWiseHoldingPattern modDebitorParam = (modClientWiseHoldingPattern)Serialization.Server.Deserialize(_Param);
+                modClientWiseHoldingPattern _modClientWiseHoldingPattern = (modClientWiseHoldingPattern)Serialization.Server.Deserialize(_Param);
 
-                return obj.getClientWiseHoldingPattern(modDebitorParam);
+                return obj.getClientWiseHoldingPattern(_modClientWiseHoldingPattern);
             }
         }
 
@@ -688,9 +688,7 @@ namespace CYLEDOR.Web.Services
             using (bllDPIncomeReport obj = new bllDPIncomeReport(CurrentUser))
             {
                 modDPIncomeReportCriteria _modDPIncomeReportCriteria1 = (modDPIncomeReportCriteria)Serialization.Server.Deserialize(_modDPIncomeReportCriteria);
-                modZipClass mod = obj.getDPIncomeReport(_modDPIncomeReportCriteria1);
-
-                return mod;
+                return obj.getDPIncomeReport(_modDPIncomeReportCriteria1);
             }
         }
 
@@ -748,13 +746,11 @@ namespace CYLEDOR.Web.Services
         [ErrorHelper("Error while getting Data")]
         public modZipClass getBillAnalysisZoom(byte[] _modBillAnalysis, byte[] _modBillAnalysisCriteria)
         {
-            modZipClass objmod;
             using (bllBillAnalysis obj = new bllBillAnalysis(CurrentUser))
             {
                 modBillAnalysis _modBillAnalysis1 = (modBillAnalysis)Serialization.Server.Deserialize(_modBillAnalysis);
                 modBillAnalysisCriteria _modBillAnalysisCriteria1 = (modBillAnalysisCriteria)Serialization.Server.Deserialize(_modBillAnalysisCriteria);
-                 objmod = obj.getBillAnalysisZoom(_modBillAnalysis1, _modBillAnalysisCriteria1);
-                return objmod;
+                return obj.getBillAnalysisZoom(_modBillAnalysis1, _modBillAnalysisCriteria1);
             }
         }
         #endregion
@@ -848,8 +844,8 @@ namespace CYLEDOR.Web.Services
         {
             using (bllDormantAccountReport obj = new bllDormantAccountReport(CurrentUser))
             {
-                DormantAccountParamReport vDordantAccountParam = (DormantAccountParamReport)Serialization.Server.Deserialize(vDormantAccountParam);
-                return obj.getDormantAccountReport(vDordantAccountParam, flag);
+                DormantAccountParamReport _vDormantAccountParam = (DormantAccountParamReport)Serialization.Server.Deserialize(vDormantAccountParam);
+                return obj.getDormantAccountReport(_vDormantAccountParam, flag);
             }
         }
         #endregion

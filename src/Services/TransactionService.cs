@@ -173,8 +173,8 @@ namespace CYLEDOR.Web.Services
         {
             using (bllInterDepositoryInstructions oBll = new bllInterDepositoryInstructions(CurrentUser))
             {
-                modInterDepositoryInstructions ListInterDeposit = (modInterDepositoryInstructions)Server.Deserialize(_modInterDepositoryInstructions);
-                return oBll.getSerialNoList(ListInterDeposit, Isedit, out vStatus);
+                modInterDepositoryInstructions _modInterDepositoryInstructionsD = (modInterDepositoryInstructions)Server.Deserialize(_modInterDepositoryInstructions);
+                return oBll.getSerialNoList(_modInterDepositoryInstructionsD, Isedit, out vStatus);
             }
         }
 
@@ -185,8 +185,8 @@ namespace CYLEDOR.Web.Services
         {
             using (bllInterDepositoryInstructions oBll = new bllInterDepositoryInstructions(CurrentUser))
             {
-                modInterDepositoryInstructions ListInterDeposit = (modInterDepositoryInstructions)Server.Deserialize(_modInterDepositoryInstructions);
-                return oBll.getSerailDetailEdit(ListInterDeposit, Isedit, out vStatus);
+                modInterDepositoryInstructions _modInterDepositoryInstructionsD = (modInterDepositoryInstructions)Server.Deserialize(_modInterDepositoryInstructions);
+                return oBll.getSerailDetailEdit(_modInterDepositoryInstructionsD, Isedit, out vStatus);
             }
         }
 
@@ -397,8 +397,8 @@ namespace CYLEDOR.Web.Services
         {
             using (bllStaticData oBll = new bllStaticData(CurrentUser))
             {
-                string _companyname = (string)Server.Deserialize(vRejectionCode);
-                return oBll.getRejctionCode(_companyname);
+                string _vRejectionCode = (string)Server.Deserialize(vRejectionCode);
+                return oBll.getRejctionCode(_vRejectionCode);
             }
         }
 
@@ -1040,8 +1040,8 @@ namespace CYLEDOR.Web.Services
         {
             using (bllDematEntry oBll = new bllDematEntry(CurrentUser))
             {
-                string vClientDetails = (string)Server.Deserialize(vClientBoid);
-                return oBll.getClientHolderDetails(vClientDetails);
+                string _vClientBoid = (string)Server.Deserialize(vClientBoid);
+                return oBll.getClientHolderDetails(_vClientBoid);
             }
         }
 
@@ -1052,8 +1052,8 @@ namespace CYLEDOR.Web.Services
         {
             using (bllDematEntry oBll = new bllDematEntry(CurrentUser))
             {
-                string vISINDeatail = (string)Server.Deserialize(vISINCode);
-                return oBll.getISINDetails(vISINDeatail, vSecurityType);
+                string _vISINCode = (string)Server.Deserialize(vISINCode);
+                return oBll.getISINDetails(_vISINCode, vSecurityType);
             }
         }
 
@@ -1342,9 +1342,9 @@ namespace CYLEDOR.Web.Services
         {
             using (bllRematEntry oBll = new bllRematEntry(CurrentUser))
             {
-                string _vDRF = (string)Server.Deserialize(vRRNNumber);
+                string _vRRNNumber = (string)Server.Deserialize(vRRNNumber);
                 string vActn = (string)Server.Deserialize(vAction);
-                return oBll.getRematDetails(_vDRF, vFormType, vActn);
+                return oBll.getRematDetails(_vRRNNumber, vFormType, vActn);
             }
         }
 
@@ -1660,8 +1660,8 @@ namespace CYLEDOR.Web.Services
         {
             using (bllAccountClosureInstructions oBll = new bllAccountClosureInstructions(CurrentUser))
             {
-                modClient _modAccountClosureInstructions = (modClient)Server.Deserialize(boid);
-                return oBll.get941windowData(_modAccountClosureInstructions);
+                modClient _modClient = (modClient)Server.Deserialize(boid);
+                return oBll.get941windowData(_modClient);
 
             }
         }
@@ -1836,10 +1836,10 @@ namespace CYLEDOR.Web.Services
         [ErrorHelper("Error While getting DIS Scan Instruction Detail")]
         public modZipClass getDisScanRefresh(byte[] mmod)
         {
-            using (bllDISscanInstruction instruction = new bllDISscanInstruction(CurrentUser))
+            using (bllDISscanInstruction oBll = new bllDISscanInstruction(CurrentUser))
             {
                 modDISscanInstructionParam _mmod = (modDISscanInstructionParam)Server.Deserialize(mmod);
-                return instruction.getDisScanRefresh(_mmod);
+                return oBll.getDisScanRefresh(_mmod);
             }
         }
 

@@ -49,9 +49,7 @@ namespace CYLEDOR.Web.Services
                 if (!IsRelativeFileName(oFilename))
                     throw new ArgumentException("Invalid file name.");
 
-                string oOutputLocation = string.Empty;
-
-                oOutputLocation = Convert.ToString(ConfigurationManager.AppSettings["NSDLOutputPath"]);
+                string oOutputLocation = Convert.ToString(ConfigurationManager.AppSettings["NSDLOutputPath"]);
 
                 if (!bllBase.LogonUser(_DBUserName, string.IsNullOrWhiteSpace(_DBServerDomain) ? oOutputLocation : _DBServerDomain, _DBPassword, 9, 0, ref adminToken))
                     throw new UnauthorizedAccessException("The database server refused the logon.");
@@ -170,8 +168,7 @@ namespace CYLEDOR.Web.Services
                 if (!IsRelativeFileName(oFilename))
                     throw new ArgumentException("Invalid file name.");
 
-                string oOutputLocation = string.Empty;
-                oOutputLocation = string.Format("{0}Downloads/", AppDomain.CurrentDomain.BaseDirectory);//To Store in website
+                string oOutputLocation = string.Format("{0}Downloads/", AppDomain.CurrentDomain.BaseDirectory);//To Store in website
 
                 if (!Directory.Exists(oOutputLocation))
                     Directory.CreateDirectory(oOutputLocation);
@@ -234,8 +231,7 @@ namespace CYLEDOR.Web.Services
                 if (!IsRelativeFileName(oFileName))
                     return false;
 
-                string OutputFolder = string.Empty;
-                OutputFolder = UploadPath();
+                string OutputFolder = UploadPath();
 
                 if (!Directory.Exists(OutputFolder))
                     Directory.CreateDirectory(OutputFolder);

@@ -12,9 +12,9 @@ namespace BusinessLogicLayer.MISReports
         {
         }
 
-        public modZipClass getClientAgeingForThreeYears(modClientAgeingForThreeYears vmodDebitorParam)
+        public modZipClass getClientAgeingForThreeYears(modClientAgeingForThreeYears vmodClientAgeing)
         {
-            return ZipWithSerialization(Ageing(vmodDebitorParam, vmodDebitorParam.DASONDATE, 365, 730, 1095));
+            return ZipWithSerialization(Ageing(vmodClientAgeing, vmodClientAgeing.DASONDATE, 365, 730, 1095));
         }
     }
 }

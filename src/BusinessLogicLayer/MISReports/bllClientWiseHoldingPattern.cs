@@ -14,12 +14,12 @@ namespace BusinessLogicLayer.MISReports
 
         private const string HoldingTypes = "SELECT name AS CHOLDINGTYPE FROM pragma_table_info('Holding') WHERE name LIKE 'N%BALANCE'";
 
-        public modZipClass getClientWiseHoldingPattern(modClientWiseHoldingPattern vmodDebitorParam)
+        public modZipClass getClientWiseHoldingPattern(modClientWiseHoldingPattern vmodClientWiseHoldingPattern)
         {
             // The holdings with a balance of the type chosen (one of getHoldingType's).
-            if (GetDataTable(HoldingTypes + " AND name = ?", vmodDebitorParam.CHOLDINGTYPE).Rows.Count == 0)
-                throw Refuse("There is no holding type " + vmodDebitorParam.CHOLDINGTYPE);
-            return Report(HoldingRows, null, vmodDebitorParam, "{0} AND " + vmodDebitorParam.CHOLDINGTYPE + " > 0 ORDER BY CCLIENTBOID, CISINCODE");
+            if (GetDataTable(HoldingTypes + " AND name = ?", vmodClientWiseHoldingPattern.CHOLDINGTYPE).Rows.Count == 0)
+                throw Refuse("There is no holding type " + vmodClientWiseHoldingPattern.CHOLDINGTYPE);
+            return Report(HoldingRows, null, vmodClientWiseHoldingPattern, "{0} AND " + vmodClientWiseHoldingPattern.CHOLDINGTYPE + " > 0 ORDER BY CCLIENTBOID, CISINCODE");
         }
 
         public modZipClass getHoldingType()

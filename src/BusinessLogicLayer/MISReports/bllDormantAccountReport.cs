@@ -12,11 +12,11 @@ namespace BusinessLogicLayer.MISReports
         {
         }
 
-        public modZipClass getDormantAccountReport(DormantAccountParamReport vDordantAccountParam, bool vflag)
+        public modZipClass getDormantAccountReport(DormantAccountParamReport vDormantAccountParam, bool vflag)
         {
             // The flag keeps only the accounts that hold securities.
-            return Report(bllDormantAccount.Dormant, null, vDordantAccountParam, "{0}" + (vflag ? " AND NISINS > 0" : "") + " ORDER BY CCLIENTBOID",
-                vDordantAccountParam.DTODATE.Date.AddDays(1), vDordantAccountParam.DFROMDATE.Date);
+            return Report(bllDormantAccount.Dormant, null, vDormantAccountParam, "{0}" + (vflag ? " AND NISINS > 0" : "") + " ORDER BY CCLIENTBOID",
+                vDormantAccountParam.DTODATE.Date.AddDays(1), vDormantAccountParam.DFROMDATE.Date);
         }
     }
 }

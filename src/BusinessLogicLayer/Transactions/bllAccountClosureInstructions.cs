@@ -52,10 +52,10 @@ namespace BusinessLogicLayer.Transactions
             return ZipQuery("SELECT TOTAL(NDEBIT) AS NDEBIT, TOTAL(NCREDIT) AS NCREDIT, TOTAL(NDEBIT) - TOTAL(NCREDIT) AS NBALANCE FROM Ledger WHERE CCLIENTBOID = ?", vmodAccountClosureInstructions.CCLIENTBOID);
         }
 
-        public modZipClass get941windowData(modClient vmodAccountClosureInstructions)
+        public modZipClass get941windowData(modClient vmodClient)
         {
             return ZipQuery("SELECT h.*, s.CISINNAME FROM Holding h LEFT JOIN ISIN s ON s.CISINCODE = h.CISINCODE WHERE h.CCLIENTBOID = ? AND NFREEBALANCE + NPLEDGEBALANCE + NLOCKINBALANCE > 0",
-                vmodAccountClosureInstructions.CCLIENTBOID);
+                vmodClient.CCLIENTBOID);
         }
 
         /// <summary>

@@ -62,9 +62,9 @@ namespace BusinessLogicLayer.Transactions
             return ZipQuery("SELECT * FROM BP WHERE CBPNAME LIKE ? || '%' AND (? = 0 OR IFNULL(CCMID, '') <> '') ORDER BY CBPNAME", vcompanyname, vIsCMId ? 1 : 0);
         }
 
-        public modZipClass getRejctionCode(string vcompanyname)
+        public modZipClass getRejctionCode(string vRejectionCode)
         {
-            return ZipQuery("SELECT * FROM Rejection WHERE IFNULL(?, '') IN ('', CREJECTIONCODE)", vcompanyname);
+            return ZipQuery("SELECT * FROM Rejection WHERE IFNULL(?, '') IN ('', CREJECTIONCODE)", vRejectionCode);
         }
 
         public modZipClass getTranferReason(InstructionType vInstructionType)

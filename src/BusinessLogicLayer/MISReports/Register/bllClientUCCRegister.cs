@@ -12,9 +12,9 @@ namespace BusinessLogicLayer.MISReports.Register
         {
         }
 
-        public modZipClass getClientUCCRegister(modClientUCCRegisterParam vmodInstruction)
+        public modZipClass getClientUCCRegister(modClientUCCRegisterParam vmodClientUCCRegisterParam)
         {
-            return Report("SELECT u.*, c.CCLIENTNAME, c.CBRANCHCODE, c.CPAN FROM ClientUCC u JOIN ClientMaster c ON c.CCLIENTBOID = u.CCLIENTBOID", null, vmodInstruction, "{0} ORDER BY CCLIENTBOID, CEXCHANGEID");
+            return Report("SELECT u.*, c.CCLIENTNAME, c.CBRANCHCODE, c.CPAN FROM ClientUCC u JOIN ClientMaster c ON c.CCLIENTBOID = u.CCLIENTBOID", null, vmodClientUCCRegisterParam, "{0} ORDER BY CCLIENTBOID, CEXCHANGEID");
         }
     }
 }

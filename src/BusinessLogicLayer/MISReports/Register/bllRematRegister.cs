@@ -12,9 +12,9 @@ namespace BusinessLogicLayer.MISReports.Register
         {
         }
 
-        public modZipClass getRematRegisterDetails(modRematRegisterParam vmodInstruction)
+        public modZipClass getRematRegisterDetails(modRematRegisterParam vmodRematRegisterParam)
         {
-            return Report(InstructionRows + " WHERE i.NINSTRUCTIONTYPE = " + (int)Model.InstructionType.Remat, "DEXECUTIONDATE", vmodInstruction, "{0} ORDER BY DEXECUTIONDATE, NINSTRUCTIONID");
+            return Report(InstructionRows + " WHERE i.NINSTRUCTIONTYPE = " + (int)Model.InstructionType.Remat, "DEXECUTIONDATE", vmodRematRegisterParam, "{0} ORDER BY DEXECUTIONDATE, NINSTRUCTIONID");
         }
     }
 }

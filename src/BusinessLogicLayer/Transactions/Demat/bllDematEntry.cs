@@ -21,18 +21,18 @@ namespace BusinessLogicLayer.Transactions.Demat
             return Request(InstructionType.Demat, vDRF, vAct).Rows.Count > 0;
         }
 
-        public modZipClass getClientHolderDetails(string vClientDetails)
+        public modZipClass getClientHolderDetails(string vClientBoid)
         {
-            ClientStatus(vClientDetails);
-            return ZipQuery("SELECT CCLIENTNAME, CSECONDHOLDERNAME, CTHIRDHOLDERNAME, CPAN, CSECONDHOLDERPAN, CTHIRDHOLDERPAN FROM ClientMaster WHERE CCLIENTBOID = ?", vClientDetails);
+            ClientStatus(vClientBoid);
+            return ZipQuery("SELECT CCLIENTNAME, CSECONDHOLDERNAME, CTHIRDHOLDERNAME, CPAN, CSECONDHOLDERPAN, CTHIRDHOLDERPAN FROM ClientMaster WHERE CCLIENTBOID = ?", vClientBoid);
         }
 
         /// <summary>
         /// The ISIN where it is of the FormType given as a number.
         /// </summary>
-        public modZipClass getISINDetails(string vISINDeatail, int vSecurityType)
+        public modZipClass getISINDetails(string vISINCode, int vSecurityType)
         {
-            return ZipQuery("SELECT * FROM ISIN WHERE CISINCODE = ? AND (CISINCODE LIKE 'INF%') = ?", vISINDeatail, vSecurityType);
+            return ZipQuery("SELECT * FROM ISIN WHERE CISINCODE = ? AND (CISINCODE LIKE 'INF%') = ?", vISINCode, vSecurityType);
         }
 
         public string SetDematEntry(modDematEntry vEntry)

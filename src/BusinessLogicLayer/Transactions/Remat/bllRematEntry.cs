@@ -14,9 +14,9 @@ namespace BusinessLogicLayer.Transactions.Remat
         {
         }
 
-        public modZipClass getRematDetails(string vDRF, FormType vFormType, string vActn)
+        public modZipClass getRematDetails(string vRRNNumber, FormType vFormType, string vActn)
         {
-            return ZipWithSerialization(Request(InstructionType.Remat, vDRF, vActn, (int)vFormType));
+            return ZipWithSerialization(Request(InstructionType.Remat, vRRNNumber, vActn, (int)vFormType));
         }
 
         public string SetRematEntry(modRematEntry vEntry)
